@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using Agilent.SpecView.UICommands.Common;
+
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+    /// <summary>
+    /// The UI view that shows calculator results. It raises an event when a context menu should be
+    /// shown.
+    /// </summary>
+    public interface ICalculatorTable
+    {
+        void Display(ICalculatorResults results);
+        event UIUpdateContextMenuEventHandler ShowContextMenuEvent;
+    }
+}

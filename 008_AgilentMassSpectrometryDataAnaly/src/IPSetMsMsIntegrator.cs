@@ -1,0 +1,21 @@
+using DataService.CommonMethods;
+namespace Agilent.MassSpectrometry.DataAnalysis
+{
+  /// <summary>
+  /// Specifies parameter for MS/MS peak integration.
+  /// </summary>
+  public interface IPSetMsMsIntegrator : ParameterModel.IParameterSet
+  {
+    /// <summary>
+    /// Clones current interface.
+    /// </summary>
+    /// <returns></returns>
+    new IPSetMsMsIntegrator Clone();
+    /// <summary>
+    /// TRUE if equal.
+    /// </summary>
+    /// <param name="other"></param>
+    /// <returns></returns>
+    bool Equals(IPSetMsMsIntegrator other);
+  }
+}
