@@ -9,13 +9,10 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Lanraren.Appearance;
 using Lanraren.Extensions;
 using Lanraren.Grid;
 using Lanraren.Logging;
-using Lanraren.Math;
 using MoreLinq;
-using static Lanraren.Math.DataUtil;
 using AutoDataTranslator = Agilent.MassSpectrometry.DataAnalysis.AutoDataTranslator;
 
 namespace SearchReview
@@ -216,7 +213,7 @@ Si	28.0855
         /// <param name="analysisAction">Find peaks</param>
         public void Analyze(AnalysisAction analysisAction, TicPeakFinder peakFinder, bool includeFid)
         {
-            if (analysisAction >= AnalysisAction.LoadChromatogram)
+            if (analysisAction >= AnalysisAction.ExtractSignals)
             {
                 #region Load TIC
                 SignalDone = 25;
@@ -336,7 +333,7 @@ Si	28.0855
             }
 
             #region Integrate FID
-            if (Sample.Fid != null && analysisAction >= AnalysisAction.FindPeak)
+            if (Sample.Fid != null && analysisAction >= AnalysisAction.FindPeaks)
             {
                 try
                 {
@@ -363,10 +360,10 @@ Si	28.0855
             SignalDone = 100;
 
             #region Integration
-            if (Sample.Tic != null && analysisAction >= AnalysisAction.FindPeak)
+            if (Sample.Tic != null && analysisAction >= AnalysisAction.FindPeaks)
                 switch (peakFinder)
                 {
-                    case TicPeakFinder.Integrator:
+                    case TicPeakFinder.Integration:
                         #region Integrator
                         try
                         {
@@ -388,7 +385,7 @@ Si	28.0855
                             Logging.Exception(ex, nameof(Analyze));
                         }
 
-                        if (analysisAction >= AnalysisAction.SaveResults)
+                        if (analysisAction >= AnalysisAction.ExtractSpectra)
                         {
                             try
                             {
@@ -402,7 +399,7 @@ Si	28.0855
                         }
                         #endregion
                         break;
-                    case TicPeakFinder.DeconvolutionFast:
+                    case TicPeakFinder.Deconvolution:
                         #region Deconvolution
                         try
                         {
@@ -776,7 +773,7 @@ Si	28.0855
                 case PeakSpectrum.Apex:
                     ExtractPeakSpectrum(peak, new DataRange(peak.Rt));
                     break;
-                case PeakSpectrum.Width:
+                case PeakSpectrum.AverageUpper25Pct:
                     // The window is ±Width/4 around the apex, shifted so it does not pass the
                     // midpoint between the apex and either peak boundary. For example, Rt=10,
                     // Width=2, EndX=10.4 gives a range of 9.5–10.5, with max limit 10.2, so it is
@@ -809,7 +806,7 @@ Si	28.0855
             PeakDone ++;
             var da = GetDataAccess();
             var points = da.GetAverageSpectrum(range);
-            peak.PeakSpectrum = peak.NewSpectrum(SpectrumType.Average, points, range);
+            peak.PeakSpectrum = peak.NewSpectrum(SpectrumType.Peak, points, range);
         }
 
         /// <summary>
@@ -821,7 +818,7 @@ Si	28.0855
         public void ExtractBackgroundSpectrum(Peak peak, DataRange range)
         {
             var da = GetDataAccess();
-            peak.BackgroundSpectrum = peak.NewSpectrum(SpectrumType.Background, da.GetAverageSpectrum(range), range);
+            peak.BackgroundSpectrum = peak.NewSpectrum(SpectrumType.BackGround, da.GetAverageSpectrum(range), range);
         }
 
         /// <summary>
@@ -956,8 +953,8 @@ Si	28.0855
             var sw     = System.Diagnostics.Stopwatch.StartNew();
             // Splits TIC peaks into MaxDegreeOfParallelism chunks, one action per chunk. Progress
             // therefore counts chunks, not peaks.
-            var lists  = peaks.Where(p => p.ChromatogramType == ChromatogramType.Tic).ToList()
-                              .SplitList(AppSettings.Instance.Common.ComputingSettings.ParallelOptions
+            var lists  = Liner.SplitList(peaks.Where(p => p.ChromatogramType == ChromatogramType.Tic).ToList(),
+                              AppSettings.Instance.Common.ComputingSettings.ParallelOptions
                                                     .MaxDegreeOfParallelism).ToList();
             progress.Value      = 0;
             progress.Maximum = lists.Count;
@@ -1271,7 +1268,7 @@ Si	28.0855
                 return;
             foreach(var istdDefinition in istdDefinitions)
             {
-                var istd = tic.Where(p => p.ReviewStatus != ReviewStatus.Deleted).FirstOrDefault(p => p.EqualsCasOrName(istdDefinition.Cas, istdDefinition.CompoundName));
+                var istd = tic.Where(p => !p.Deleted).FirstOrDefault(p => p.EqualsCasOrName(istdDefinition.Cas, istdDefinition.CompoundName));
                 if(istd != null)
                 {
                     sample.IstdPeaks.Add(istd);

@@ -38,7 +38,7 @@ namespace SearchReview
 			switch (chromatogramType)
 			{
 				// The FID signal is searched for first as FID1A, then FID1B, then FID2B.
-				case ChromatogramType.FlameIonization: 
+				case ChromatogramType.Fid: 
                     var points = GetOtherChromatogram("FID");
                     if (points == null || !points.HasData())
                         points = GetOtherChromatogram("FID", 1, "B");
@@ -53,7 +53,7 @@ namespace SearchReview
                     // Only the device and signal tag, such as "FID1A", is kept as the description.
                     points.Description = points.Description.Split(' ').FirstOrDefault();
                     return points;
-				case ChromatogramType.TotalIonCurrent: return GetTotalIonChromatogram();
+				case ChromatogramType.Tic: return GetTotalIonChromatogram();
 			}
 			return null;
 		}

@@ -144,7 +144,7 @@ namespace SearchReview
                 // maximumSpecPeakCount.
                 peakValues.SpectrumBase64 = new SpectrumPoints(component.Spectrum.MZValues,
                     component.Spectrum.Abundances,
-                    AppSettings.AppSettings.Instance.DefaultMethod.SpectrumExtraction.MaxSpectrumPeakCount).Base64;
+                    AppSettings.Instance.DefaultMethod.SpectrumExtraction.MaxSpectrumPeakCount).Base64;
                 // Read the area by reflection, trying ComponentArea first and IonPeakAreaSum
                 // second, so this compiles and runs whichever of the two the loaded Component type
                 // exposes. If neither exists, Area keeps its default value. The cast assumes the

@@ -93,7 +93,7 @@ namespace SearchReview
                 Lineup l = _lineups[i];
                 if (l.PeakFidCount > 1) continue;
                 Peak p = l.Peaks.First();
-                l.IsFidWithMs = p.ChromatogramType == ChromatogramType.FID && p.Correlate.MsPeaks.Any();
+                l.IsFidWithMs = p.ChromatogramType == ChromatogramType.Fid && p.Correlate.MsPeaks.Any();
             }
 
             _lineups = _batch.LineupList.Where(l => l.RequireLineup && !l.IsManual).ToList();
@@ -350,8 +350,8 @@ namespace SearchReview
         {
             // A lineup counts as FID only if all of its peaks are FID. An empty lineup counts as
             // FID because All is true on an empty set.
-            bool l1IsFid = l1.Peaks.All(p => p.ChromatogramType == ChromatogramType.FID);
-            bool l2IsFid = l2.Peaks.All(p => p.ChromatogramType == ChromatogramType.FID);
+            bool l1IsFid = l1.Peaks.All(p => p.ChromatogramType == ChromatogramType.Fid);
+            bool l2IsFid = l2.Peaks.All(p => p.ChromatogramType == ChromatogramType.Fid);
             return l1IsFid == l2IsFid;
         }
 

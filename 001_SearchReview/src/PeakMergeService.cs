@@ -52,7 +52,7 @@ namespace SearchReview
                             list.Add(mergedPeak);
                             // Spectra are extracted and searched here only for a total ion
                             // chromatogram.
-                            if (chromatogram.ChromatogramType == ChromatogramType.TotalIonChromatogram)
+                            if (chromatogram.ChromatogramType == ChromatogramType.Tic)
                             {
                                 var analyzer = new Analyzer(chromatogram.Sample);
                                 analyzer.ExtractSpectraByMethod(mergedPeak);

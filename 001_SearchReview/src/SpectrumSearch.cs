@@ -35,7 +35,7 @@ namespace SearchReview
       return defs.Where(l => l.Enabled)
           .Where(l => l.MsMatch >= 0 && l.MsMatch <= 100)
           .Where(l => !String.IsNullOrWhiteSpace(l.FileName) && (File.Exists(l.FileName) || Directory.Exists(l.FileName)))
-          .Where(l => l.LibraryFileType != LibraryFileType.None && ((l.LibraryFileType == LibraryFileType.MasshunterRcol1Mb && l.FileName.ToUpper().EndsWith(".L")) || (l.LibraryFileType == LibraryFileType.AmdisFormat2005 && l.FileName.ToUpper().EndsWith(".XML"))))
+          .Where(l => l.LibraryFileType != LibraryFileType.None && ((l.LibraryFileType == LibraryFileType.DotL && l.FileName.ToUpper().EndsWith(".L")) || (l.LibraryFileType == LibraryFileType.Xml && l.FileName.ToUpper().EndsWith(".XML"))))
           .ToArray();
     }
 
@@ -120,7 +120,7 @@ namespace SearchReview
       lds.ForEach(ld =>
       {
         var format = MSLibraryFormat.MasshunterRcol;
-        if (ld.LibraryFileType == LibraryFileType.AmdisFormat2005)
+        if (ld.LibraryFileType == LibraryFileType.Xml)
         {
           format = MSLibraryFormat.Amdis;
         }
@@ -128,7 +128,7 @@ namespace SearchReview
         LibrarySearchParams param = new LibrarySearchParams
         {
           ScreeningEnabled = (ld.LibraryScreeningType != LibraryScreeningType.None),
-          ScreeningType = ((ld.LibraryScreeningType == LibraryScreeningType.UniqueHit) ? ScreeningType.UniqueHit : ScreeningType.Default),
+          ScreeningType = ((ld.LibraryScreeningType == LibraryScreeningType.Fast) ? ScreeningType.UniqueHit : ScreeningType.Default),
           MinMatchScore = (double)ld.MsMatch,
           MaxHitCount = ld.MaxHitCount
         };
@@ -214,12 +214,12 @@ namespace SearchReview
             var ring = 0;
             switch (ld.AromaticRingCount)
             {
-              case LibraryField.BoilingPointCelsius:
+              case LibraryField.BoilingPoint:
                 // The ring count is stored in a numeric library field. Adding 0.1 before
                 // truncating guards against values like 2.9999. Counts outside 0 to 10 become 0.
                 ring = (int)(entry.Bp + 0.1);
                 break;
-              case LibraryField.MeltingPointCelsius:
+              case LibraryField.MeltingPoint:
                 ring = (int)(entry.Mp + 0.1);
                 break;
               case LibraryField.RetentionTime:
@@ -253,10 +253,10 @@ namespace SearchReview
             double originalRi = 0;
             switch (riField)
             {
-              case LibraryField.BoilingPointCelsius:
+              case LibraryField.BoilingPoint:
                 originalRi = entry.Bp;
                 break;
-              case LibraryField.MeltingPointCelsius:
+              case LibraryField.MeltingPoint:
                 originalRi = entry.Mp;
                 break;
               case LibraryField.RetentionTime:

@@ -34,7 +34,7 @@ namespace SearchReview
 
             // In design mode nothing is read from disk; plain defaults let designers render
             // without the settings folders.
-            if (Utils.Designing.IsInDesignMode)
+            if (Lanraren.Utils.Designing.IsInDesignMode)
             {
                 Instance.User = new UserSettings();
                 Instance.Common = new CommonSettings();
@@ -197,9 +197,9 @@ namespace SearchReview
         {
             switch (type)
             {
-                case ChromatogramType.FidSignal:
+                case ChromatogramType.Fid:
                     return settings.FidZoomRange;
-                case ChromatogramType.TicSignal:
+                case ChromatogramType.Tic:
                     return settings.TicZoomRange;
                 default:
                     return null;
@@ -216,9 +216,9 @@ namespace SearchReview
         {
             switch (type)
             {
-                case ChromatogramType.FidSignal:
+                case ChromatogramType.Fid:
                     return settings.FidPeakFilter;
-                case ChromatogramType.TicSignal:
+                case ChromatogramType.Tic:
                     return settings.TicPeakFilter;
                 default:
                     return null;
@@ -439,7 +439,7 @@ namespace SearchReview
         [Category("Peak")]
         [Description("Peak spectrum selection method")]
         [DisplayName("Peak spectrum")]
-        public PeakSpectrum PeakSpectrum { get; set; } = PeakSpectrum.Top;
+        public PeakSpectrum PeakSpectrum { get; set; } = PeakSpectrum.Apex;
 
         [Browsable(true)]
         [Category("Peak")]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AppCommandContext;
 using MoreLinq;
 
 namespace SearchReview {
@@ -28,15 +27,15 @@ namespace SearchReview {
       QuantBatch = new QuantBatch();
 
       MasterLists = new List<IItemList> {
-        SampleList = new SampleList(this),
-        ChromatogramList = new ChromatogramList(this),
-        PeakList = new PeakList(this),
-        HitList = new HitList(this),
-        LibEntryList = new LibEntryList(this),
-        SpectrumList = new SpectrumList(this),
-        CorrelateList = new CorrelateList(this),
-        LineupList = new LineupList(this),
-        LogList = new LogList(this)
+        (SampleList = new SampleList(this)),
+        (ChromatogramList = new ChromatogramList(this)),
+        (PeakList = new PeakList(this)),
+        (HitList = new HitList(this)),
+        (LibEntryList = new LibEntryList(this)),
+        (SpectrumList = new SpectrumList(this)),
+        (CorrelateList = new CorrelateList(this)),
+        (LineupList = new LineupList(this)),
+        (LogList = new LogList(this))
       };
     }
 
@@ -104,7 +103,7 @@ namespace SearchReview {
 
     public QuantBatch QuantBatch { get; set; }
 
-    public bool HasFid => ChromatogramList.Any(c => c.ChromatogramType == ChromatogramType.FID);
+    public bool HasFid => ChromatogramList.Any(c => c.ChromatogramType == ChromatogramType.Fid);
 
     public void RecalculateLineupColor() {
       List<Lineup> lineups = LineupList.ToList();
@@ -167,7 +166,7 @@ namespace SearchReview {
     public void RemoveLineupsCorrelatedOnOtherSignal() {
       (from p in PeakList
        where p.Lineup.PeakFidCount == 1
-       where p.ChromatogramType == ChromatogramType.FID
+       where p.ChromatogramType == ChromatogramType.Fid
        where p.Correlate.MsPeaks.Any()
         select p).ToList()
        .ForEach(p => {

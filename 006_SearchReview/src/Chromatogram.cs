@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using AppSettings;
 using MoreLinq;
 
 namespace SearchReview {
@@ -76,7 +75,7 @@ namespace SearchReview {
       }
     }
 
-    [Tsv(IsBase64: true)]
+    [Tsv(isCached: true)]
     public string Base64 {
       get => ChromatogramPoints?.Base64;
       set {
@@ -164,7 +163,7 @@ namespace SearchReview {
         return rt;
       }
 
-      if (ChromatogramType != ChromatogramType.FID) {
+      if (ChromatogramType != ChromatogramType.Fid) {
         return rt;
       }
 
@@ -189,7 +188,7 @@ namespace SearchReview {
         return rt;
       }
 
-      if (ChromatogramType != ChromatogramType.FID) {
+      if (ChromatogramType != ChromatogramType.Fid) {
         return rt;
       }
 
@@ -222,9 +221,9 @@ namespace SearchReview {
     public Color Color {
       get {
         switch (ChromatogramType) {
-          case ChromatogramType.FID:
+          case ChromatogramType.Fid:
             return Color.Blue;
-          case ChromatogramType.MS:
+          case ChromatogramType.Tic:
             return Color.Black;
           default:
             return Color.LimeGreen;

@@ -56,7 +56,7 @@ namespace SearchReview
     public IEnumerable<Peak> FidPeaks => Peaks.OrderByDescending(p => p.Area).Where(p => p.ChromatogramType == ChromatogramType.Fid);
     public Peak MainFidPeak => FidPeaks.FirstOrDefault();
 
-    public IEnumerable<Peak> MsPeaks => Peaks.OrderByDescending(p => p.Area).Where(p => p.ChromatogramType == ChromatogramType.Ms);
+    public IEnumerable<Peak> MsPeaks => Peaks.OrderByDescending(p => p.Area).Where(p => p.ChromatogramType == ChromatogramType.Tic);
     public Peak MainMsPeak => MsPeaks.FirstOrDefault();
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace SearchReview
             Batch.LineupList.Remove(this);
         }
 
-        [BackEnd.Scrape.Tsv]
+        [Tsv]
         public bool IsManual
         {
             get { return _isManual; }
@@ -49,7 +49,7 @@ namespace SearchReview
             }
         }
 
-        [BackEnd.Scrape.Tsv]
+        [Tsv]
         public int ColorIndex
         {
             // A negative stored value means no colour was chosen, and the row index is used
@@ -64,10 +64,10 @@ namespace SearchReview
             }
         }
 
-        [BackEnd.Scrape.Tsv]
+        [Tsv]
         public int AcceptedPeakIndex { get; set; }
 
-        [BackEnd.Scrape.Tsv]
+        [Tsv]
         public bool IsFidWithMs
         {
             get { return _isFidWithMs; }
@@ -102,7 +102,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("RT NP"), Lanraren.Grid.GridToolTip("Average non polar retention time"),
-         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RtTicNonPolar
         {
             get { return _rtTicNonPolar; }
@@ -118,7 +118,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("FRT NP"), Lanraren.Grid.GridToolTip("Average non polar FID retention time"),
-         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RtFidNonPolar
         {
             get { return _rtFidNonPolar; }
@@ -132,7 +132,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("RI NP"), Lanraren.Grid.GridToolTip("Average non polar retention index"),
-         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RiNonPolar
         {
             get { return _riNonPolar; }
@@ -146,7 +146,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("RT P"), Lanraren.Grid.GridToolTip("Average polar retention time"),
-         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RtTicPolar
         {
             get { return _rtTicPolar; }
@@ -160,7 +160,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("FRT P"), Lanraren.Grid.GridToolTip("Average polar FID retention time"),
-         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RtFidPolar
         {
             get { return _rtFidPolar; }
@@ -174,7 +174,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("RI P"), Lanraren.Grid.GridToolTip("Average polar retention index"),
-         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RiPolar
         {
             get { return _riPolar; }
@@ -188,7 +188,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("RT SP"), Lanraren.Grid.GridToolTip("Average semi polar retention time"),
-         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RtTicSemiPolar
         {
             get { return _rtTicSemiPolar; }
@@ -202,7 +202,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("FRT SP"), Lanraren.Grid.GridToolTip("Average semi polar FID retention time"),
-         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0.000;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RtFidSemiPolar
         {
             get { return _rtFidSemiPolar; }
@@ -216,7 +216,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("RI SP"), Lanraren.Grid.GridToolTip("Average semi polar retention index"),
-         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double RiSemiPolar
         {
             get { return _riSemiPolar; }
@@ -230,7 +230,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("S FArea"), Lanraren.Grid.GridToolTip("FID area sum"),
-         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double FidAreaSum
         {
             get { return _fidAreaSum; }
@@ -244,7 +244,7 @@ namespace SearchReview
         }
 
         [Lanraren.Grid.GridColumn("M FArea"), Lanraren.Grid.GridToolTip("FID area of the main peak"),
-         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, BackEnd.Scrape.Tsv, Export, Report]
+         Lanraren.Grid.GridFormat("0;\"\";\"\""), Lanraren.Grid.GridReadOnly, Tsv, Export, Report]
         public double FidAreaMax
         {
             get { return _fidAreaMax; }

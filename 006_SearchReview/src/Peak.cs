@@ -169,7 +169,7 @@ namespace SearchReview
                 // The derived spectrum is built lazily and cached. Setting PeakSpectrum or
                 // BackgroundSpectrum discards the cache so it is rebuilt on the next read.
                 if (_spectrum != null) return _spectrum;
-                _spectrum = new Spectrum{SpectrumType = SpectrumType.Spectrum, Peak = this};
+                _spectrum = new Spectrum{SpectrumType = SpectrumType.Result, Peak = this};
                 // With no peak data, an empty spectrum is cached and returned.
                 if (PeakSpectrum == null || !PeakSpectrum.HasData()) return _spectrum;
                 if (BackgroundSpectrum == null || !BackgroundSpectrum.HasData())
@@ -756,11 +756,11 @@ namespace SearchReview
          GridFormat("0;#;#"), GridReadOnly]
         [Export, ExportLineup]
         public FidNormalizedAreaSource FidAreaSource => ChromatogramType == ChromatogramType.Fid
-            ? FidNormalizedAreaSource.Fid
+            ? FidNormalizedAreaSource.FID
             : Correlate.MainFidPeak == null
                 ? Chromatogram.Sample.Correlates.Any(c => c.FidPeaks.Any() && c.MsPeaks.Any())
-                    ? FidNormalizedAreaSource.SampleEstimate
-                    : FidNormalizedAreaSource.Tic
+                    ? FidNormalizedAreaSource.Estimated
+                    : FidNormalizedAreaSource.TIC
                 : FidNormalizedAreaSource.Normalized;
 
         [GridColumn("FAmount"), GridToolTip("Amount by FID quantitation"), GridFormat("0.00000;#;#"), GridReadOnly]

@@ -1,4 +1,3 @@
-using DataTypes;
 using MoreLinq;
 using System.Linq;
 

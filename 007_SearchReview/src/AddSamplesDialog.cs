@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Diagnostics;
-using BatchData;
 using BatchDialogs;
-using DataObjects;
 
 namespace SearchReview
 {
@@ -15,7 +13,7 @@ namespace SearchReview
     /// Picks data files to add to a batch and stores the chosen load options as the default
     /// method's settings.
     /// </summary>
-    public class AddSamplesDialog : DialogWithSettings
+    public class AddSamplesDialog : FormWithSettings
     {
         #region fields
 
@@ -358,11 +356,11 @@ namespace SearchReview
             labelRetentionIndexWarning.ForeColor = Color.Maroon;
             // Test if Ri calibration is valid
             _fidRiCalBatchOk = !cbIncludeFid.Checked ||
-                               _batch.ChromatogramList.Where(c => c.ChromatogramType == ChromatogramType.FID).Any(c => c.RiCalValid) ||
+                               _batch.ChromatogramList.Where(c => c.ChromatogramType == ChromatogramType.Fid).Any(c => c.RiCalValid) ||
                                !dataFileControl.AllDataFiles.Any(d => d.ContainsFid);
             // TIC calibration is satisfied only by a TIC chromatogram in the batch with a valid RI
             // calibration.
-            _ticRiCalBatchOk = _batch.ChromatogramList.Where(c => c.ChromatogramType == ChromatogramType.TIC)
+            _ticRiCalBatchOk = _batch.ChromatogramList.Where(c => c.ChromatogramType == ChromatogramType.Tic)
                 .Any(c => c.RiCalValid);
             labelRetentionIndexWarning.Visible = !_ticRiCalBatchOk || !_fidRiCalBatchOk;
             // Subscribed after the initial warning is set, so that state holds until the selection
@@ -377,7 +375,7 @@ namespace SearchReview
             // NIST libraries count when a directory exists at their path; any enabled library also
             // counts when a file exists there.
             var libs = LibraryDefinitionList.FromCache().Count(l =>
-                l.Enabled && ((l.LibraryFileType == LibraryFileType.NistLibrary &&
+                l.Enabled && ((l.LibraryFileType == LibraryFileType.DotL &&
                                Directory.Exists(l.FileName)) || File.Exists(l.FileName)));
             labelLibrariesEnabled.Text = $"Libraries enabled: {libs}";
         }

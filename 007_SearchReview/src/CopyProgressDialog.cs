@@ -9,7 +9,7 @@ using TenTec.Windows.iGridLib;
 
 namespace SearchReview
 {
-    public partial class CopyProgressDialog : DialogWithSettings
+    public partial class CopyProgressDialog : FormWithSettings
     {
         RoboCommand _copyCommand;
         Task _copyTask;

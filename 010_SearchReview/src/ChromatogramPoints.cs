@@ -46,7 +46,7 @@ namespace SearchReview
         /// </summary>
         public string Base64
         {
-            get => ToBase64(Xs) + " " + ToBase64(Ys);
+            get => Xs.ToBase64() + " " + Ys.ToBase64();
             set
             {
                 if (string.IsNullOrWhiteSpace(value))

@@ -8,13 +8,14 @@ namespace SearchReview
 		FindPeaks = 1,
 		ExtractSpectra = 2,
 		SearchLibrary = 3,
+		Correlate = 4,
 	}
 
 	public enum ChromatogramType
 	{
 		Unknown = 0,
-		FID = 1,
-		TIC = 2,
+		Fid = 1,
+		Tic = 2,
 	}
 
 	public enum ColumnPhaseType

@@ -85,7 +85,7 @@ namespace SearchReview
                 switch (hdr)
                 {
                     case "Deconvoluted":
-                        this.Deconvoluted = val.FromShortText();
+                        this.Deconvoluted = BoolExtensions.FromShortText(val);
                         break;
 
                     case "Rt":

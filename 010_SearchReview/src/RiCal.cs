@@ -1,5 +1,4 @@
 using MoreLinq;
-using NISTDataLib;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,9 +33,9 @@ namespace SearchReview
         {
             switch (ChromatogramType)
             {
-                case ChromatogramType.FID:
+                case ChromatogramType.Fid:
                     return ".rical_<signal>.csv".Replace("<signal>", "FID");
-                case ChromatogramType.TIC:
+                case ChromatogramType.Tic:
                     return ".rical_<signal>.csv".Replace("<signal>", "MS");
             }
             return null;
@@ -283,7 +282,7 @@ namespace SearchReview
         /// </summary>
         public void WriteLegacyKovatsFile(string path, ColumnPhaseType columnPhase)
         {
-            if (ChromatogramType != ChromatogramType.TIC)
+            if (ChromatogramType != ChromatogramType.Tic)
             {
                 return;
             }

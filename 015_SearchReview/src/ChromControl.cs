@@ -6,15 +6,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Analyzer;
-using AppSettings;
-using BatchData;
-using DataTypes;
 using Lanraren;
 using Lanraren.Logging;
 using Lanraren.Utils;
 using MoreLinq;
-using Quantitation;
 using ZedGraph;
 
 namespace SearchReview
@@ -1084,7 +1079,7 @@ namespace SearchReview
             dlg.Maximum = li.Count + 1;
             dlg.Value = 1;
             dlg.Description = "Searching libraries";
-            Analyzer.Analyzer.SearchPeaksAsync(dlg, li.ToArray());
+            Analyzer.SearchPeaksAsync(dlg, li.ToArray());
             dlg.ShowDialog(this);
             li.ForEach(p => p.SetRequireLineup());
             plot.UpdateBatch(li);
@@ -1187,7 +1182,7 @@ namespace SearchReview
                     // A pane without a chromatogram ends the whole command before spectra are
                     // extracted or searched.
                     if (c == null) return;
-                    var an = new Analyzer.Analyzer(c.Sample);
+                    var an = new Analyzer(c.Sample);
                     var p = an.Integrate(c, r.Min, r.Max);
                     ps.AddRange(p);
                     c.Sample.CorrelatePeaks();
@@ -1195,10 +1190,10 @@ namespace SearchReview
                 // Spectra are extracted before the library search. Each step waits on its own
                 // modal progress dialog.
                 var ds = new FormProgress {Maximum = ps.Count + 1, Value = 1, Description = "Extracting spectra"};
-                Analyzer.Analyzer.ExtractSpectraAsync(ds, ps.ToArray());
+                Analyzer.ExtractSpectraAsync(ds, ps.ToArray());
                 ds.ShowDialog(FindForm());
                 var dlg = new FormProgress {Maximum = ps.Count + 1, Value = 1, Description = "Searching libraries"};
-                Analyzer.Analyzer.SearchPeaksAsync(dlg, ps.ToArray());
+                Analyzer.SearchPeaksAsync(dlg, ps.ToArray());
                 dlg.ShowDialog(FindForm());
                 plot.UpdateBatch(ps.ToList());
                 panes.ForEach(p => p.UpdatePeaks());
@@ -1224,7 +1219,7 @@ namespace SearchReview
                 var r = current.SelectedRange();
                 if (r.IsEmpty) r = DataRange.Full;
                 var dlg = new FormProgress() { Maximum = ss.Length + 1, Value = 1, Description = "Deconvolution" };
-                Analyzer.Analyzer.DeconvoluteSamplesAsync(dlg, ss, r, ps);
+                Analyzer.DeconvoluteSamplesAsync(dlg, ss, r, ps);
                 dlg.ShowDialog(FindForm());
                 foreach (var pane in panes)
                 {
@@ -1233,7 +1228,7 @@ namespace SearchReview
                     c.Sample.CorrelatePeaks();
                 }
                 var dlg2 = new FormProgress() { Maximum = ps.Count + 1, Value = 1, Description = "Searching libraries" };
-                Analyzer.Analyzer.SearchPeaksAsync(dlg2, ps.ToArray());
+                Analyzer.SearchPeaksAsync(dlg2, ps.ToArray());
                 dlg2.ShowDialog(FindForm());
                 plot.UpdateBatch(ps.ToList());
                 panes.ForEach(p => p.UpdatePeaks());
@@ -1490,7 +1485,7 @@ namespace SearchReview
         {
             // Reassigning the same chromatogram runs the pane's Chromatogram setter again for each
             // FID pane.
-            plot.Panes.Where(p => p.Chromatogram.ChromatogramType == ChromatogramType.FID).ForEach(p => p.Chromatogram = p.Chromatogram);
+            plot.Panes.Where(p => p.Chromatogram.ChromatogramType == ChromatogramType.Fid).ForEach(p => p.Chromatogram = p.Chromatogram);
         }
 
         #endregion Private Methods

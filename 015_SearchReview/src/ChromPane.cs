@@ -6,10 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Threading.Tasks;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
-using AppSettings;
-using BatchData;
-using DataObjects;
-using DataTypes;
 using Lanraren;
 using Lanraren.Extensions;
 using MoreLinq;
@@ -380,7 +376,7 @@ namespace SearchReview
                         }
 
                         break;
-                    case PeakLabels.Time:
+                    case PeakLabels.RT:
                         segments.Add($"{peak.Rt:0.00}");
                         break;
                     case PeakLabels.RI:
@@ -400,14 +396,14 @@ namespace SearchReview
                     case PeakLabels.AreaPercent:
                         segments.Add($"{peak.ChromatogramAreaPercent:0.00}");
                         break;
-                    case PeakLabels.FID:
+                    case PeakLabels.Amount:
                         if (peak.FidAmount > 0)
                         {
                             segments.Add($"{peak.FidAmount:0.00}");
                         }
 
                         break;
-                    case PeakLabels.FIDConc12:
+                    case PeakLabels.SamplePercent:
                         if (peak.FinalFidConcentration > 0)
                         {
                             segments.Add($"{peak.FinalFidConcentration:0.00}");
@@ -956,7 +952,7 @@ namespace SearchReview
                 // The caller's transform is saved and restored around each rotated string, so
                 // later drawing is not rotated.
                 var matrix = g.Transform;
-                var newMatrix = new Matrix(); 
+                var newMatrix = new System.Drawing.Drawing2D.Matrix(); 
                 newMatrix.RotateAt(-90, location);
                 g.Transform = newMatrix;
                 g.DrawString(peakName.GetTargetCompoundRowParent().CompoundName, _quantNotFoundPeaksFont, _quantNotFoundPeaksBrush, location, format);

@@ -5,14 +5,8 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Analyzer;
-using Analyzer.Properties;
-using DataObjects;
-using DataTypes;
 using Lanraren.Utils;
-using MasterList;
 using MoreLinq;
-using Quantitation;
 using SearchReview.ChromTools;
 using ZedGraph;
 
@@ -433,7 +427,7 @@ namespace SearchReview
                     continue;
                 }
 
-                if (pane.Chromatogram.ChromatogramType != ChromatogramType.TotalIon)
+                if (pane.Chromatogram.ChromatogramType != ChromatogramType.Tic)
                 {
                     continue;
                 }
@@ -464,7 +458,7 @@ namespace SearchReview
                 acceptedPeaks.AddRange(currentPeakPane);
                 foreach (var peak in currentPeakPane)
                 {
-                    var analyzer = new Analyzer.Analyzer(chromatogram.Sample);
+                    var analyzer = new Analyzer(chromatogram.Sample);
                     switch (pane.ActiveTool)
                     {
                         case PeakSpectrumObj peakSpectrumObj:
@@ -475,7 +469,7 @@ namespace SearchReview
                             break;
                     }
 
-                    Analyzer.Analyzer.FindHits(peak);
+                    Analyzer.FindHits(peak);
                     peak.AcceptHit(peak.FindBestHit());
                 }
 
@@ -485,7 +479,7 @@ namespace SearchReview
             // Duplicate library entries are reduced after every peak has been searched again.
             // After that, the current and selected peaks are set again because the search may have
             // reset them.
-            Analyzer.Analyzer.ReduceDuplicateLibEntries(_batch);
+            Analyzer.ReduceDuplicateLibEntries(_batch);
             _batch.PeakList.Current = peakCurrent;
             _batch.PeakList.SetCurrentChanged();
             _batch.PeakList.SetSelection(acceptedPeaks);
@@ -634,7 +628,7 @@ namespace SearchReview
 
                 // ShowDialog blocks until the async work closes the form, so spectra are extracted
                 // before the search begins, and both finish before lineup.
-                Analyzer.Analyzer.ExtractSpectraAsync(progressForm1, peaks.ToArray());
+                Analyzer.ExtractSpectraAsync(progressForm1, peaks.ToArray());
                 progressForm1.ShowDialog(FindForm());
 
                 var progressForm2 = new FormProgress
@@ -648,7 +642,7 @@ namespace SearchReview
                 // from the peak it was split from.
                 peaks.ForEach(p => p.Hits.ForEach(h => h.Delete()));
 
-                Analyzer.Analyzer.SearchPeaksAsync(progressForm2, peaks.ToArray());
+                Analyzer.SearchPeaksAsync(progressForm2, peaks.ToArray());
                 progressForm2.ShowDialog(FindForm());
 
                 peaks.ForEach(p =>
@@ -677,12 +671,12 @@ namespace SearchReview
 
                 if (AppSettings.Instance.User.ChromatogramDisplayFid)
                 {
-                    chromatogramTypes.Add(ChromatogramType.FlameIonizationDetector);
+                    chromatogramTypes.Add(ChromatogramType.Fid);
                 }
 
                 if (AppSettings.Instance.User.ChromatogramDisplayTic)
                 {
-                    chromatogramTypes.Add(ChromatogramType.TotalIon);
+                    chromatogramTypes.Add(ChromatogramType.Tic);
                 }
 
                 var enabledAndDisplayedPanes = Panes
@@ -695,8 +689,8 @@ namespace SearchReview
                 // with both types. Samples with Display off stay hidden.
                 if (enabledAndDisplayedPanes.Length == 0)
                 {
-                    chromatogramTypes.Add(ChromatogramType.FlameIonizationDetector);
-                    chromatogramTypes.Add(ChromatogramType.TotalIon);
+                    chromatogramTypes.Add(ChromatogramType.Fid);
+                    chromatogramTypes.Add(ChromatogramType.Tic);
                     enabledAndDisplayedPanes = Panes
                         .Where(p => p.Chromatogram.Sample.Display)
                         .Where(p => chromatogramTypes.Contains(p.Chromatogram.ChromatogramType))
@@ -745,7 +739,7 @@ namespace SearchReview
                     Description = @"Extracting spectra"
                 };
 
-                Analyzer.Analyzer.ExtractSpectraAsync(progressForm1, peaks.ToArray());
+                Analyzer.ExtractSpectraAsync(progressForm1, peaks.ToArray());
                 progressForm1.ShowDialog(FindForm());
 
                 var progressForm2 = new FormProgress
@@ -755,7 +749,7 @@ namespace SearchReview
                     Description = @"Searching libraries"
                 };
 
-                Analyzer.Analyzer.SearchPeaksAsync(progressForm2, peaks.ToArray());
+                Analyzer.SearchPeaksAsync(progressForm2, peaks.ToArray());
                 progressForm2.ShowDialog(FindForm());
 
                 UpdateBatch(peaks);
@@ -1016,8 +1010,8 @@ namespace SearchReview
             var chromatograms = VisiblePanes
                 .Where(p => p.Chromatogram.Sample.Display && p.Chromatogram.Sample.DisplayFrozen)
                 .Select(p => p.Chromatogram);
-            return chromatograms.Count(c => AppSettings.Instance.User.ChromatogramDisplayTic && c.ChromatogramType == ChromatogramType.TotalIon)
-                + chromatograms.Count(c => AppSettings.Instance.User.ChromatogramDisplayFid && c.ChromatogramType == ChromatogramType.FlameIonizationDetector);
+            return chromatograms.Count(c => AppSettings.Instance.User.ChromatogramDisplayTic && c.ChromatogramType == ChromatogramType.Tic)
+                + chromatograms.Count(c => AppSettings.Instance.User.ChromatogramDisplayFid && c.ChromatogramType == ChromatogramType.Fid);
         }
 
         public List<ChromPane> UpdateVisiblePanes()
@@ -1490,7 +1484,7 @@ namespace SearchReview
         public void UpdatePeakShapeColors()
         {
             Panes
-                .SelectMany(p => p.GetGraphObjects(PeakGraphObjectType.Peak))
+                .SelectMany(p => p.GetGraphObjects(PeakGraphObjectType.Shape))
                 .Cast<PolyObj>()
                 .ForEach(o =>
                 {
@@ -1503,7 +1497,7 @@ namespace SearchReview
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            _mouseDownUserEvent = new UserActionEvent(_mouseMoveUserEvent.Pane, e);
+            _mouseDownUserEvent = new UserActionEvent(_mouseMoveUserEvent.Pane, e, null);
             if (_mouseDownUserEvent.Pane?.Chromatogram?.Sample == null)
             {
                 return;
@@ -1603,7 +1597,7 @@ namespace SearchReview
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            _mouseUpUserEvent = new UserActionEvent(_mouseMoveUserEvent.Pane, e);
+            _mouseUpUserEvent = new UserActionEvent(_mouseMoveUserEvent.Pane, e, null);
             if (ProcessAxisAction(UserAction.MouseUp))
             {
                 return;
@@ -1657,7 +1651,7 @@ namespace SearchReview
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            _doubleClickUserEvent = new UserActionEvent(_mouseMoveUserEvent.Pane, e);
+            _doubleClickUserEvent = new UserActionEvent(_mouseMoveUserEvent.Pane, e, null);
             if (ProcessAxisAction(UserAction.MouseDoubleClick))
             {
                 return;
@@ -1737,7 +1731,7 @@ namespace SearchReview
 
             // While a button is held, the pane stays the one from mouse-down, so a drag that
             // crosses into another pane still acts on the pane where it began.
-            _mouseMoveUserEvent = new UserActionEvent(e.Button == MouseButtons.None ? FindPane(e.Location) : _mouseDownUserEvent.Pane, e);
+            _mouseMoveUserEvent = new UserActionEvent(e.Button == MouseButtons.None ? FindPane(e.Location) : _mouseDownUserEvent.Pane, e, null);
             if (_mouseMoveUserEvent.Pane == null)
             {
                 return;

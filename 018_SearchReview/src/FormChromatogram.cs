@@ -1,5 +1,3 @@
-using Analyzer;
-using DataObjects;
 using Lanraren.Extensions;
 using Lanraren.Utils;
 using MoreLinq;

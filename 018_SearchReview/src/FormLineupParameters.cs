@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Lanraren.Extensions;
 using Lanraren.Utils;
 using MoreLinq;
-using SearchReview.DataObjects.Compound;
 
 namespace SearchReview
 {

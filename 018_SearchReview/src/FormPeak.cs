@@ -7,17 +7,12 @@ using System.Linq;
 using System.Reflection;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZENTATIX.Garnora.DataTypes;
-using ZENTATIX.Garnora.Utils.Grid;
 using TenTec.Windows.iGridLib;
 using Infragistics.Documents.Excel;
 using Lanraren.Extensions;
 using Lanraren.Grid;
 using Lanraren.Logging;
 using Lanraren.Utils;
-using ZENTATIX.Garnora.Analyzer;
-using ZENTATIX.Garnora.AppSettingsCore;
-using ZENTATIX.Garnora.BatchData;
 
 namespace SearchReview
 {
@@ -38,7 +33,7 @@ namespace SearchReview
             KeyUp += FormPeak_KeyUp;
             KeyDown += FormPeak_KeyDown;
 
-            grid.SetupColumns<Peak>();
+            grid.SetupColumns<Peak>(true);
             grid.Cols["CorrelationRelation"].CellStyle.CustomDrawFlags = iGCustomDrawFlags.Foreground;
 
             grid.MergeContextMenu(contextMenu);
@@ -629,7 +624,7 @@ namespace SearchReview
             {
                 // Only peaks from mass-spectra chromatograms are searched. The list is refreshed
                 // even when none were.
-                Peak[] peaks = grid.GetSelectedItems<Peak>().Where(p => p.Chromatogram.ChromatogramType == ChromatogramType.MassSpectra).ToArray();
+                Peak[] peaks = grid.GetSelectedItems<Peak>().Where(p => p.Chromatogram.ChromatogramType == ChromatogramType.Tic).ToArray();
                 var progressDialog = new FormProgress();
                 if (peaks.Length > 0)
                 {
@@ -761,12 +756,12 @@ namespace SearchReview
         /// </summary>
         private void tsmiStatusExclude_Click(object sender, EventArgs e)
         {
-            _batch.PeakList.Selection.ForEach(p => { p.ReportCalculation = ReportCalculation.No; });
+            _batch.PeakList.Selection.ForEach(p => { p.ReportCalculation = ReportCalculation.Exclude; });
         }
 
         private void tsmiStatusReport_Click(object sender, EventArgs e)
         {
-            _batch.PeakList.Selection.ForEach(p => { p.ReportCalculation = ReportCalculation.Yes; });
+            _batch.PeakList.Selection.ForEach(p => { p.ReportCalculation = ReportCalculation.Report; });
         }
 
         private void tsmiStatusHighlight_Click(object sender, EventArgs e)

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using BatchData;
 using Lanraren.Extensions;
 using Lanraren.Grid;
 using Lanraren.Utils;
@@ -35,7 +34,7 @@ namespace SearchReview
 
             grid.CurCellChanged += GridOnCurCellChanged;
             grid.CellDynamicFormatting += GridOnCellDynamicFormatting;
-            grid.SetupColumns<RiCalibration>();
+            grid.SetupColumns<RiCalibration>(false);
 
             Text = $@"RI Calibration - {_sample.FileNameWithoutExtension}";
 
@@ -99,19 +98,19 @@ namespace SearchReview
         {
             plot.GraphPane.CurveList.Clear();
 
-            foreach (var chromatogramType in new[] {ChromatogramType.Total, ChromatogramType.Fid})
+            foreach (var chromatogramType in new[] {ChromatogramType.Tic, ChromatogramType.Fid})
             {
                 var curve = new LineItem($"{chromatogramType}");
-                curve.Line.Color = chromatogramType == ChromatogramType.Total ? Color.Black : Color.Blue;
+                curve.Line.Color = chromatogramType == ChromatogramType.Tic ? Color.Black : Color.Blue;
                 curve.Symbol = new Symbol(SymbolType.Circle, curve.Line.Color);
 
                 // Only rows with positive RI and positive RT for this trace are drawn. They are
                 // ordered by RI so the line runs left to right; rows with RT 0 drop out of the
                 // curve.
                 _list
-                    .Where(c => c.Ri > 0 && (chromatogramType == ChromatogramType.Total ? c.TicRt : c.FidRt) > 0)
+                    .Where(c => c.Ri > 0 && (chromatogramType == ChromatogramType.Tic ? c.TicRt : c.FidRt) > 0)
                     .OrderBy(c => c.Ri)
-                    .ForEach(c => curve.AddPoint(c.Ri, chromatogramType == ChromatogramType.Total ? c.TicRt : c.FidRt));
+                    .ForEach(c => curve.AddPoint(c.Ri, chromatogramType == ChromatogramType.Tic ? c.TicRt : c.FidRt));
 
                 plot.GraphPane.CurveList.Add(curve);
             }
@@ -157,7 +156,7 @@ namespace SearchReview
 
                     switch (rical.ChromatogramType)
                     {
-                        case ChromatogramType.Total:
+                        case ChromatogramType.Tic:
                             item.Ri = point.Ri;
                             item.TicRt = point.Rt;
                             break;
@@ -323,7 +322,7 @@ namespace SearchReview
                         if (item.Ri >= 1)
                         {
                             if (item.TicRt > 0.001 && item.TicRt < 100000 &&
-                                chromatogram.ChromatogramType == ChromatogramType.Total)
+                                chromatogram.ChromatogramType == ChromatogramType.Tic)
                                 c.CalPoints.Add(new RiCalPoint(item.Name, item.Cas, item.Ri, item.TicRt));
 
                             if (item.FidRt > 0.001 && item.FidRt < 100000 &&
@@ -375,7 +374,7 @@ namespace SearchReview
         {
             foreach (var c in _list)
             {
-                foreach (var chromtype in new[] { ChromatogramType.Total, ChromatogramType.Fid })
+                foreach (var chromtype in new[] { ChromatogramType.Tic, ChromatogramType.Fid })
                 {
                     var rt = c.GetRt(chromtype);
                     // The search covers half the RT window on each side, so a 0.2 window means

@@ -5,12 +5,9 @@ using System.Windows.Forms;
 
 using Infragistics.Documents.Excel;
 
-using Lanraren.Diagnostics;
 using Lanraren.Excel;
 using Lanraren.Extensions;
-using Lanraren.Windows.Forms;
 using SearchReview.AppSettingsCore;
-using SearchReview.Controls;
 
 namespace SearchReview
 {
@@ -46,48 +43,48 @@ namespace SearchReview
          {
             return l.Peaks.Any(p =>
             {
-               return _samples.Contains(p.Chromatogram.Sample) && p.ReportCalculation > ReportCalculationType.DoNotReport;
+               return _samples.Contains(p.Chromatogram.Sample) && p.ReportCalculation > ReportCalculation.Exclude;
             });
          })
          .OrderBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.MS, ChromatogramType.Centroid);
+            return l.RetentionTime(ColumnPhaseType.NonPolar, ChromatogramType.Tic);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.MS, ChromatogramType.Continuum);
+            return l.RetentionTime(ColumnPhaseType.NonPolar, ChromatogramType.Fid);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.PDA, ChromatogramType.Centroid);
+            return l.RetentionTime(ColumnPhaseType.SemiPolar, ChromatogramType.Tic);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.PDA, ChromatogramType.Continuum);
+            return l.RetentionTime(ColumnPhaseType.SemiPolar, ChromatogramType.Fid);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.UV, ChromatogramType.Centroid);
+            return l.RetentionTime(ColumnPhaseType.Polar, ChromatogramType.Tic);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.UV, ChromatogramType.Continuum);
+            return l.RetentionTime(ColumnPhaseType.Polar, ChromatogramType.Fid);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.None, ChromatogramType.Centroid);
+            return l.RetentionTime(ColumnPhaseType.Unknown, ChromatogramType.Tic);
          })
          .ThenBy(l =>
          {
-            return l.RetentionTime(ColumnPhaseType.None, ChromatogramType.Continuum);
+            return l.RetentionTime(ColumnPhaseType.Unknown, ChromatogramType.Fid);
          })
          .ToArray();
 
          // Sheet order does not matter to the cells, but every method adds named references to the
          // same workbook, so each name must be unique across all of them.
          FillSampleSheet();
-         FillChromatogramSheet(ChromatogramType.Centroid);
-         FillChromatogramSheet(ChromatogramType.Continuum);
+         FillChromatogramSheet(ChromatogramType.Tic);
+         FillChromatogramSheet(ChromatogramType.Fid);
          FillLineupSheet();
          FillPeakSheets();
 

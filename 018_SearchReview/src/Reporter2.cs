@@ -2,10 +2,7 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using Excel = Microsoft.Office.Interop.Excel;
-using BatchData;
 using System.Reflection;
-using Config.DB;
-using Core;
 using Excel2 = Microsoft.Office.Interop.Excel;
 
 using System.Collections.Generic;
@@ -14,7 +11,6 @@ using System.Data;
 using System.Threading;
 
 using System.Linq;
-using Utils;
 using MoreLinq;
 
 namespace SearchReview
@@ -63,15 +59,15 @@ namespace SearchReview
             // Sorts by retention time, phase by phase and mass spectrum before total ion, so later
             // keys only break ties.
             _lineups = _batch.LineupList
-                .Where(l => l.Peaks.Any(p => _samples.Contains(p.Chromatogram.Sample) && p.ReportCalculation > PeakReportCalculation.None))
-                .OrderBy(l => l.RetentionTime(ColumnPhaseType.RxCaliper, ChromatogramType.MassSpectrum))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.RxCaliper, ChromatogramType.TotalIon))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Convectron, ChromatogramType.MassSpectrum))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Convectron, ChromatogramType.TotalIon))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Thermocouple, ChromatogramType.MassSpectrum))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Thermocouple, ChromatogramType.TotalIon))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Ion, ChromatogramType.MassSpectrum))
-                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Ion, ChromatogramType.TotalIon))
+                .Where(l => l.Peaks.Any(p => _samples.Contains(p.Chromatogram.Sample) && p.ReportCalculation > ReportCalculation.Exclude))
+                .OrderBy(l => l.RetentionTime(ColumnPhaseType.NonPolar, ChromatogramType.Tic))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.NonPolar, ChromatogramType.Fid))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.SemiPolar, ChromatogramType.Tic))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.SemiPolar, ChromatogramType.Fid))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Polar, ChromatogramType.Tic))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Polar, ChromatogramType.Fid))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Unknown, ChromatogramType.Tic))
+                .ThenBy(l => l.RetentionTime(ColumnPhaseType.Unknown, ChromatogramType.Fid))
                 .ToArray();
 
             AddBatchNames();
@@ -151,13 +147,13 @@ namespace SearchReview
 
         private void Peaklist(Sample sample, INFRA.Workbook wb)
         {
-            Peaklist(sample, wb, "PeaklistMS", ChromatogramType.MassSpectrum);
-            Peaklist(sample, wb, "PeaklistFID", ChromatogramType.TotalIon);
+            Peaklist(sample, wb, "PeaklistMS", ChromatogramType.Tic);
+            Peaklist(sample, wb, "PeaklistFID", ChromatogramType.Fid);
 
             var refSample = sample.Batch.ReferenceSample;
             if (sample.IsReferenceSample || refSample == null) return;
-            Peaklist(refSample, wb, "PeaklistMS_Ref", ChromatogramType.MassSpectrum);
-            Peaklist(refSample, wb, "PeaklistFID_Ref", ChromatogramType.TotalIon);
+            Peaklist(refSample, wb, "PeaklistMS_Ref", ChromatogramType.Tic);
+            Peaklist(refSample, wb, "PeaklistFID_Ref", ChromatogramType.Fid);
         }
 
         private void Names(INFRA.Workbook wb, string sheetName, IEnumerable<PropertyInfo> properties)

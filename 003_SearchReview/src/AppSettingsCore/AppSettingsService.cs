@@ -15,6 +15,7 @@ namespace SearchReview.AppSettingsCore
             Directory.CreateDirectory(Path.Combine(AppPaths.UserAppPath, "Settings"));
             CreateFolder(AppPaths.CommonAppPath, "Settings", "Methods", "License");
             CreateFolder(AppPaths.CommonDocPath, "License", "Report Templates");
+            Directory.CreateDirectory(AppPaths.DefaultMethodPath);
         }
 
         /// <summary>
@@ -24,7 +25,8 @@ namespace SearchReview.AppSettingsCore
         static void CreateFolder(string fullPath, params string[] folderNames)
         {
             Directory.CreateDirectory(fullPath);
-            GrantAccess(fullPath);
+            // Folder ACLs exist only on Windows; elsewhere the folder keeps its default rights.
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Win32NT) GrantAccess(fullPath);
             foreach (var f in folderNames) Directory.CreateDirectory(Path.Combine(fullPath, f));
         }
 

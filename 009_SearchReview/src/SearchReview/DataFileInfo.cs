@@ -262,7 +262,7 @@ namespace SearchReview
 
             // RI calibration is read separately for the TIC and FID chromatograms, and each result
             // sets only its own validity column.
-            var ticRiCal = new RiCal(FileName, ChromatogramType.TotalScanMs);
+            var ticRiCal = new RiCal(FileName, ChromatogramType.Tic);
             ticRiCal.ReadFromFile_WithKovats();
             var fidRiCal = new RiCal(FileName, ChromatogramType.Fid);
             fidRiCal.ReadFromFile_WithKovats();

@@ -125,7 +125,7 @@ namespace SearchReview
 
         [GridColumn("Type"), GridToolTip("Library file type")]
         [Tsv]
-        public LibraryFileType LibraryFileType { get; set; } = LibraryFileType.Vitic;
+        public LibraryFileType LibraryFileType { get; set; } = LibraryFileType.DotL;
 
         /// <summary>
         /// This default is evaluated for every new instance, including rows created while reading
@@ -153,7 +153,7 @@ namespace SearchReview
         [GridColumn("Screening"),
          GridToolTip("Use fewer dominant library peaks to speed up initial hit selection. Riskier with impure sample spectra.")]
         [Tsv]
-        public LibraryScreeningType LibraryScreeningType { get; set; } = LibraryScreeningType.Standard;
+        public LibraryScreeningType LibraryScreeningType { get; set; } = LibraryScreeningType.Normal;
 
         [GridColumn("Aromatic"), GridToolTip("Aromatic ring count")]
         [Tsv]
@@ -161,15 +161,15 @@ namespace SearchReview
 
         [GridColumn("RI NPolar"), GridToolTip("RI field for non-polar columns")]
         [Tsv]
-        public LibraryField RiFieldNonPolar { get; set; } = LibraryField.Mandatory;
+        public LibraryField RiFieldNonPolar { get; set; } = LibraryField.RetentionIndex;
 
         [GridColumn("RI SPolar"), GridToolTip("RI field for semi-polar columns")]
         [Tsv]
-        public LibraryField RiFieldSemiPolar { get; set; } = LibraryField.Mandatory;
+        public LibraryField RiFieldSemiPolar { get; set; } = LibraryField.RetentionIndex;
 
         [GridColumn("RI Polar"), GridToolTip("RI field for polar columns")]
         [Tsv]
-        public LibraryField RiFieldPolar { get; set; } = LibraryField.Mandatory;
+        public LibraryField RiFieldPolar { get; set; } = LibraryField.RetentionIndex;
 
         [GridColumn("RI Delta"), GridToolTip("Minimum RI delta value")]
         [Tsv]

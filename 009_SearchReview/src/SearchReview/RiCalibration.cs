@@ -153,7 +153,7 @@ namespace SearchReview
                 case ChromatogramType.Fid:
                     return FidRt;
 
-                case ChromatogramType.TotalIon:
+                case ChromatogramType.Tic:
                     return TicRt;
 
                 default:
@@ -173,7 +173,7 @@ namespace SearchReview
                 case ChromatogramType.Fid:
                     FidRt = value;
                     break;
-                case ChromatogramType.TotalIon:
+                case ChromatogramType.Tic:
                     TicRt = value;
                     break;
             }
