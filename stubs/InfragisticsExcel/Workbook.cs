@@ -90,7 +90,6 @@ namespace Infragistics.Documents.Excel
 
     public WorksheetVisibility Visibility
     {
-      get => WorksheetVisibility.Visible;
       set => _sheet.Visibility = XLWorksheetVisibility.Visible;
     }
   }
@@ -182,16 +181,6 @@ namespace Infragistics.Documents.Excel
 
     public HorizontalCellAlignment Alignment
     {
-      get
-      {
-        switch (_cell.Style.Alignment.Horizontal)
-        {
-          case XLAlignmentHorizontalValues.Left: return HorizontalCellAlignment.Left;
-          case XLAlignmentHorizontalValues.Center: return HorizontalCellAlignment.Center;
-          case XLAlignmentHorizontalValues.Right: return HorizontalCellAlignment.Right;
-          default: return HorizontalCellAlignment.General;
-        }
-      }
       set
       {
         _cell.Style.Alignment.Horizontal =

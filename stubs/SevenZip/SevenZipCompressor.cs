@@ -38,7 +38,7 @@ namespace SevenZip
         foreach (var name in names)
         {
           var data = new MemoryStream();
-          streamDictionary[name]?.CopyTo(data);
+          streamDictionary[name].CopyTo(data);
           var bytes = data.ToArray();
           sizes.Add(bytes.Length);
           crcs.Add(Crc32Stream.Compute(bytes));
