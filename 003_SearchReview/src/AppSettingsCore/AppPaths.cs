@@ -8,8 +8,10 @@ namespace SearchReview.AppSettingsCore
         /// <summary>
         /// All the roots end in the product folder under the matching Windows special folder, for
         /// example CommonApplicationData\SearchReview.
+        /// Elsewhere than Windows (Mono) the common folder is, like CommonDocuments there, relative
+        /// to the working folder, since CommonApplicationData (/usr/share) is writable only by root.
         /// </summary>
-        public static readonly string CommonAppPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), ProductNameService.ProductName);
+        public static readonly string CommonAppPath = Path.Combine(Environment.OSVersion.Platform == PlatformID.Win32NT ? Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) : "", ProductNameService.ProductName);
         public static readonly string UserAppPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ProductNameService.ProductName);
         public static readonly string CommonDocPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), ProductNameService.ProductName);
         public static readonly string ProgramPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), ProductNameService.ProductName);
