@@ -3,8 +3,8 @@ using System;
 namespace SearchReview
 {
     /// <summary>
-    /// Rectangle in data coordinates from point 1 (X1, Y1) to point 2 (X2, Y2). Left/Right are
-    /// X1/X2 and Bottom/Top are Y1/Y2 as set; Normalized orders them.
+    /// Rectangle in data coordinates from point 1 (X1, Y1) to point 2 (X2, Y2), which may lie
+    /// either way round (a drag to the left); Left/Right/Bottom/Top and the sizes are ordered.
     /// </summary>
     public struct DataRect
     {
@@ -37,12 +37,12 @@ namespace SearchReview
             set { X2 = value.X; Y2 = value.Y; }
         }
 
-        public double Left => X1;
-        public double Right => X2;
-        public double Bottom => Y1;
-        public double Top => Y2;
-        public double Width => X2 - X1;
-        public double Height => Y2 - Y1;
+        public double Left => Math.Min(X1, X2);
+        public double Right => Math.Max(X1, X2);
+        public double Bottom => Math.Min(Y1, Y2);
+        public double Top => Math.Max(Y1, Y2);
+        public double Width => Right - Left;
+        public double Height => Top - Bottom;
 
         public DataRange XRange => new DataRange(X1, X2);
         public bool IsZeroAndEmpty => X1 == 0 && Y1 == 0 && X2 == 0 && Y2 == 0;
@@ -71,8 +71,8 @@ namespace SearchReview
         /// </summary>
         public void Multiply(DataPoint center, DataVector ratio, DataSize minSize)
         {
-            var rx = Width != 0 && Math.Abs(Width * ratio.X) < minSize.Width ? minSize.Width / Math.Abs(Width) : ratio.X;
-            var ry = Height != 0 && Math.Abs(Height * ratio.Y) < minSize.Height ? minSize.Height / Math.Abs(Height) : ratio.Y;
+            var rx = Width > 0 && Width * ratio.X < minSize.Width ? minSize.Width / Width : ratio.X;
+            var ry = Height > 0 && Height * ratio.Y < minSize.Height ? minSize.Height / Height : ratio.Y;
             X1 = center.X + (X1 - center.X) * rx;
             X2 = center.X + (X2 - center.X) * rx;
             Y1 = center.Y + (Y1 - center.Y) * ry;
