@@ -34,7 +34,6 @@ namespace SearchReview
             _batch.SampleList.OnListModified += UpdateList;
             _batch.SampleList.OnItemModified += grid.Invalidate;
             _batch.SampleList.OnCurrentChanged += () => grid.SetCurrentItem(_batch.SampleList.Current);
-            _batch.OnChanged += UpdateTitle;
             _batch.OnUndoStackChanged += UpdateUndo;
         }
 
@@ -47,6 +46,8 @@ namespace SearchReview
             UpdateTitle();
             UpdateUndo();
             UpdateRecent();
+            // A first snapshot, so that the first change can be undone.
+            if (BatchUndoService.UndoSize() == 0) BatchUndoService.WriteToUndo(_batch);
             timerIdle.Start();
         }
 
@@ -63,7 +64,8 @@ namespace SearchReview
         private void UpdateTitle()
         {
             var name = string.IsNullOrWhiteSpace(_batch.Name) ? "New batch" : _batch.Name;
-            Text = $"{name}{(_batch.IsSavedToFile ? "" : " *")} - {ProductNameService.ProductName}";
+            var text = $"{name}{(_batch.IsSavedToFile ? "" : " *")} - {ProductNameService.ProductName}";
+            if (Text != text) Text = text;
         }
 
         private void UpdateUndo()
@@ -95,6 +97,7 @@ namespace SearchReview
             _batch.InvokeChangeHandlers();
             if (!_batch.IsSavedToUndo)
                 BatchUndoService.WriteToUndo(_batch);
+            UpdateTitle();
             tsmiLogbook.BackColor = Logging.HasNewError ? Color.Red : Logging.HasNewWarning ? Color.Gold : SystemColors.Control;
         }
 
@@ -111,9 +114,10 @@ namespace SearchReview
             _batch.InvokeChangeHandlers();
             _batch.IsSavedToFile = true;
             _batch.ClearModified();
+            BatchUndoService.WriteToUndo(_batch);
             AppSettings.Instance.User.BatchName = null;
             UpdateList();
-            UpdateUndo();
+            UpdateTitle();
         }
 
         private void tsmiOpen_Click(object sender, EventArgs e)
