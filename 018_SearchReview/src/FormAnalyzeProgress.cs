@@ -70,7 +70,7 @@ namespace SearchReview
                 if (Cancelled) return;
                 a.AnalyzeByMethod();
                 if (!Cancelled && action >= AnalysisAction.SearchLibrary) a.SearchLibraries();
-                lock (samples) Value++;
+                Value++;
             })).ToArray();
             await Task.Run(() => Parallel.Invoke(AppSettings.Instance.Common.ComputingSettings.ParallelOptions, actions));
             if (action >= AnalysisAction.SearchLibrary) Analyzer.ReduceDuplicateLibEntries(_batch);

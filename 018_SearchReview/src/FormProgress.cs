@@ -19,6 +19,7 @@ namespace SearchReview
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
         private readonly List<Analyzer> _analyzers = new List<Analyzer>();
         private int _value;
+        private readonly ThreadLocal<int> _lastRead = new ThreadLocal<int>(() => int.MinValue);
         private int _maximum = 100;
         private volatile string _description = "";
         private volatile bool _cancelled;
@@ -59,10 +60,19 @@ namespace SearchReview
             }
         }
 
+        /// <summary>
+        /// Value++ runs on several threads at once: a set to one more than the same thread last
+        /// read is taken as one step, so no step is lost.
+        /// </summary>
         public int Value
         {
-            get => Volatile.Read(ref _value);
-            set => Interlocked.Exchange(ref _value, value);
+            get => _lastRead.Value = Volatile.Read(ref _value);
+            set
+            {
+                if (value == _lastRead.Value + 1) Interlocked.Increment(ref _value);
+                else Interlocked.Exchange(ref _value, value);
+                _lastRead.Value = int.MinValue;
+            }
         }
 
         public int Maximum
@@ -130,14 +140,18 @@ namespace SearchReview
         {
             var max = Math.Max(1, Maximum);
             _bar.Maximum = max;
-            _bar.Value = Math.Max(0, Math.Min(max, Value));
+            _bar.Value = Math.Max(0, Math.Min(max, Volatile.Read(ref _value)));
             _label.Text = Description;
             _btCancel.Enabled = !Cancelled;
         }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) _timer.Dispose();
+            if (disposing)
+            {
+                _timer.Dispose();
+                _lastRead.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
