@@ -99,17 +99,24 @@ namespace SearchReview
             _list.Modified = true;
         }
 
+        /// <summary>
+        /// A .L library is a folder, the other types are files.
+        /// </summary>
         private void btBrowse_Click(object sender, EventArgs e)
         {
             var item = grid.GetCurrentItem<LibraryDefinition>();
             if (item == null) return;
-            using (var dlg = new OpenFileDialog { FileName = item.FileName, Filter = "Libraries (*.xml;*.l)|*.xml;*.l|All files (*.*)|*.*" })
-            {
-                if (dlg.ShowDialog(this) != DialogResult.OK) return;
-                item.FileName = dlg.FileName;
-                item.SetModified();
-                grid.Invalidate();
-            }
+            string fileName;
+            if (item.LibraryFileType == LibraryFileType.DotL)
+                using (var dlg = new FolderBrowserDialog { SelectedPath = item.FileName })
+                    fileName = dlg.ShowDialog(this) == DialogResult.OK ? dlg.SelectedPath : null;
+            else
+                using (var dlg = new OpenFileDialog { FileName = item.FileName, Filter = "Libraries (*.xml)|*.xml|All files (*.*)|*.*" })
+                    fileName = dlg.ShowDialog(this) == DialogResult.OK ? dlg.FileName : null;
+            if (fileName == null) return;
+            item.FileName = fileName;
+            item.SetModified();
+            grid.Invalidate();
         }
 
         private void btReload_Click(object sender, EventArgs e)
