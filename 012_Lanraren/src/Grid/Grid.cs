@@ -459,9 +459,8 @@ namespace Lanraren.Grid
                 
             }
 
-            // The cell text is lowered but TextToFind is not, so a TextToFind that contains
-            // capitals never matches.
-            if (!string.IsNullOrWhiteSpace(TextToFind) && cell.Text.ToLower().Contains(TextToFind))
+            // Both texts are lowered, so the search ignores case.
+            if (!string.IsNullOrWhiteSpace(TextToFind) && cell.Text.ToLower().Contains(TextToFind.ToLower()))
             {
                 backColor = backColor.Blend(Color.Yellow, .5);
             }
@@ -969,7 +968,7 @@ namespace Lanraren.Grid
                 {
                     row = Rows.Count - 1;
                 }
-                var foundCell = Rows[row].Cells.Cast<iGCell>().FirstOrDefault(c => c.Text.ToLower().Contains(TextToFind));
+                var foundCell = Rows[row].Cells.Cast<iGCell>().FirstOrDefault(c => c.Text.ToLower().Contains(TextToFind.ToLower()));
                 row += direction;
                 if (foundCell != null)
                 {
@@ -1134,7 +1133,7 @@ namespace Lanraren.Grid
             var cell = Cells.FromPoint(e.X, e.Y);
             if (cell != null && e.Button == MouseButtons.Left && _movingRow > -1 && _movingRow != cell.RowIndex)
             {
-                GetStartEndCells(out var start, out var startRect, out var end, out var endRect);
+                this.GetStartEndCells(out var start, out var startRect, out var end, out var endRect);
                 // Scrolls by one row height when the dragged block comes within three rows of the
                 // top or two rows of the bottom of the visible area.
                 if (SelectedCellsRows.First() < start.RowIndex + 3)
@@ -1261,7 +1260,7 @@ namespace Lanraren.Grid
         /// Only public properties with GridColumnAttribute become columns, added after the optional
         /// row-number column.
         /// </summary>
-        public void SetupColumns<T>(bool includeRowNumberColumn)
+        public void SetupColumns<T>(bool includeRowNumberColumn = true)
         {
             if (includeRowNumberColumn)
             {
@@ -1813,7 +1812,7 @@ namespace Lanraren.Grid
 
         /// <summary>
         /// The top selected row's value is copied into every row below it, up to the last selected
-        /// row, in each column between the first and last selected column index. Read-only cells
+        /// row, in each selected column. Read-only cells
         /// are skipped, and rows in the range that were not selected are filled too.
         /// </summary>
         private void FillDown()
@@ -1834,7 +1833,7 @@ namespace Lanraren.Grid
                 return;
             }
 
-            for (var c = cols.First(); c <= cols.Last(); c++)
+            foreach (var c in cols)
             {
                 var col = c;
                 var r = rows.First();
@@ -1872,7 +1871,7 @@ namespace Lanraren.Grid
             {
                 s = s.Replace("\n", "");
             }
-            var srows = s.Split(new[] {'\r'});
+            var srows = s.Split(new[] {'\r', '\n'});
 
             var srowCount = srows.Length;
             var srowCols = 0;
@@ -2059,7 +2058,7 @@ namespace Lanraren.Grid
 
             for (var r = rows.First(); r <= rows.Last(); r++)
             {
-                for (var c = cols.First(); c <= cols.Last(); c++)
+                foreach (var c in cols)
                 {
                     if (!this.Cols[c].Visible)
                     {
