@@ -130,8 +130,7 @@ namespace TenTec.Windows.iGridLib
     }
 
     /// <summary>
-    /// Value is in pixels: the vertical bar counts whole rows of the row height, the horizontal one
-    /// the scrolled width.
+    /// Value is the scrolled distance in pixels.
     /// </summary>
     public class iGScrollBar
     {
@@ -142,23 +141,8 @@ namespace TenTec.Windows.iGridLib
 
         public int Value
         {
-            get
-            {
-                var v = _grid.View;
-                return _vertical ? Math.Max(0, v.FirstDisplayedScrollingRowIndex) * v.RowTemplate.Height : v.HorizontalScrollingOffset;
-            }
-            set
-            {
-                var v = _grid.View;
-                if (!_vertical)
-                {
-                    v.HorizontalScrollingOffset = Math.Max(0, value);
-                }
-                else if (v.RowCount > _grid.FrozenArea.RowCount)
-                {
-                    v.FirstDisplayedScrollingRowIndex = Math.Min(v.RowCount - 1, Math.Max(_grid.FrozenArea.RowCount, value / v.RowTemplate.Height));
-                }
-            }
+            get => _vertical ? _grid.View.VerticalScrollingOffset : _grid.View.HorizontalScrollingOffset;
+            set => _grid.View.ScrollTo(_vertical, value);
         }
     }
 

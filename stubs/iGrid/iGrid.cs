@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TenTec.Windows.iGridLib
@@ -392,15 +393,26 @@ namespace TenTec.Windows.iGridLib
             {
                 return;
             }
-            var first = View.FirstDisplayedScrollingRowIndex;
-            var shown = Math.Max(1, View.DisplayedRowCount(false) - FrozenArea.RowCount);
-            if (cell.RowIndex >= FrozenArea.RowCount && first >= 0 && (cell.RowIndex < first || cell.RowIndex >= first + shown))
+            var height = View.RowTemplate.Height;
+            var top = (cell.RowIndex - FrozenArea.RowCount) * height;
+            var visible = View.DisplayRectangle.Height - View.ColumnHeadersHeight - FrozenArea.RowCount * height;
+            if (top >= 0 && top < View.VerticalScrollingOffset)
             {
-                View.FirstDisplayedScrollingRowIndex = cell.RowIndex < first ? cell.RowIndex : Math.Max(FrozenArea.RowCount, cell.RowIndex - shown + 1);
+                View.ScrollTo(true, top);
             }
-            if (cell.Col.Visible && !cell.Col.Dgv.Frozen && !cell.Col.Dgv.Displayed)
+            else if (top >= 0 && top + height > View.VerticalScrollingOffset + visible)
             {
-                View.FirstDisplayedScrollingColumnIndex = cell.ColIndex;
+                View.ScrollTo(true, top + height - visible);
+            }
+            if (cell.Col.Visible && !cell.Col.Dgv.Frozen)
+            {
+                var left = OrderList.TakeWhile(c => c != cell.Col).Where(c => c.Visible && !c.Dgv.Frozen).Sum(c => c.Width);
+                var frozen = OrderList.Where(c => c.Visible && c.Dgv.Frozen).Sum(c => c.Width);
+                var width = View.DisplayRectangle.Width - frozen;
+                if (left < View.HorizontalScrollingOffset || left + cell.Col.Width > View.HorizontalScrollingOffset + width)
+                {
+                    View.ScrollTo(false, left);
+                }
             }
         }
 
@@ -790,6 +802,22 @@ namespace TenTec.Windows.iGridLib
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 BackgroundColor = SystemColors.Window;
                 DoubleBuffered = true;
+            }
+
+            /// <summary>
+            /// Scrolls to a pixel offset by moving the scroll bar and raising its Scroll event;
+            /// Mono's DataGridView scrolls only on that event.
+            /// </summary>
+            internal void ScrollTo(bool vertical, int offset)
+            {
+                var bar = vertical ? (ScrollBar)VerticalScrollBar : HorizontalScrollBar;
+                if (!bar.Visible)
+                {
+                    return;
+                }
+                bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum - bar.LargeChange + 1, offset));
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value) });
             }
 
             protected override void OnPaint(PaintEventArgs e)
