@@ -826,10 +826,15 @@ namespace TenTec.Windows.iGridLib
                 base.OnPaint(e);
             }
 
+            private bool OnCell(MouseEventArgs e, out HitTestInfo hit)
+            {
+                hit = HitTest(e.X, e.Y);
+                return hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < _grid.RowList.Count;
+            }
+
             protected override void OnMouseDown(MouseEventArgs e)
             {
-                var hit = HitTest(e.X, e.Y);
-                if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < _grid.RowList.Count)
+                if (OnCell(e, out var hit))
                 {
                     Focus();
                     _grid.ViewCellMouseDown(hit.RowIndex, hit.ColumnIndex, e);
@@ -850,8 +855,7 @@ namespace TenTec.Windows.iGridLib
 
             protected override void OnMouseUp(MouseEventArgs e)
             {
-                var hit = HitTest(e.X, e.Y);
-                if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < _grid.RowList.Count)
+                if (OnCell(e, out var hit))
                 {
                     _grid.ViewCellMouseUp(hit.RowIndex, hit.ColumnIndex);
                     return;
@@ -861,8 +865,7 @@ namespace TenTec.Windows.iGridLib
 
             protected override void OnMouseDoubleClick(MouseEventArgs e)
             {
-                var hit = HitTest(e.X, e.Y);
-                if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < _grid.RowList.Count)
+                if (OnCell(e, out var hit))
                 {
                     _grid.ViewCellDoubleClick(hit.RowIndex, hit.ColumnIndex);
                     return;
