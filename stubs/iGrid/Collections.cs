@@ -251,6 +251,10 @@ namespace TenTec.Windows.iGridLib
             list.Insert(newIndex, this);
             list.RemoveAt(newIndex <= old ? old + 1 : old);
             _grid.RowsChanged();
+            if (CellMap.Values.Any(c => c.Selected))
+            {
+                _grid.ReportSelectionChange();
+            }
         }
     }
 

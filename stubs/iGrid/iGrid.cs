@@ -278,6 +278,15 @@ namespace TenTec.Windows.iGridLib
                 return;
             }
             View.Invalidate();
+            ReportSelectionChange();
+        }
+
+        /// <summary>
+        /// Raises SelectionChanged, or marks it for the end of the running batch. Selected cells
+        /// that move with their row count as a change too.
+        /// </summary>
+        internal void ReportSelectionChange()
+        {
             if (_selectionBatch > 0)
             {
                 _selectionChanged = true;
@@ -548,7 +557,9 @@ namespace TenTec.Windows.iGridLib
                     BatchSelection(() => SelectBlock(_anchor, cell));
                 }
             }
-            OnMouseMove(e);
+            // A row move during the handler (dragging rows by their numbers) is reported as one
+            // selection change when the handler is done.
+            BatchSelection(() => OnMouseMove(e));
         }
 
         internal void ViewCellMouseUp(int r, int c)
