@@ -108,7 +108,7 @@ namespace TenTec.Windows.iGridLib
     {
         private readonly iGrid _grid;
         private iGColHdrStyle _hdrStyle = new iGColHdrStyle();
-        internal readonly DataGridViewTextBoxColumn Dgv = new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.Programmatic };
+        internal readonly DataGridViewTextBoxColumn Dgv = new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.Programmatic, MinimumWidth = 2 };
 
         internal iGCol(iGrid grid) { _grid = grid; }
 

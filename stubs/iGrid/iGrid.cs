@@ -57,8 +57,6 @@ namespace TenTec.Windows.iGridLib
                     OnColHdrClick(new iGColHdrClickEventArgs(e.ColumnIndex));
                 }
             };
-            View.ColumnHeaderMouseDoubleClick += (s, e) => OnColHdrDoubleClick(new iGColHdrDoubleClickEventArgs(e.ColumnIndex));
-            View.ColumnDividerDoubleClick += (s, e) => OnColDividerDoubleClick(new iGColDividerDoubleClickEventArgs());
             View.ColumnDisplayIndexChanged += (s, e) =>
             {
                 if (_syncing)
@@ -880,6 +878,20 @@ namespace TenTec.Windows.iGridLib
                 {
                     _grid.ViewCellDoubleClick(hit.RowIndex, hit.ColumnIndex);
                     return;
+                }
+                // Mono's DataGridView raises no header double-click events, so they are told apart
+                // here: within 3 pixels of a column's right edge is its divider.
+                if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+                {
+                    var bounds = GetColumnDisplayRectangle(hit.ColumnIndex, false);
+                    if (e.X >= bounds.Right - 3)
+                    {
+                        _grid.OnColDividerDoubleClick(new iGColDividerDoubleClickEventArgs());
+                    }
+                    else
+                    {
+                        _grid.OnColHdrDoubleClick(new iGColHdrDoubleClickEventArgs(hit.ColumnIndex));
+                    }
                 }
                 base.OnMouseDoubleClick(e);
             }
