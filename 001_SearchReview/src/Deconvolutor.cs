@@ -31,7 +31,7 @@ namespace SearchReview
             // here limits peaks only by signal-to-noise and peak count.
             PSetChromPeakFilter filter = new PSetChromPeakFilter
             {
-                PeakFilter = PeakFilterType.MaxSignalToNoise,
+                PeakFilter = PeakFilterType.MaximumCount | PeakFilterType.SignalToNoiseThreshold,
                 SignalToNoiseThreshold = signalToNoiseThreshold,
                 MaximumPeakCount = maximumPeakCount,
                 AllowAreaFilters = true,

@@ -1,4 +1,3 @@
-using Agilent.MassSpectrometry.DataAnalysis.Attributes;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,20 +1,15 @@
 using System.Xml;
 using System.ComponentModel;
 using System.Collections.Generic;
-using MSDASystemHelper;
 using System.Data;
 using System.Windows.Forms;
 using System;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Internal;
-using Agilent.MassSpectrometry.DataAnalysis.Plugin;
 using ColorF = System.Drawing.Color;
 using RectangleF = System.Drawing.RectangleF;
-using Agilent.MassSpectrometry.DataAnalysis.PlotControl.WinForms;
 using System.Collections;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization.Formatters.Binary;
-using Agilent.MassSpectrometry.DataAnalysis.HighCapacity;
 using System.Drawing;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -242,7 +237,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         bool RefreshDataFile(out bool isNewDataPresent);
         bool IsAcquisitionStatusComplete();
         void SetUnitValue(IPSetUnits psetUnits);
-        MSDASystemHelper.RangeCollection GetTimeSegmentRanges();
+        RangeCollection GetTimeSegmentRanges();
         DoubleParameterLimit MassRangesOverallLimit { get; }
         IBDAFileInformation FileInformation { get; }
         string DataFileName { get; }
@@ -265,7 +260,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// Gives the time range of a segment, with its scan count returned through numOfScans.
         /// Valid IDs come from GetTimeSegmentsIDArray.
         /// </summary>
-        MSDASystemHelper.IRange GetTimeSegmentDetails(int timesegmentID, out int numOfScans);
+        IRange GetTimeSegmentDetails(int timesegmentID, out int numOfScans);
         int[] GetTimeSegmentsIDArray();
         string SchemaDefaultDirectory { get; set; }
         DesiredMSStorageType DesiredMSStorageTypeToUse { get; set; }

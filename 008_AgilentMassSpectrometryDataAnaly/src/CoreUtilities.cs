@@ -15,8 +15,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     using System.Windows.Forms;
     using System.Xml;
     using Microsoft.Win32;
-    using Agilent.MassSpectrometry.Utilities;
-    using Agilent.MassSpectrometry.DataAnalysis.Curves;
     using Obmezo.Utilities;
 
     public class CoreUtilities
@@ -1812,7 +1810,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 xmlWriter.WriteElementString(IONIZATION_MODE_TAG, msDetails.IonizationMode.ToString());
             }
             if (!(msDetails.IonPolarity == IonPolarity.Unspecified ||
-                  msDetails.IonPolarity == IonPolarity.Multiple))
+                  msDetails.IonPolarity == IonPolarity.Both))
             {
                 xmlWriter.WriteElementString(IONPOLARITY_TAG, msDetails.IonPolarity.ToString());
             }
@@ -1859,9 +1857,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 if (acqRange[0].Start == acqRange[0].End)
                 {
                     scanstart = acqRange[0].Start;
-                    if (acqRange.DataUnit == DataUnit.Seconds)
+                    if (acqRange.DataUnit == DataUnit.TimeSeconds)
                     {
-                        rt = spec.Convert(DataUnit.Seconds, DataUnit.Minutes, scanstart);
+                        rt = spec.Convert(DataUnit.TimeSeconds, DataUnit.TimeMinutes, scanstart);
                     }
                     else if (acqRange.DataUnit == DataUnit.Cycles)
                     {
@@ -1875,7 +1873,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     xmlWriter.WriteElementString(RT_TAG, rt.ToString(CultureInfo.InvariantCulture));
                 }
             }
-            if (msDetails.MSScanType != MSScanType.NotSpecified)
+            if (msDetails.MSScanType != MSScanType.Unspecified)
             {
                 xmlWriter.WriteElementString(SCAN_TYPE_TAG, msDetails.MSScanType.ToString());
             }

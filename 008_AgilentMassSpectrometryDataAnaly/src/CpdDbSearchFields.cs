@@ -1,5 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.Attributes;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -15,7 +15,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public DvTypeAndUnits()
         {
             m_dataValueType = DataValueType.UNSPECIFIED;
-            m_dataUnit = DataUnit.UNSPECIFIED;
+            m_dataUnit = DataUnit.Unknown;
         }
 
         public DvTypeAndUnits(DataValueType dvType, DataUnit dUnit)
@@ -92,7 +92,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         DisplayPrecisionType IUnitsAndPrecision.PrecisionType
         {
-            get { return DisplayPrecisionType.DECIMAL_PLACES; }
+            get { return DisplayPrecisionType.Fixed; }
             set { }
         }
 

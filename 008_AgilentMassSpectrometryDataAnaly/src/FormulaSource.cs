@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Agilent.MassSpectrometry.DataAnalysis.Attributes;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis

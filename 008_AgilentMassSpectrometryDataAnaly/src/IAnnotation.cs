@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
-using Agilent.MassSpectrometry.GUI.Plot;
-using Agilent.MassSpectrometry.GUI.Extraction;
+using Pane = ZedGraph.GraphPane;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Agilent.MassSpectrometry.GUI.Extraction;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Agilent.SpecView.UICommands.Common;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,5 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.ResultCollections;
 
 /* 
 / This is a class which stores information about a chromatogram.  The variables

@@ -1,5 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.ResultCollections;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,6 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.ExceptionHandling;
-using Agilent.MassSpectrometry.DataAnalysis.ResultLibrary.Common;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

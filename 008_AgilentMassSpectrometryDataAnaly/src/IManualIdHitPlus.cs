@@ -1,7 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.ExceptionHandling;
-using Agilent.MassSpectrometry.DataAnalysis.ResultLibrary;
-using Agilent.MassSpectrometry.DataAnalysis.ResultLibrary.Attributes;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

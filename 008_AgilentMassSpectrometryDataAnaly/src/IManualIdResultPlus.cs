@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Agilent.MassSpectrometry.DataAnalysis.ExceptionHandling;
-using Agilent.MassSpectrometry.DataAnalysis.ResultLibrary;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

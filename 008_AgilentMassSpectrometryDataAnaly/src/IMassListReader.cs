@@ -1,4 +1,3 @@
-using Agilent.MassSpectrometry.DataAnalysis.ExceptionHandling;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,8 +1,5 @@
 using System; //for ICloneable, ArgumentOutOfRangeException, DateTime
 using System.Collections.Generic; // For List<T>
-using Agilent.MassSpectrometry.DataAnalysis.ExceptionHandling; //For IChangeNotify, IConsitency
-using Agilent.MassSpectrometry.DataAnalysis.ResultLibrary;  //For RaFormulaHit, IdentificationResult
-using Agilent.MassSpectrometry.DataAnalysis.ResultLibrary.Attributes; //For Results
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -1,7 +1,6 @@
 using System;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Common;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

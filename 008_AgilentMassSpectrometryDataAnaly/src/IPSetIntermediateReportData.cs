@@ -1,6 +1,5 @@
 using System;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Common;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -3,7 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Base class for any library search interface.
   /// </summary>
-  public interface IPSetLibrarySearchBase : ParameterModel.IParameterSet
+  public interface IPSetLibrarySearchBase : IParameterSet
   {
     /// <summary>
     /// if TRUE, limits total number of search results to MaxHitCount.

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter interface for library search parameter.
   /// </summary>
-  public interface IPSetLibrarySearchParameters : ParameterModel.IParameterSet
+  public interface IPSetLibrarySearchParameters : IParameterSet
   {    
     /// <summary>
     /// These members repeat the retention time and m/z members of IPSetLibrarySearch. Each library

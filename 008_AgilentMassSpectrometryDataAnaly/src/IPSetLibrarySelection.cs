@@ -1,12 +1,11 @@
 using Agilent.MassSpectrometry.DataAnalysis;
-using DataService.CommonMethods;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
   /// <summary>
   /// Specifies library to use for library search.
   /// </summary>
-  public interface IPSetLibrarySelection : ParameterModel.IParameterSet
+  public interface IPSetLibrarySelection : IParameterSet
   {
       /// <summary>
       /// The path that leads to the library file.

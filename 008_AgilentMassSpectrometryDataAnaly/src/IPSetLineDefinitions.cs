@@ -6,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration interface for the line definition.
   /// </summary>
-  public interface IPSetLineDefinitions : ParameterModel.IParameterSet
+  public interface IPSetLineDefinitions : IParameterSet
   {
     ///<summary> Empties the list. </summary>
     void ClearList();

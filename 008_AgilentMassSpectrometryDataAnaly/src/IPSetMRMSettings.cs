@@ -3,7 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Interface specifies MRM parameter.
   /// </summary>
-  public interface IPSetMRMSettings : ParameterModel.IParameterSet
+  public interface IPSetMRMSettings : IParameterSet
   {
     /// <summary>
     /// Gets or sets the extractMRMChromatogram.

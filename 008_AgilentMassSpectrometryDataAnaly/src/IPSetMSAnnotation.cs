@@ -6,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Interface specifies annotation parameters for MS selected ion.
   /// </summary>
-  public interface IPSetMSAnnotation : ParameterModel.IParameterSet
+  public interface IPSetMSAnnotation : IParameterSet
   {
       /// <summary>
       /// line type.

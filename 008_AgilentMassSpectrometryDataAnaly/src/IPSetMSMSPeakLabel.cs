@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter interface for peak label.
   /// </summary>
-  public interface IPSetMSMSPeakLabel : ParameterModel.IParameterSet
+  public interface IPSetMSMSPeakLabel : IParameterSet
   {
     /// <summary>
     /// Peak lable type for primary MS/MS peak.

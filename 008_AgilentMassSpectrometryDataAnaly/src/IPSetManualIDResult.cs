@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter for the manually identify compound.
   /// </summary>
-  public interface IPSetManualIDResult : ParameterModel.IParameterSet
+  public interface IPSetManualIDResult : IParameterSet
   {
     /// <summary>
     /// Name of the compound.

@@ -3,7 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// The interface specifies the parameters for manually integrate compound.
   /// </summary>
-  public interface IPSetManualIntegration : ParameterModel.IParameterSet
+  public interface IPSetManualIntegration : IParameterSet
   {
     /// <summary>
     /// allow manual adjustment of baseline.

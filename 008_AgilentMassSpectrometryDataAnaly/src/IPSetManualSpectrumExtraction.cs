@@ -3,7 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter interface for the manual spectrum extraction.
   /// </summary>
-  public interface IPSetManualSpectrumExtraction : ParameterModel.IParameterSet
+  public interface IPSetManualSpectrumExtraction : IParameterSet
   {
     /// <summary>
     /// Specify the background for ms.

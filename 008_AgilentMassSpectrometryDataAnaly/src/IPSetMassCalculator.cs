@@ -1,5 +1,3 @@
-using ParameterModel;
-using BaseCommon;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis

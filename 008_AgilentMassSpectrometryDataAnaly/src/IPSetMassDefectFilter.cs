@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration interface for the mass defect filter.
   /// </summary>
-  public interface IPSetMassDefectFilter : ParameterModel.IParameterSet
+  public interface IPSetMassDefectFilter : IParameterSet
   {
     /// <summary>
     /// Checks whether filter is enabled or not.

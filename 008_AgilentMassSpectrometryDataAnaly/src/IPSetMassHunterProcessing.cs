@@ -1,6 +1,3 @@
-using ParameterModel;
-using BaseCommon;
-using BaseDataAccess;
 using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace Agilent.MassSpectrometry.DataAnalysis

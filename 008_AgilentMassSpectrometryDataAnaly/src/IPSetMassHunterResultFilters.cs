@@ -1,5 +1,3 @@
-using BaseCommon;
-using ParameterModel;
 using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace Agilent.MassSpectrometry.DataAnalysis

@@ -1,5 +1,4 @@
 using System;
-using BaseCommon;
 using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -7,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter interface for list options.
   /// </summary>
-  public interface IPSetMassListOptions : ParameterModel.IParameterSet
+  public interface IPSetMassListOptions : IParameterSet
   {
     /// <summary>
     /// Maximum number of peaks per spectrum.

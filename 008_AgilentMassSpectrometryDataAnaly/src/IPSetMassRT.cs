@@ -1,12 +1,11 @@
 using Agilent.MassSpectrometry.DataAnalysis;
-using DataServices.DataServiceCommonInterface.DataLayerInterfaceProxy;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
   /// <summary>
   /// Specifies parameter for a target compound.
   /// </summary>
-  public interface IPSetMassRT : ParameterModel.IParameterSet
+  public interface IPSetMassRT : IParameterSet
   {
     /// <summary>
     /// The mass value for a compound to be searched.

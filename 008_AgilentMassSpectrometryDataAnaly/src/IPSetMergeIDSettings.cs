@@ -1,5 +1,3 @@
-using ParameterModel;
-using BaseCommon;
 using Agilent.MassSpectrometry.DataAnalysis;
 
 namespace Agilent.MassSpectrometry.DataAnalysis

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Interface for message box preferences.
   /// </summary>
-  public interface IPSetMessagePreferences : ParameterModel.IParameterSet
+  public interface IPSetMessagePreferences : IParameterSet
   {
     /// <summary>
     /// TRUE if disabling the confirmation message box for deleting a result row.

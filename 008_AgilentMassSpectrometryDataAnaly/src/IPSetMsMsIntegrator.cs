@@ -1,10 +1,9 @@
-using DataService.CommonMethods;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
   /// <summary>
   /// Specifies parameter for MS/MS peak integration.
   /// </summary>
-  public interface IPSetMsMsIntegrator : ParameterModel.IParameterSet
+  public interface IPSetMsMsIntegrator : IParameterSet
   {
     /// <summary>
     /// Clones current interface.

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Parameters collection for multiple library search.
   /// </summary>
-  public interface IPSetMultipleLibrarySearchParameters : ParameterModel.IParameterSet
+  public interface IPSetMultipleLibrarySearchParameters : IParameterSet
   {
     /// <summary>
     /// Appends a library parameter setting to current one.

@@ -1,6 +1,4 @@
 using System;
-using DataService.CommonMethods;
-using DataService.CollectionClasses;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -8,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Specifies library collection for library search.
   /// </summary>
-  public interface IPSetMultipleLibrarySelection : ParameterModel.IParameterSet
+  public interface IPSetMultipleLibrarySelection : IParameterSet
   {
     /// <summary>
     /// Append library selection parameter setting to current collection.

@@ -3,7 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// This interface specifies the export options for mzData
   /// </summary>
-  public interface IPSetMzDataExportOptions : ParameterModel.IParameterSet
+  public interface IPSetMzDataExportOptions : IParameterSet
   {
     /// <summary>
     /// Specifies MsLevel type, attribute of cvParam. not included in psetScripts. 

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Specifies peak filtering parameters.
   /// </summary> 
-  public interface IPSetPModChromPeakFilter : ParameterModel.IParameterSet
+  public interface IPSetPModChromPeakFilter : IParameterSet
   {
     /// <summary>
     /// Specifies option for calculating the width of peaks. 

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Specifies pane count for a result file view.
   /// </summary>
-  public interface IPSetPaneCount : ParameterModel.IParameterSet
+  public interface IPSetPaneCount : IParameterSet
   {
     /// <summary>
     /// Gets or sets the chromatogram result plot count.

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Specifies paramete peak filtering.
   /// </summary>
-  public interface IPSetPeakFilter : ParameterModel.IParameterSet
+  public interface IPSetPeakFilter : IParameterSet
   {
     /// <summary>
     /// Specifies filter type including none | Snr | Height | Area |

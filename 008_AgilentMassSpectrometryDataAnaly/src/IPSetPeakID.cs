@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter for manually set peak ID.
   /// </summary>
-  public interface IPSetPeakID : ParameterModel.IParameterSet
+  public interface IPSetPeakID : IParameterSet
   {
     /// <summary>
     /// peak ID.

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration peak lable parameters for peaks in chromatogram or spectrum.
   /// </summary>
-  public interface IPSetPeakLabel : ParameterModel.IParameterSet
+  public interface IPSetPeakLabel : IParameterSet
   {
     /// <summary>
     /// Options for primary peak label type for chromatogram or mass spectrum.

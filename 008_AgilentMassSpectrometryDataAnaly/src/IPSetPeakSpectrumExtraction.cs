@@ -1,12 +1,11 @@
 using System;
-using BaseCommon;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
   /// <summary>
   /// Configuration parameter interface for peak related spectrum extraction.
   /// </summary>
-  public interface IPSetPeakSpectrumExtraction : ParameterModel.IParameterSet
+  public interface IPSetPeakSpectrumExtraction : IParameterSet
   {
     /// <summary>
     /// TRUE if tof options avaliable.

@@ -6,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// Configuration interface for plot/report options - according to plot window type, use show active 
   /// either to show plot or report
   /// </summary>
-  public interface IPSetPlotReportSettings : ParameterModel.IParameterSet
+  public interface IPSetPlotReportSettings : IParameterSet
   {
     /// <summary>
     /// Spectrum or Chromatogram to include in report - according to plot window type, use show active either to show plot or report

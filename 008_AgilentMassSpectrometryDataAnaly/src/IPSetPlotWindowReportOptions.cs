@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter interface for report of plot window.
   /// </summary>
-  public interface IPSetPlotWindowReportOptions : ParameterModel.IParameterSet
+  public interface IPSetPlotWindowReportOptions : IParameterSet
   {
     /// <summary>
     /// Include report header.

@@ -5,7 +5,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   /// <summary>
   /// Configuration parameter interface for setting precision of mass and retention time.
   /// </summary>
-  public interface IPSetPrecision : ParameterModel.IParameterSet
+  public interface IPSetPrecision : IParameterSet
   {
     /// <summary>
     /// Parse the key into datatype and unit.

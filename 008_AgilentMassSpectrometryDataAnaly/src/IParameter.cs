@@ -3,44 +3,6 @@ using System;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     /// <summary>
-    /// Specifies how a limit of a parameter is applied.
-    /// </summary>
-    public enum LimitType
-    {
-        /// <summary>
-        /// None means the limit is not checked; Exclusive leaves out the bound itself and Inclusive
-        /// keeps it.
-        /// </summary>
-        None,
-        Exclusive,
-        Inclusive
-    }
-
-    /// <summary>
-    /// Says how a parameter maps a UI value such as an index or a percentage onto its own value.
-    /// </summary>
-    public enum ConversionSupport
-    {
-        /// <summary>
-        /// The interface will not support any useful methods this
-        /// enum to set n param.  Set should not be used.  The range between Min and max is always 0 - 1.
-        /// </summary>
-        ConversionNotSupported,
-
-        /// <summary>
-        /// Integral Parameters only.  Min and  Max are set to the minimum and maximum valid selections for Indices in the parameter.
-        /// </summary>
-        UseIndices,
-
-        /// <summary>
-        /// Supports percentage conversions when the user makes a call Get or Set the
-        /// properties of the parameter.
-        /// If  the parameter is scalar, Min and Max both represent 0% to 100%.
-        /// </summary>
-        UsePercentage
-    }
-
-    /// <summary>
     /// This interface is the parent interface for all parameters stored in Mass Hunter Save files.
     /// Also used during interface layout of Parameter command UI's for ease of use, and consistency.
     /// IParameters are key objects in the parameter system, but IParameterSets are usually what

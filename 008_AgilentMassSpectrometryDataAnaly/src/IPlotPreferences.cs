@@ -15,12 +15,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// IMSPreferences msPreferences = new MSPreferences();
     /// msPreferences.PeakLabel = PeakAnnotations.None;
     /// msPreferences.PrecisionDigits = 4;
-    /// msPreferences.PrecisionType = DisplayPrecisionType.DecimalPlaces;
+    /// msPreferences.PrecisionType = DisplayPrecisionType.Fixed;
     /// 
     /// // or as a Chromatogram Preference.
     /// IChromatogramPreferences chromPreferences = new ChromPreferences();
     /// chromPreferences.PrecisionDigits = 4;
-    /// chromPreferences.PrecisionType = DisplayPrecisionType.DecimalPlaces;
+    /// chromPreferences.PrecisionType = DisplayPrecisionType.Fixed;
     /// chromPreferences.YAxisLabel = "Relative Abundance";
     /// chromPreferences.YAxisUnitLabel = "%";
     /// </code></example>

@@ -13,7 +13,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <summary>
         /// Indicates precision in terms of decimal places.
         /// </summary>
-        DecimalPlaces
+        Fixed,
+
+        /// <summary>
+        /// Indicates precision in terms of digits after the decimal point of the exponential form.
+        /// </summary>
+        Exponential
     }
 
     /// <summary>

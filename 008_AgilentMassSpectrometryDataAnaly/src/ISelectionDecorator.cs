@@ -1,4 +1,4 @@
-using Agilent.MassSpectrometry.GUI.Plot;
+using Pane = ZedGraph.GraphPane;
 using System.Drawing;
 
 namespace Agilent.MassSpectrometry.DataAnalysis

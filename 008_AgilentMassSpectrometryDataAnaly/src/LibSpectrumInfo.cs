@@ -29,7 +29,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             CE = double.NaN;
             CpdId = -1;
             PrecursorIon = double.NaN;
-            SpecPolarity = IonPolarity.UNSPECIFIED;
+            SpecPolarity = IonPolarity.Unspecified;
             // The peak arrays are dropped rather than emptied, so readers have to handle null.
             XValues = null;
             YValues = null;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml;
-using Agilent.MassSpectrometry.DataAnalysis.Validation;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
@@ -72,6 +71,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		public virtual string ExtendedValueString
 		{
 			get { return ValueString; }
+		}
+
+		/// <summary>
+		/// Gets the units of the value as text; a parameter without units has none.
+		/// </summary>
+		public virtual string GetUnitString(bool abbreviate)
+		{
+			return string.Empty;
 		}
 
 		/// <summary>

@@ -45,7 +45,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             for (int i = peakSpanStart; i <= peakSpanEnd; i++)
             {
                 double xVal; double yVal;
-                ((DataAccess.IXYStore)(fxData.XYStore)).GetPoint(i, out xVal, out yVal);
+                ((IXYStore)(fxData.XYStore)).GetPoint(i, out xVal, out yVal);
                 // Baseline correction: every height and width below is measured above the peak's
                 // baseline, not above zero.
                 yVal = yVal - chrPeak.BaselineYAtX(xVal);

@@ -666,7 +666,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             // OK - we have some ranges in this collection.
 
             // if we don't have a unit on our U&P, then just set one and set all the ranges.
-            if (m_up.DataUnit == DataUnit.UNSPECIFIED)
+            if (m_up.DataUnit == DataUnit.Unknown)
             {
                 m_up.DataUnit = newUnit;
 
@@ -884,14 +884,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             {
                 throw new ArgumentException(Resources.DataValueType_Is_Unspecified);
             }
-            if (m_up.DataUnit == DataUnit.UNSPECIFIED && this.Count > 0)
+            if (m_up.DataUnit == DataUnit.Unknown && this.Count > 0)
             {
                 throw new ArgumentException(Resources.DataUnit_Is_Unspecified);
             }
             bool precisionChanged = false;
 
             
-            if ((m_up.DataValueType != DataValueType.UNSPECIFIED) && (m_up.DataUnit != DataUnit.UNSPECIFIED))
+            if ((m_up.DataValueType != DataValueType.UNSPECIFIED) && (m_up.DataUnit != DataUnit.Unknown))
             {
                 IPrecisionInfo precisionInfo = PrecisionLibrary.GetPrecision(m_up.DataValueType, m_up.DataUnit);
 
@@ -940,7 +940,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             {
                 throw new ArgumentException(Resources.DataValueType_Is_Unspecified);
             }
-            if (m_up.DataUnit == DataUnit.UNSPECIFIED && this.Count > 0)
+            if (m_up.DataUnit == DataUnit.Unknown && this.Count > 0)
             {
                 throw new ArgumentException(Resources.DataUnit_Is_Unspecified);
             }
@@ -982,7 +982,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             {
                 throw new ArgumentException(Resources.DataValueType_Is_Unspecified);
             }
-            if (startDataUnit == DataUnit.UNSPECIFIED)
+            if (startDataUnit == DataUnit.Unknown)
             {
                 throw new ArgumentException(Resources.DataUnit_Is_Unspecified);
             }
@@ -1033,7 +1033,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             {
                 throw new ArgumentException(Resources.DataValueType_Is_Unspecified);
             }
-            if (units == DataUnit.UNSPECIFIED)
+            if (units == DataUnit.Unknown)
             {
                 throw new ArgumentException(Resources.DataUnit_Is_Unspecified);
             }

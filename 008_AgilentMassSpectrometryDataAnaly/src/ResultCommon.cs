@@ -1,5 +1,4 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.Translation.DataTranslationObject;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -22,8 +22,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public UnitsAndPrecision()
         {
             m_dataValueType = DataValueType.UNSPECIFIED;
-            m_dataUnit = DataUnit.UNSPECIFIED;
-            m_displayPrecisionType = DisplayPrecisionType.DECIMAL_PLACES;
+            m_dataUnit = DataUnit.Unknown;
+            m_displayPrecisionType = DisplayPrecisionType.Fixed;
             m_precisionDigits = 2;
         }
 
@@ -31,7 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
             m_dataValueType = dvType;
             m_dataUnit = dUnit;
-            m_displayPrecisionType = DisplayPrecisionType.DECIMAL_PLACES;
+            m_displayPrecisionType = DisplayPrecisionType.Fixed;
             m_precisionDigits = 2;
         }
 

@@ -28,7 +28,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       ChromType chromType = this.m_chromFilter.ChromatogramType;
       switch (chromType)
       {
-        case ChromType.XIC:
+        case ChromType.ExtractedIon:
         case ChromType.SIM:
         case ChromType.XEIC:
           // When band info can be read from the data directory, the titles object is switched to
@@ -39,7 +39,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             titles.IsQRAIData = true;
           t = titles.GetChromTitle(this.m_chromFilter, dataDirectory, this.Count);
           break;
-        case ChromType.TIC:
+        case ChromType.TotalIon:
           // A filter of All is replaced by the scan type passed in, so the title shows a concrete
           // scan type.
           MSScanType scType = m_chromFilter.MSScanTypeFilter == MSScanType.All
@@ -63,13 +63,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       string t = null;
       switch (this.m_chromFilter.ChromatogramType)
       {
-        case ChromType.DAD_SIGNAL:
+        case ChromType.Signal:
           t = titles.GetSignalTitle(deviceName, signalName, signalDescription, dataDirectory);
           break;
-        case ChromType.WAVELENGTH_CHROMATOGRAM:
+        case ChromType.ExtractedWavelength:
           t = titles.GetEWCTitle(deviceName, signalName, signalRange, referenceRange, dataDirectory);
           break;
-        case ChromType.ABSORBANCE_CHROMATOGRAM:
+        case ChromType.TotalWavelength:
           t = "TODO: TWC title";
           break;
       }
@@ -86,7 +86,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       // The Y axis is labelled as undefined because this base type does not know the detector
       // unit.
       prefs.DrawingMode = DrawingMode.Lines;
-      prefs.YAxisLabel = DataUnit.Undefined.ToString();
+      prefs.YAxisLabel = DataUnit.Unknown.ToString();
     }
 
     #region IChromatogram members

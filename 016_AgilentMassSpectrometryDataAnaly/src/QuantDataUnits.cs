@@ -96,7 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     /// public and not readonly, so the shared instance can be replaced.
     /// </summary>
     public static QuantDataUnits QuantChromUnits =
-      new QuantDataUnits(DataUnit.Minutes, DataValueType.DoubleFloat,
+      new QuantDataUnits(DataUnit.TimeMinutes, DataValueType.Double,
       DataUnit.AbsorbanceUnits, DataValueType.SgFloat);
 
   }

@@ -18,7 +18,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         /// GetMSScanTypeInformation(type) returns null for any type.
         /// </summary>
         public QuantMSScanFileInfo() :
-            this(MSScanType.NotSet, IonPolarity.Both, new List<QuantMSScanTypeInfo>())
+            this(MSScanType.Unspecified, IonPolarity.Both, new List<QuantMSScanTypeInfo>())
         {
         }
 

@@ -641,7 +641,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
 		private Boolean m_integrate = false;
 
-		private IonPolarity m_ionPolarityFilter = IonPolarity.Mixed;
+		private IonPolarity m_ionPolarityFilter = IonPolarity.Both;
 
 		private IonizationMode m_ionizationMode = IonizationMode.Unspecified;
 

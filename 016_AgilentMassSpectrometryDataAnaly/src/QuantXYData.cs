@@ -317,7 +317,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             // only the conversion between minutes and seconds.
             get
             {
-                return new DataUnits() { XUnit = DataUnit.Minute };
+                return new DataUnits() { XUnit = DataUnit.TimeMinutes };
             }
             set
             {
@@ -745,17 +745,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
             if (oldUnit != newUnit)
             {
-                if (oldUnit == DataUnit.Minute)
+                if (oldUnit == DataUnit.TimeMinutes)
                 {
-                    if (newUnit == DataUnit.Seconds)
+                    if (newUnit == DataUnit.TimeSeconds)
                     {
                         return value * 60;
                     }
                     throw new NotImplementedException();
                 }
-                else if (oldUnit == DataUnit.Seconds)
+                else if (oldUnit == DataUnit.TimeSeconds)
                 {
-                    if (newUnit == DataUnit.Minute)
+                    if (newUnit == DataUnit.TimeMinutes)
                     {
                         return value / 60;
                     }

@@ -240,7 +240,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public static RangeCollection ReadTimeSegments(string sampleDataPath)
         {
             RangeCollection ranges = new RangeCollection();
-            ranges.DataUnit = DataUnit.Time;
+            ranges.DataUnit = DataUnit.TimeMinutes;
             ranges.DataValueType = DataValueType.Double;
 
             try
@@ -264,7 +264,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         IRange timeRange = new MinMaxRange(double.Parse(ndStart.InnerText, CultureInfo.InvariantCulture),
                             double.Parse(ndEnd.InnerText, CultureInfo.InvariantCulture));
 
-                        timeRange.DataUnit = DataUnit.Time;
+                        timeRange.DataUnit = DataUnit.TimeMinutes;
                         timeRange.DataValueType = DataValueType.Double;
                         ranges.Add(timeRange);
                     }

@@ -591,7 +591,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         /// <summary>
         /// Ms1 and Ms2 kinds collapse onto the same MSScanType. An unlisted scan kind returns
-        /// MSScanType.None instead of throwing.
+        /// MSScanType.Unspecified instead of throwing.
         /// </summary>
         public static MSScanType ToMSScanType(ScanType scanType)
         {
@@ -629,7 +629,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     break;
 
                 default:
-                    ms = MSScanType.None;
+                    ms = MSScanType.Unspecified;
                     break;
             }
 
@@ -654,7 +654,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 case ScanType.Ms1SIM:
                 case ScanType.NeutralGain:
                 case ScanType.NeutralLoss:
-                    msLevel = Agilent.MassSpectrometry.DataAnalysis.MSLevel.MS1;
+                    msLevel = Agilent.MassSpectrometry.DataAnalysis.MSLevel.MS;
                     break;
 
                 case ScanType.PrecursorIon:

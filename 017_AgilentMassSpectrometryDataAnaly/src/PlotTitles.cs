@@ -75,7 +75,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			// followed by the file name.
 			switch (filter.MSScanTypeFilter)
 			{
-				case MSScanType.MRM:
+				case MSScanType.MultipleReaction:
 					AddTitleForMRM(filter);
 					break;
 
@@ -96,7 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					AddTitleForScan(filter);
 					break;
 
-				case MSScanType.SelectedIonMonitoring:
+				case MSScanType.SelectedIon:
 					AddTitleForSIM(filter);
 					break;
 			}
@@ -335,11 +335,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			}
 
 			string scanTypeStr = "";
-			if (MSScanType.MRM == scanType)
+			if (MSScanType.MultipleReaction == scanType)
 			{
 				scanTypeStr = "MRM";
 			}
-			else if (MSScanType.SelectedIonMonitoring == scanType)
+			else if (MSScanType.SelectedIon == scanType)
 			{
 				scanTypeStr = "SIM";
 			}
@@ -372,7 +372,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			sb.Append(bgSubtracted ? " TIC-B " : " TIC ");
 			sb.Append(scanTypeStr);
 			// include the transition for MRM data
-			if (MSScanType.MRM == scanType)
+			if (MSScanType.MultipleReaction == scanType)
 			{
 				// A TIC has no single transition, so MRM shows placeholder masses.
 				sb.Append(" (** -> **) ");
@@ -408,10 +408,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     scanTypeString.Append(" | ");
                     switch (scanTypes[i])
                     {
-                        case MSScanType.MRM:
+                        case MSScanType.MultipleReaction:
                             scanTypeString.Append("MRM");
                             break;
-                        case MSScanType.SelectedIonMonitoring:
+                        case MSScanType.SelectedIon:
                             scanTypeString.Append("SIM");
                             break;
                         case MSScanType.Scan:
@@ -493,7 +493,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
             switch (filter.MSScanTypeFilter)
             {
-                case MSScanType.MRM:
+                case MSScanType.MultipleReaction:
                     sb.Append(bgSubtracted ? " MRM-B " : " MRM ");
                     // The scan count comes from the retention-time range and the step, and drives
                     // the NO DATA POINTS marker.
@@ -550,7 +550,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     scanCount = AddScanRangeToTitle(contributingRtRanges, scanRange, scanStep);
                     break;
 
-                case MSScanType.SelectedIonMonitoring:
+                case MSScanType.SelectedIon:
                     sb.Append(bgSubtracted ? " SIM-B " : " SIM ");
                     scanCount = AddScanRangeToTitle(contributingRtRanges, scanRange, scanStep);
                     sb.Append("(");
@@ -587,7 +587,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
             switch (scanType)
             {
-                case MSScanType.MRM:
+                case MSScanType.MultipleReaction:
                     sb.Append(bgSubtracted ? " MRM-B " : " MRM ");
                     // The count passed in is shown as given, unless there is no range to show, in
                     // which case it becomes 0.
@@ -681,7 +681,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     }
                     break;
 
-                case MSScanType.SelectedIonMonitoring:
+                case MSScanType.SelectedIon:
                     sb.Append(bgSubtracted ? " SIM-B " : " SIM ");
                     scanCount = AddScanRangeToTitle(contributingRtRanges, scanRange, scanCount);
                     sb.Append("(");

@@ -26,8 +26,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>
         /// The two-mass forms default to SIM, which accepts any pair of nonzero masses.
         /// </summary>
-        public Transition(double precursorMz, double productMz) : this(MSScanType.SIM, IonPolarity.Positive, precursorMz, productMz) { }
-		public Transition(IonPolarity polarity, double precursorMz, double productMz) : this(MSScanType.SIM, polarity, precursorMz, productMz) { }
+        public Transition(double precursorMz, double productMz) : this(MSScanType.SelectedIon, IonPolarity.Positive, precursorMz, productMz) { }
+		public Transition(IonPolarity polarity, double precursorMz, double productMz) : this(MSScanType.SelectedIon, polarity, precursorMz, productMz) { }
 
         public Transition(MSScanType scanType, IonPolarity polarity, double selectedMz, double mz)
         {
@@ -37,12 +37,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			// Only a single positive or negative polarity is accepted. GetKey writes any
 			// non-positive polarity as "-", so a mixed polarity would otherwise get a negative
 			// key.
-			if (polarity == IonPolarity.Mixed || polarity == IonPolarity.Unassigned)
+			if (polarity == IonPolarity.Both || polarity == IonPolarity.Unspecified)
 				throw new ApplicationException("Invalid polarity for transition: " + Enums.GetIonPolarityString(polarity));
 
             switch (scanType)
             {
-                case MSScanType.SIM:
+                case MSScanType.SelectedIon:
                 case MSScanType.EnhancedSIM:
                 case MSScanType.MultipleIonMonitoring:
                 case MSScanType.MultipleIonMonitoringEMSN:
@@ -57,7 +57,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     if (precursorMz != productMz)
                         throw new ApplicationException(InvalidTransitionMessage);
                     break;
-                case MSScanType.Product:
+                case MSScanType.ProductIon:
                     precursorMz = selectedMz;
                     productMz = mz;
                     break;
