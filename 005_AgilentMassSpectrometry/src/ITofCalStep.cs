@@ -5,6 +5,18 @@ namespace Agilent.MassSpectrometry
 {
     #region ITofCalStep.cs
     /// <summary>
+    /// One step of a TOF calibration; the polynomial and traditional steps derive from it.
+    /// </summary>
+    public interface ITofCalStep
+    {
+        /// <summary>
+        /// Deep copies the step.
+        /// </summary>
+        /// <returns>A duplicate of this step.</returns>
+        ITofCalStep Clone();
+    }
+
+    /// <summary>
     /// A single-transform step with polynomial form of coefficients.
     /// </summary>
     /// <remarks>The coefficients are stored in increasing-power order.</remarks>

@@ -381,7 +381,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 IComparer compare = new RangeComparer();
                 ArrayList innerList = this.InnerList;
                 innerList.Sort(compare);
-                if (direction == SortDirection.DESCENDING)
+                if (direction == SortDirection.Descending)
                 {
                     innerList.Reverse();
                 }
