@@ -599,7 +599,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private static void AbbreviateSameFileNames(string[] sameNamesList, string[] fullFileNames)
         {
             int numsNames = sameNamesList.Length;
-            char[] delimStr = { '\\' };
+            char[] delimStr = { Path.DirectorySeparatorChar };
             Dictionary<string, string[]> fileProcessInfo = new Dictionary<String, String[]>();
             Dictionary<string, bool> fileProcessed = new Dictionary<String, bool>();
 
@@ -689,7 +689,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         // Get the minimal number of wildcard characters	
                         if (fInfoLen == 2)
                         {
-                            newFileName.Append(@"\");
+                            newFileName.Append(Path.DirectorySeparatorChar);
                         }
                         else
                         {
@@ -723,7 +723,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private static void processSameDriveSameName(string[] sameDriveNames, string[] fullFileNames, bool bUseDriveLetter)
         {
             int numsNames = sameDriveNames.Length;
-            char[] delimStr = { '\\' };
+            char[] delimStr = { Path.DirectorySeparatorChar };
             Dictionary<string, string[]> fileProcessInfo = new Dictionary<String, String[]>();
             Dictionary<string, bool> fileProcessed = new Dictionary<String, bool>();
 
@@ -788,7 +788,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                             newFileName.Append(@"...");
                             newFileName.Append(drive1Info[sFileLen - 2]);								
                         }
-                        newFileName.Append(@"\");
+                        newFileName.Append(Path.DirectorySeparatorChar);
                         newFileName.Append(drive1Info[sFileLen - 1]);
 
                         // Find in the oringal string and change it as you go along
@@ -1020,7 +1020,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             bool bRet = false;
 
             installPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
-            bRet = File.Exists(installPath + @"\rzrmopx.dll");
+            bRet = File.Exists(Path.Combine(installPath, "rzrmopx.dll"));
 
             return bRet;
         }
@@ -1767,6 +1767,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             writer.Flush();
 
             // The writer is flushed before reading so all buffered XML is in the stream.
+            memStream.Position = 0;
             retVal = StreamToString(memStream);
 
             writer.Close();

@@ -5,18 +5,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public static class PSetReferenceUtilities
     {
         /// <summary>
-        /// Returns the first parameter set whose current object is exactly of type T; subclasses do
-        /// not match. Throws InvalidOperationException if none matches, and fails if any
-        /// CurrentPSet that is examined is null.
+        /// Returns the first parameter set whose current object is a T. Throws
+        /// InvalidOperationException if none matches.
         /// </summary>
         public static T CurrentPSet<T>(this IParamControl ctl) where T : class
         {
-            return ctl.ParameterSets.First(psr => psr.CurrentPSet.GetType() == typeof(T)).CurrentPSet as T;
+            return ctl.ParameterSets.First(psr => psr.CurrentPSet is T).CurrentPSet as T;
         }
 
         public static T CurrentPSet<T>(this PSetReferences[] pSetReferences) where T : class
         {
-            return pSetReferences.First(psr => psr.CurrentPSet.GetType() == typeof(T)).CurrentPSet as T;
+            return pSetReferences.First(psr => psr.CurrentPSet is T).CurrentPSet as T;
         }
 
         /// <summary>
@@ -24,12 +23,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         public static T OriginalPSet<T>(this IParamControl ctl) where T : class
         {
-            return ctl.ParameterSets.First(psr => psr.OriginalPSet.GetType() == typeof(T)).OriginalPSet as T;
+            return ctl.ParameterSets.First(psr => psr.OriginalPSet is T).OriginalPSet as T;
         }
 
         public static T OriginalPSet<T>(this PSetReferences[] pSetReferences) where T : class
         {
-            return pSetReferences.First(psr => psr.OriginalPSet.GetType() == typeof(T)).OriginalPSet as T;
+            return pSetReferences.First(psr => psr.OriginalPSet is T).OriginalPSet as T;
         }
     }
 }

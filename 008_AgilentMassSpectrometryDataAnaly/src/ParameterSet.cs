@@ -574,7 +574,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     /// </summary>
     protected virtual IParameter VGetParameter(string key)
     {
-      return (m_parameters[key]);
+      return (GetParameter(key));
     }
 
     /// <summary>

@@ -115,6 +115,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         sb.Append("F");
       else if (precisionType == DisplayPrecisionType.Exponential)
         sb.Append("E");
+      else
+        sb.Append("G");
       sb.Append(numDigits.ToString(CultureInfo.CurrentUICulture));
       sb.Append("}");
       return (sb.ToString());

@@ -121,9 +121,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         /// <summary>
-        /// Packs the flags into eight UInt32 values: four key-presence masks followed by four value
-        /// masks. This covers attribute numbers 0 to 127, and a larger number indexes past the
-        /// arrays and throws.
+        /// Packs the flags into UInt32 values: nine key-presence masks followed by nine value
+        /// masks, which cover attribute numbers 0 to 287.
         /// </summary>
         public static void SerializeHasValuesDictionary(SerializationInfo info, string memberName, Dictionary<ResultAttribute, bool> dictionary)
         {
@@ -133,7 +132,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             }
 
             // Serialize as bitmask
-            const int MaskSize = 4;
+            const int MaskSize = 9;
             UInt32 [] keyMaskArray = new UInt32[MaskSize];
             UInt32 [] valueMaskArray = new UInt32[MaskSize];
 
@@ -185,7 +184,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
                 UInt32[] maskArray = (UInt32[])info.GetValue(memberName, typeof(UInt32[]));
 
-                const int MaskSize = 4;
+                const int MaskSize = 9;
                 UInt32[] keyMaskArray = new UInt32[MaskSize];
                 UInt32[] valueMaskArray = new UInt32[MaskSize];
 
@@ -195,7 +194,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     valueMaskArray[idx] = maskArray[idx + MaskSize];
                 }
 
-                for (int inx = 0; inx < 128; ++inx)
+                for (int inx = 0; inx < MaskSize * 32; ++inx)
                 {
                     int elementInt = inx / 32;
                     int bitInt = inx % 32;

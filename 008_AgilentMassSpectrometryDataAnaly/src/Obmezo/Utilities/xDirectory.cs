@@ -69,14 +69,14 @@ namespace Obmezo.Utilities
                 // The child destination path is built from the parent's FullName, which keeps the
                 // relative layout of the source tree. Recursion depth follows the source tree's
                 // depth.
-                Copy(arraySourceDirectories[intIndex], new DirectoryInfo(DestinationDirectory.FullName + "\\" + arraySourceDirectories[intIndex].Name), SourceDirectoryFilter, SourceFileFilter, Overwrite);                
+                Copy(arraySourceDirectories[intIndex], new DirectoryInfo(Path.Combine(DestinationDirectory.FullName, arraySourceDirectories[intIndex].Name)), SourceDirectoryFilter, SourceFileFilter, Overwrite);                
             }
             //process each file in source folder            
             for (int intIndex = 0; intIndex < arraySourceFiles.Length; intIndex++)
             {                
                 // The enumeration runs before any copying, so if the destination lies inside the
                 // source, folders created during the copy are not revisited by this call.
-                arraySourceFiles[intIndex].CopyTo(DestinationDirectory.FullName + "\\" + arraySourceFiles[intIndex].Name, Overwrite);
+                arraySourceFiles[intIndex].CopyTo(Path.Combine(DestinationDirectory.FullName, arraySourceFiles[intIndex].Name), Overwrite);
             }
         }
     }
