@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
@@ -62,9 +64,114 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
     }
 
-    /// <summary>Data-file information (devices, signals, MS scan kinds).</summary>
-    public interface IBDAFileInformation
+    /// <summary>Data-file information: devices, signals and the MS scans present.</summary>
+    public interface IBDAFileInformation : ICloneable
     {
+        DateTime AcquisitionTime { get; }
+
+        string DataFileName { get; }
+
+        IRMStatus IRMStatus { get; }
+
+        MeasurementType MeasurementType { get; }
+
+        SeparationTechnique SeparationTechnique { get; }
+
+        IBDAMSScanFileInformation MSScanFileInformation { get; }
+
+        void Clear();
+
+        new IBDAFileInformation Clone();
+
+        string GetDeviceName(DeviceType devType);
+
+        DataTable GetDeviceTable(StoredDataType desiredType);
+
+        DataTable GetSignalTable(string deviceNameOrdinalNumber, StoredDataType desiredType);
+
+        IRange GetSpectrumXAxisLimit(string deviceNameOrdinalNumber);
+
+        bool IsMSDataPresent();
+
+        bool IsNonMSDataPresent();
+
+        bool IsStoredDataTypePresent(string deviceNameOrdinalNumber, StoredDataType desiredType);
+
+        bool IsUVSignalPresent(DeviceType devType, string signalName, ref string devName);
+
+        bool IsUVSpectralDataPresent();
+    }
+
+    /// <summary>The MS scans of a data file: scan kinds, polarities, levels and ranges.</summary>
+    public interface IBDAMSScanFileInformation
+    {
+        ICoreList<double> CollisionEnergies { get; }
+
+        double[] CollisionEnergy { get; }
+
+        List<float> CompensationFieldValues { get; }
+
+        DeviceType DeviceType { get; }
+
+        List<float> DispersionFieldValues { get; }
+
+        bool FileHasMassSpectralData { get; }
+
+        double[] FragmentorVoltage { get; }
+
+        ICoreList<double> FragmentorVoltages { get; }
+
+        IonizationMode IonModes { get; }
+
+        IonPolarity IonPolarity { get; }
+
+        IRange MassRange { get; }
+
+        IRange[] MRMTransitions { get; }
+
+        MSLevel MSLevel { get; }
+
+        double MzScanRangeMaximum { get; }
+
+        double MzScanRangeMinimum { get; }
+
+        int[] ScanMethodNumbers { get; }
+
+        MSScanType ScanTypes { get; }
+
+        int ScanTypesInformationCount { get; }
+
+        double[] SIMIons { get; }
+
+        MSStorageMode SpectraFormat { get; }
+
+        long TotalScansPresent { get; }
+
+        IBDAMSScanFileInformation Clone();
+
+        bool Contains(MSScanType key);
+
+        IBDAMSScanTypeInformation[] GetMSScanTypeInformation();
+
+        IBDAMSScanTypeInformation GetMSScanTypeInformation(MSScanType scanType);
+
+        bool IsFixedCycleLengthDataPresent();
+
+        bool IsMultipleSpectraPerScanPresent();
+    }
+
+    /// <summary>One MS scan kind of a data file with its polarities and masses of interest.</summary>
+    public interface IBDAMSScanTypeInformation
+    {
+        IonPolarity IonPolarities { get; }
+
+        MSScanType MSScanType { get; }
+
+        double[] MzOfInterest { get; }
+
+        IBDAMSScanTypeInformation Clone();
+
+        bool Contains(double mzOfInterest);
     }
 
     public interface IBDASpecFilter

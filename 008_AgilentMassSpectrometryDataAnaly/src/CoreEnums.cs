@@ -433,6 +433,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         NONE,
     }
 
+    /// <summary>The chromatographic separation of a data file.</summary>
+    public enum SeparationTechnique
+    {
+        Undefined,
+        Chromatographic,
+    }
+
     // Kinds named by the data-access contracts; their members are not known.
     public enum StoredDataType { }
     public enum SpecSubType { }
@@ -441,4 +448,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public enum FragmentationMode { }
     public enum FrameRegionShape { }
     public enum IonDetectorMode { }
+    public enum MeasurementType { }
+    public enum IRMStatus { }
 }
