@@ -1,4 +1,3 @@
-using MassSpecDataReader;
 
 namespace BasicTypes
 {

@@ -5,7 +5,6 @@ using System.IO;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
-using Agilent.MassSpectrometry.DataAnalysis.BaseCommon;
 
 
 namespace BasicTypes

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Mathematics;
 using Agilent.MassSpectrometry.DataAnalysis;
 using BasicTypes;
-using Agilent.MassSpectrometry.DataAnalysis.Mfe;
+using Mfe;
 
 namespace Biochemistry
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Mfe;
+using Mfe;
 using BasicTypes;
 using Mathematics;
 

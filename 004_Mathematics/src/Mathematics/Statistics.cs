@@ -1,5 +1,4 @@
 using System;
-using BaseCommon;
 
 namespace Mathematics
 {

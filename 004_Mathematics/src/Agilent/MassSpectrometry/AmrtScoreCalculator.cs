@@ -190,9 +190,9 @@ namespace Agilent.MassSpectrometry
                 ionMapMakerParams.KeyPeakAbsThreshold = 25;                                         // hardcode this for now
 
                 // Attempt to get a generous key ion tolerance
-                double keyIonTolMda = deviationParameters.MzDeviationMDa * 1000;
-                // Example: 5 mDa plus 10 ppm at m/z 500 gives 5000 + 0.005, and 5 times that is
-                // the key peak tolerance.
+                double keyIonTolMda = deviationParameters.MzDeviationMDa / 1000;
+                // Example: 5 mDa plus 10 ppm at m/z 500 gives 0.005 + 0.005 Da, and 5 times that
+                // is the key peak tolerance.
                 keyIonTolMda += deviationParameters.MzDeviationPpm * calcCluster.MzArray[0] / 1000000.0;
                 ionMapMakerParams.KeyPeakAbsMzTolerance = 5 * keyIonTolMda;
 
@@ -541,7 +541,7 @@ namespace Agilent.MassSpectrometry
         private ILwMsPeakList RemoveUnlikelyPeakStrings(
             ILwMsPeakList isotopeCluster, ILwMsPeak peakOfInterest, IsotopeModel isotopeModel)
         {
-            if (isotopeCluster.Count <= 0 || isotopeModel != IsotopeModel.Normal)
+            if (isotopeCluster.Count <= 0 || isotopeModel != IsotopeModel.CommonOrganic)
             {
                 return isotopeCluster;
             }
@@ -904,7 +904,7 @@ namespace Agilent.MassSpectrometry
 
             IsotopeMatcher im =
                 new IsotopeMatcher(
-                    tolValues, relTol, accountForTofxPeriod, accountforDCBSkew, skewCorrectionPasses);
+                    tolValues, relTol);
 
             float abundScoreF = 0;
             float spaceScoreF = 0;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Agilent.MassSpectrometry.DataAnalysis.Mfe;
+using Mfe;
 using BasicTypes;
 using Mathematics;
 using Biochemistry;

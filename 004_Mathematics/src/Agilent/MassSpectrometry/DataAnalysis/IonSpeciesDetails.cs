@@ -476,6 +476,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 			}
 		}
 
+		string IIonSpeciesDetails.ShorthandSpeciesFormula
+		{
+			get
+			{
+				return ShorthandFormula.Create(this);
+			}
+		}
+
 		#endregion
 
 		#region private data

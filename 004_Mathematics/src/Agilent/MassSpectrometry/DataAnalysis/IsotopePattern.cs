@@ -1,6 +1,6 @@
 using System;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.IsotopePatternCalculator;
+using IsotopePatternCalculator;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -80,7 +80,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		public IsotopePattern(IIsotopePattern engine)
 		{
 			#region transfer results from internal format to BML
-			DataAnalysis.BasicTypes.PeakList peaks = engine.Peaks;
+			BasicTypes.PeakList peaks = engine.Peaks;
 			int len = peaks.Length;
 			Peaks = new SpectralPeak[len];
 			for (int i = 0; i < len; i++)

@@ -1,11 +1,8 @@
 using System;
 using Agilent.MassSpectrometry;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.BaseTof;
-using Agilent.MassSpectrometry.DataAnalysis.BaseFunction;
-using Agilent.MassSpectrometry.DataAnalysis.BaseCommon;
 
-using MPC = Agilent.MassSpectrometry.DataAnalysis.IsotopePatternCalculator;
+using MPC = IsotopePatternCalculator;
 using DA = Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry;
 

@@ -10,8 +10,6 @@
 
 using System;
 using System.Runtime.InteropServices;
-using Agilent.MassSpectrometry.DataAnalysis.BaseCommon;
-using Agilent.MassSpectrometry.DataAnalysis.BaseFunction;
 using Agilent.MassSpectrometry.DataAnalysis;
 using BasicTypes;
 

@@ -251,7 +251,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				new IsotopePatternCalculator.IsotopePatternCalculatorAlgebra(
 				molecule, 1, parameters);
 
-			DataAnalysis.BasicTypes.PeakList peaks = engine.Peaks;
+			BasicTypes.PeakList peaks = engine.Peaks;
 
 			// If there's only one peak, then it can't change the distribution.
 			if (peaks.Length == 1)

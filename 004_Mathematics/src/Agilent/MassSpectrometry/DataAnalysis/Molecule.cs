@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Agilent.MassSpectrometry.DataAnalysis.Biochemistry;
+using Biochemistry;
 
 using Agilent.MassSpectrometry.DataAnalysis.MassHunter;
 

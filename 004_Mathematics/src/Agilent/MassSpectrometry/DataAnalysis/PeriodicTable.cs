@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Agilent.MassSpectrometry.DataAnalysis.Biochemistry;
-using Agilent.MassSpectrometry.DataAnalysis.Util;
+using Biochemistry;
+using Util;
 using System.Globalization;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
@@ -21,6 +21,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         static private readonly Dictionary<byte, byte> m_mostAbundantIsotopeIndexes;
         #endregion //PRIVATE FIELDS
+
+        /// <summary>
+        /// Atomic numbers of the elements the composition models name.
+        /// </summary>
+        public const byte H = 1, C = 6, N = 7, O = 8, F = 9, Na = 11, Si = 14, P = 15, S = 16, Cl = 17, K = 19, Br = 35, I = 53;
 
         #region PROPERTIES
         /// <summary>
