@@ -1,0 +1,39 @@
+using System;
+using Agilent.MassSpectrometry.DataAnalysis;
+using Xunit;
+
+namespace Tests.Interface
+{
+    public class AppFeatureConfigTests
+    {
+        [Fact]
+        public void FeatureFlagsDecideWhatApplies()
+        {
+            AppFeatureConfig.Clear();
+            IAppFeatureConfig config = AppFeatureConfig.Configuration;
+            // Core keys start on, except GC separation.
+            Assert.True(config.IsApplicable("LcSep & !GcSep"));
+
+            config.AddKey("Deconvolution", true);
+            config.AddOrKey("AnySep", new[] { "GcSep", "LcSep" });
+            Assert.True(config.IsApplicable("deconvolution & AnySep"));
+
+            config.SetKeyState("!Deconvolution", true);
+            Assert.False(config.IsApplicable("Deconvolution"));
+            Assert.True(config.IsApplicable(config.KeyCode("!deconvolution")));
+            Assert.Equal("!deconvolution & lcsep", config.KeyString(config.KeyCode("LcSep & !Deconvolution")));
+        }
+
+        [Fact]
+        public void KeysAreDefinedOnce()
+        {
+            AppFeatureConfig.Clear();
+            IAppFeatureConfig config = AppFeatureConfig.Configuration;
+            config.AddKey("Deconvolution", false);
+            ArgumentException e = Assert.Throws<ArgumentException>(() => config.AddKey("DECONVOLUTION", true));
+            Assert.Contains("'DECONVOLUTION'", e.Message);
+            Assert.Throws<ArgumentException>(() => config.AddOrKey("One", new[] { "GcSep" }));
+            Assert.Throws<ArgumentException>(() => config.SetKeyState("GcSep & LcSep", true));
+        }
+    }
+}
