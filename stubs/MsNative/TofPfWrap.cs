@@ -72,9 +72,9 @@ namespace Agilent.MassSpectrometry
                 if (lastApex >= 0)
                 {
                     double lower = Math.Min(y[lastApex], y[i]);
-                    if (y[valley] > lower * (1 - m_locate.RequiredValley) && y[valley] >= lower)
+                    if (y[valley] > lower * (1 - m_locate.RequiredValley))
                     {
-                        // No dip between the two: one peak, at the higher apex.
+                        // The dip between the two is too shallow: one peak, at the higher apex.
                         if (y[i] > y[lastApex])
                             apexes[apexes.Count - 1] = lastApex = i;
                         valley = -1;
