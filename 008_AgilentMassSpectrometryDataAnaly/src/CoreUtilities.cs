@@ -15,8 +15,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     using System.Windows.Forms;
     using System.Xml;
     using Microsoft.Win32;
-    using Agilent.MassSpectrometry.Utilities;
-    using Agilent.MassSpectrometry.DataAnalysis.Curves;
     using Obmezo.Utilities;
 
     public class CoreUtilities
@@ -601,7 +599,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private static void AbbreviateSameFileNames(string[] sameNamesList, string[] fullFileNames)
         {
             int numsNames = sameNamesList.Length;
-            char[] delimStr = { '\\' };
+            char[] delimStr = { Path.DirectorySeparatorChar };
             Dictionary<string, string[]> fileProcessInfo = new Dictionary<String, String[]>();
             Dictionary<string, bool> fileProcessed = new Dictionary<String, bool>();
 
@@ -691,7 +689,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         // Get the minimal number of wildcard characters	
                         if (fInfoLen == 2)
                         {
-                            newFileName.Append(@"\");
+                            newFileName.Append(Path.DirectorySeparatorChar);
                         }
                         else
                         {
@@ -725,7 +723,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private static void processSameDriveSameName(string[] sameDriveNames, string[] fullFileNames, bool bUseDriveLetter)
         {
             int numsNames = sameDriveNames.Length;
-            char[] delimStr = { '\\' };
+            char[] delimStr = { Path.DirectorySeparatorChar };
             Dictionary<string, string[]> fileProcessInfo = new Dictionary<String, String[]>();
             Dictionary<string, bool> fileProcessed = new Dictionary<String, bool>();
 
@@ -790,7 +788,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                             newFileName.Append(@"...");
                             newFileName.Append(drive1Info[sFileLen - 2]);								
                         }
-                        newFileName.Append(@"\");
+                        newFileName.Append(Path.DirectorySeparatorChar);
                         newFileName.Append(drive1Info[sFileLen - 1]);
 
                         // Find in the oringal string and change it as you go along
@@ -1022,7 +1020,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             bool bRet = false;
 
             installPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
-            bRet = File.Exists(installPath + @"\rzrmopx.dll");
+            bRet = File.Exists(Path.Combine(installPath, "rzrmopx.dll"));
 
             return bRet;
         }
@@ -1769,6 +1767,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             writer.Flush();
 
             // The writer is flushed before reading so all buffered XML is in the stream.
+            memStream.Position = 0;
             retVal = StreamToString(memStream);
 
             writer.Close();
@@ -1812,7 +1811,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 xmlWriter.WriteElementString(IONIZATION_MODE_TAG, msDetails.IonizationMode.ToString());
             }
             if (!(msDetails.IonPolarity == IonPolarity.Unspecified ||
-                  msDetails.IonPolarity == IonPolarity.Multiple))
+                  msDetails.IonPolarity == IonPolarity.Both))
             {
                 xmlWriter.WriteElementString(IONPOLARITY_TAG, msDetails.IonPolarity.ToString());
             }
@@ -1859,9 +1858,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 if (acqRange[0].Start == acqRange[0].End)
                 {
                     scanstart = acqRange[0].Start;
-                    if (acqRange.DataUnit == DataUnit.Seconds)
+                    if (acqRange.DataUnit == DataUnit.TimeSeconds)
                     {
-                        rt = spec.Convert(DataUnit.Seconds, DataUnit.Minutes, scanstart);
+                        rt = spec.Convert(DataUnit.TimeSeconds, DataUnit.TimeMinutes, scanstart);
                     }
                     else if (acqRange.DataUnit == DataUnit.Cycles)
                     {
@@ -1875,7 +1874,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     xmlWriter.WriteElementString(RT_TAG, rt.ToString(CultureInfo.InvariantCulture));
                 }
             }
-            if (msDetails.MSScanType != MSScanType.NotSpecified)
+            if (msDetails.MSScanType != MSScanType.Unspecified)
             {
                 xmlWriter.WriteElementString(SCAN_TYPE_TAG, msDetails.MSScanType.ToString());
             }
