@@ -89,7 +89,7 @@ namespace SearchReview
                 return null;
             var chromArrayStore = tic.XYStore as IFXArrayStore;
             var description = pSetExtractChrom.Description;
-            return new ChromatogramPoints(chromArrayStore.GetXArray(), chromArrayStore.GetYArray(), description);
+            return new ChromatogramPoints(chromArrayStore.GetXArray(), Array.ConvertAll(chromArrayStore.GetYArray(), y => (double)y), description);
         }
 	}
 }
