@@ -21,7 +21,7 @@ namespace SearchReview
             Text = text;
             ClientSize = new Size(800, 450);
             if (!windowButtons) return;
-            var panelButtons = new Panel { Dock = DockStyle.Top, Height = 40 };
+            var panelButtons = new Panel { Dock = DockStyle.Right, Width = 109 };
             Controls.Add(panelButtons);
             WindowButtons.SetParent(panelButtons, batch);
         }

@@ -71,8 +71,8 @@ namespace SearchReview
             // 
             // panelButtons
             // 
-            this.panelButtons.Dock = DockStyle.Top;
-            this.panelButtons.Height = 40;
+            this.panelButtons.Dock = DockStyle.Right;
+            this.panelButtons.Width = 109;
             this.panelButtons.Name = "panelButtons";
             // 
             // grid
