@@ -20,6 +20,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 		[DisplayTextResourceAttribute("Pharmacopoeia_EP")]
 		EP = 5,
 		[DisplayTextResourceAttribute("Pharmacopoeia_JP")]
-		JP = 6
+		JP = 6,
+		[DisplayTextResourceAttribute("Pharmacopoeia_EuropeanPharmacopoeiaHalfHeightCalc")]
+		EuropeanPharmacopoeiaHalfHeightCalc = 7,
+		[DisplayTextResourceAttribute("Pharmacopoeia_EuropeanPharmacopoeiaTangentCalc")]
+		EuropeanPharmacopoeiaTangentCalc = 8,
+		[DisplayTextResourceAttribute("Pharmacopoeia_JapanesePharmacopoeiaHalfHeightCalc")]
+		JapanesePharmacopoeiaHalfHeightCalc = 9,
+		[DisplayTextResourceAttribute("Pharmacopoeia_JapanesePharmacopoeiaTangentCalc")]
+		JapanesePharmacopoeiaTangentCalc = 10,
+		[DisplayTextResourceAttribute("Pharmacopoeia_ChinesePharmacopoeiaHalfHeightCalc")]
+		ChinesePharmacopoeiaHalfHeightCalc = 11,
+		[DisplayTextResourceAttribute("Pharmacopoeia_ChinesePharmacopoeiaTangentCalc")]
+		ChinesePharmacopoeiaTangentCalc = 12
 	};
 }

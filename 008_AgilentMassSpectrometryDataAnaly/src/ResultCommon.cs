@@ -394,7 +394,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// The asymmetric mz.
         /// </summary>
         [DisplayTextResource("SingleMzExpansionMode_AsymmetricMz")]
-        AsymmetricMz
+        AsymmetricMz,
+        /// <summary>
+        /// No expansion: the m/z ranges are taken as entered.
+        /// </summary>
+        [DisplayTextResource("SingleMzExpansionMode_Manual")]
+        Manual
     }
 
     /// <summary>
