@@ -85,7 +85,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     {
       // The Y axis is labelled as undefined because this base type does not know the detector
       // unit.
-      prefs.DrawingMode = DrawingMode.Lines;
+      prefs.DrawingMode = DrawingMode.Line;
       prefs.YAxisLabel = DataUnit.Undefined.ToString();
     }
 

@@ -19,7 +19,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
     protected override void InitPlotPreferences(IPlotPreferences prefs)
     {
-      prefs.DrawingMode = DrawingMode.Lines;
+      prefs.DrawingMode = DrawingMode.Line;
       prefs.YAxisLabel = DataUnit.Abundance.ToString();
     }
 

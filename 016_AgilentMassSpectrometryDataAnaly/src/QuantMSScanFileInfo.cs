@@ -222,7 +222,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             {
               // The SortedDictionary orders groups by ascending key, and each group keeps its own
               // list order. For example, keys 300.1 and 150.2 yield the 150.2 transitions first.
-              SortedDictionary<double, List<Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.Transition>> orderedDict = 
+              SortedDictionary<double, List<Transition>> orderedDict = 
                 new SortedDictionary<double, List<Transition>>((scan as QuantMSScanTypeInfo).QuantScanInfo.GetMRMTransitions());
               List<Transition> tList = new List<Transition>();
 

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.Properties;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 {
+  using Resources = Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.Properties.Resources;
+
   /// <summary>
   /// A mass spectrum that keeps TOF saturation and retention-time data when built from TofSpecData.
   /// </summary>
@@ -77,8 +78,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     protected override void InitPlotPreferences(IPlotPreferences prefs)
     {
       // Profile data is drawn as a continuous line; centroid data is drawn as separate impulses.
-      prefs.DrawingMode = this.m_isProfileData ? DrawingMode.Lines :
-        DrawingMode.Impulses;
+      prefs.DrawingMode = this.m_isProfileData ? DrawingMode.Line :
+        DrawingMode.Point;
       prefs.YAxisLabel = DataUnit.Abundance.ToString();
       prefs.XAxisLabel = Resources.MassToChargeAxisLabel;
       prefs.XAxisUnitLabel = Resources.MassToChargeUnitsLabel;

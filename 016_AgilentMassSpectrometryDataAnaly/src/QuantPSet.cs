@@ -7,7 +7,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     /// <summary>
     /// Base class for all parameter sets in the quantitative domain.
     /// </summary>
-    public abstract class QuantPSet : IParameterSet
+    public abstract class QuantPSet : IParameterSet, IConvertibleValueContainer
     {
         /// <summary>
         /// Protected constructor for derived classes.

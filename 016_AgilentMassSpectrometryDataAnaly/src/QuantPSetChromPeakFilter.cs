@@ -12,7 +12,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     /// <summary>
     /// Starts at None, so a fresh instance reports no filter type until one is stored.
     /// </summary>
-    PeakFilterType _filterType = PeakFilterType.None;
+    PeakFilterType _filterType = PeakFilterType.Unspecified;
     double _areaAbsThreshold;
     double _areaPctThreshold;
     double _heightAbsThreshold;

@@ -1,6 +1,5 @@
 using System;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Devices;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 {

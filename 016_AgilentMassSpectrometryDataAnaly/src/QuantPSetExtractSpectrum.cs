@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Devices;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 {

@@ -1,9 +1,10 @@
 using System;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.Properties;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 {
+	using Resources = Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.Properties.Resources;
+
 	/// <summary>
 	/// Extracted spectrum paired with the filter it was extracted with. The filter is required by
 	/// the title, description and zero m/z cleanup, so the parameterless constructor leaves an
@@ -100,7 +101,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
                 description.MSDetails = additionalDetails;
                 
-                ((IXYData)this).DefaultDrawingMode = DrawingMode.Bar;
+                ((IXYData)this).DefaultDrawingMode = DrawingMode.Connected;
                 return description;
 			}
 		}

@@ -14,7 +14,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     /// This is an optimized class.  The developer is 
     /// responsible for verifying the validity of all args.
     /// </remarks>
-    public abstract class QuantXYData : IFXData, IXYData
+    public abstract class QuantXYData : IFXData, IXYData, IFXStore, IXYStore, IFXArrayStore
     {
         #region data fields
 
@@ -238,9 +238,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             }
 
             // The direction adjustments move at most one step and never leave the array. An x
-            // before the first point still gives index 0 for AlwaysPreceding, and an x after the
-            // last point still gives the last index for AlwaysFollowing.
-            if (closeType == ClosestType.AlwaysPreceding)
+            // before the first point still gives index 0 for ClosestNotGreater, and an x after the
+            // last point still gives the last index for ClosestNotLess.
+            if (closeType == ClosestType.ClosestNotGreater)
             {
                 // A nearest point that lies past x is swapped for the one before it. Index 0 is
                 // left unchanged.
@@ -249,7 +249,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                     idx--;
                 }
             }
-            else if (closeType == ClosestType.AlwaysFollowing)
+            else if (closeType == ClosestType.ClosestNotLess)
             {
                 // A nearest point that lies before x is swapped for the one after it. The last
                 // index is left unchanged.

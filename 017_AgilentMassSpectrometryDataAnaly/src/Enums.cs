@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Agilent.MassSpectrometry.Utility.Enums;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative

@@ -19,8 +19,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		private static XYPoint[] GetXYValuesForPeak(IFXData fxData, IPeakList peakList, int peakIndex)
 		{
 			IChromPeak peak = SystemSuitability.GetPeak(peakList, peakIndex);
-			int startIndex = fxData.XYStore.IndexAtX(peak.StartX, ClosestType.Left);
-			int endIndex = fxData.XYStore.IndexAtX(peak.EndX, ClosestType.Right);
+			int startIndex = fxData.XYStore.IndexAtX(peak.StartX, ClosestType.ClosestNotGreater);
+			int endIndex = fxData.XYStore.IndexAtX(peak.EndX, ClosestType.ClosestNotLess);
 			List<XYPoint> list = new List<XYPoint>();
 			for (int i = startIndex; i <= endIndex; i++)
 			{
@@ -183,7 +183,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					double centerX = peak.CenterX;
 					double sigma = SystemSuitability.GetSigma(fxData, peakList, peakIndex);
 					double num2;
-					if (pharmacopoeia == Pharmacopoeia.UnitedStatesPharmacopoeia)
+					if (pharmacopoeia == Pharmacopoeia.USP)
 					{
 						num2 = SystemSuitability.GetTangentWidth(fxData, peakList, peakIndex);
 					}
@@ -208,7 +208,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 						int peakIndex2 = num - 1;
 						num3 = peak2.CenterX;
 						num4 = SystemSuitability.GetSigma(fxData, peakList, peakIndex2);
-						if (pharmacopoeia == Pharmacopoeia.UnitedStatesPharmacopoeia)
+						if (pharmacopoeia == Pharmacopoeia.USP)
 						{
 							height = SystemSuitability.GetTangentWidth(fxData, peakList, peakIndex2);
 						}
@@ -224,7 +224,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 						// The European cases use sigma rather than a width.
 						result = (centerX - num3) / 2.0 * (num4 + sigma);
 						break;
-					case Pharmacopoeia.UnitedStatesPharmacopoeia:
+					case Pharmacopoeia.USP:
 						result = 2.0 * (centerX - num3) / (height + num2);
 						break;
 					case Pharmacopoeia.JapanesePharmacopoeiaTangentCalc:
@@ -276,7 +276,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			double num;
 			double tailWidth;
 			double peakWidthsAtPctHeight = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 10, out num, out tailWidth);
-			if (pharmacopoeia == Pharmacopoeia.UnitedStatesPharmacopoeia || pharmacopoeia == Pharmacopoeia.JapanesePharmacopoeiaHalfHeightCalc || pharmacopoeia == Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc || pharmacopoeia == Pharmacopoeia.ChinesePharmacopoeiaTangentCalc)
+			if (pharmacopoeia == Pharmacopoeia.USP || pharmacopoeia == Pharmacopoeia.JapanesePharmacopoeiaHalfHeightCalc || pharmacopoeia == Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc || pharmacopoeia == Pharmacopoeia.ChinesePharmacopoeiaTangentCalc)
 			{
 				return num / tailWidth;
 			}
@@ -318,7 +318,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			width = double.MinValue;
 			try
 			{
-				if (pharmacopoeia == Pharmacopoeia.UnitedStatesPharmacopoeia)
+				if (pharmacopoeia == Pharmacopoeia.USP)
 				{
 					width = SystemSuitability.GetTangentWidth(fxData, peakList, peakIndex);
 				}
@@ -336,7 +336,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					result = (int)Math.Pow(centerX / sigma, 2.0);
 					break;
 				}
-				case Pharmacopoeia.UnitedStatesPharmacopoeia:
+				case Pharmacopoeia.USP:
 					if (width > 0.0)
 					{
 						result = (int)(16.0 * Math.Pow(centerX / width, 2.0));
@@ -548,7 +548,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				result = Pharmacopoeia.ChinesePharmacopoeiaTangentCalc;
 				return result;
 			case SymmetryCalculationType.UnitedStatesPharmacopoeia:
-				result = Pharmacopoeia.UnitedStatesPharmacopoeia;
+				result = Pharmacopoeia.USP;
 				return result;
 			}
 			result = Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc;
@@ -566,7 +566,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				result = Pharmacopoeia.ChinesePharmacopoeiaTangentCalc;
 				return result;
 			case PlatesCalculationType.UnitedStatesPharmacopoeia:
-				result = Pharmacopoeia.UnitedStatesPharmacopoeia;
+				result = Pharmacopoeia.USP;
 				return result;
 			}
 			result = Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc;

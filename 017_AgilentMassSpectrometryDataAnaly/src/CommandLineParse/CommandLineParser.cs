@@ -361,14 +361,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CommandLineParse
                 if ((attr.ParameterType & CommandLineParameterType.HasParameter) != 0)
                 {
                     switchKey.Append("=");
-                    if ((attr.ParameterType & CommandLineParameterType.OptionalParameter) != 0)
+                    if ((attr.ParameterType & CommandLineParameterType.ParameterIsOptional) != 0)
                     {
                         switchKey.Append("[");
                     }
                     switchKey.Append("<");
                     switchKey.Append(attr.ParameterName);
                     switchKey.Append(">");
-                    if ((attr.ParameterType & CommandLineParameterType.OptionalParameter) != 0)
+                    if ((attr.ParameterType & CommandLineParameterType.ParameterIsOptional) != 0)
                     {
                         switchKey.Append("]");
                     }
