@@ -64,12 +64,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         #endregion
 
         /// <summary>
-        /// The confidence argument is ignored; values always come from the 95% table. df 0 gives
-        /// infinity and a negative df throws.
+        /// Two-sided t value for a confidence given as a fraction; 0.95 comes from the table. df 0
+        /// gives infinity and a negative df throws.
         /// </summary>
         public static double GetTValue(double confidence, int df)
         {
             double tValue = df < T95.Length ? T95[df] : T95_Limit;
+            if (confidence != 0.95 && df > 0)
+            {
+                // Solve I(df/(df+t^2); df/2, 1/2) = 1 - confidence for t by bisection.
+                double lo = 0.0, hi = 1.0e6;
+                for (int i = 0; i < 200; i++)
+                {
+                    tValue = 0.5 * (lo + hi);
+                    if (global::Mathematics.SpecialFunction.IncompleteBetaFunction(0.5f * df, 0.5f, (float)(df / (df + tValue * tValue))) > 1.0 - confidence)
+                        lo = tValue;
+                    else
+                        hi = tValue;
+                }
+            }
 
             return tValue;
         }
@@ -407,9 +420,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     num = x - average;
                     sigma += num * num;
                 }
-                // Sample standard deviation with the count-1 divisor. Despite the name, it is not
-                // divided by the square root of count.
-                stdErr = Math.Sqrt(sigma / (double)(count - 1));
+                // Sample standard deviation with the count-1 divisor, over the square root of count.
+                stdErr = Math.Sqrt(sigma / (double)(count - 1)) / Math.Sqrt(count);
             }
         }
 

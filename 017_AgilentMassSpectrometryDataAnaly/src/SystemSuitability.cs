@@ -222,7 +222,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					case Pharmacopoeia.EuropeanPharmacopoeiaHalfHeightCalc:
 					case Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc:
 						// The European cases use sigma rather than a width.
-						result = (centerX - num3) / 2.0 * (num4 + sigma);
+						result = (centerX - num3) / (2.0 * (num4 + sigma));
 						break;
 					case Pharmacopoeia.USP:
 						result = 2.0 * (centerX - num3) / (height + num2);

@@ -200,7 +200,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 		{
 			if (childNode.Attributes["p"] != null)
 			{
-				var polarityAttribute = childNode.Attributes["p"].Value;
+				var polarityAttribute = childNode.Attributes["p"].Value.ToLower();
 				if (polarityAttribute == "+" || polarityAttribute == "Positive".ToLower())
 				{
 					compound.Spectrum.IonPolarity = IonPolarity.Positive;
@@ -213,7 +213,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 
 			if (childNode.Attributes["Polarity"] != null)
 			{
-				var polarityAttribute = childNode.Attributes["Polarity"].Value;
+				var polarityAttribute = childNode.Attributes["Polarity"].Value.ToLower();
 				if (polarityAttribute == "+" || polarityAttribute == "Positive".ToLower())
 				{
 					compound.Spectrum.IonPolarity = IonPolarity.Positive;
@@ -226,7 +226,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 
 			if (childNode.Attributes["polarity"] != null)
 			{
-				var polarityAttribute = childNode.Attributes["polarity"].Value;
+				var polarityAttribute = childNode.Attributes["polarity"].Value.ToLower();
 				if (polarityAttribute == "+" || polarityAttribute == "Positive".ToLower())
 				{
 					compound.Spectrum.IonPolarity = IonPolarity.Positive;
@@ -337,7 +337,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 		}
 		
 		/// <summary>
-		/// This case-folds the value, so "Positive" and "POSITIVE" also count as positive, unlike
+		/// This case-folds the value, so "Positive" and "POSITIVE" also count as positive, as in
 		/// ReadSpectrumMsDetailsAttributes.
 		/// </summary>
 		private void ReadFragmentMsDetailsAttributes(CefCompound compound)
