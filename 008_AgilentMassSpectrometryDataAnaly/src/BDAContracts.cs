@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
@@ -63,7 +65,117 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     }
 
     /// <summary>Data-file information (devices, signals, MS scan kinds).</summary>
-    public interface IBDAFileInformation
+    public interface IBDAFileInformation : ICloneable
+    {
+        DateTime AcquisitionTime { get; }
+
+        void Clear();
+
+        IBDAFileInformation Clone();
+
+        string DataFileName { get; }
+
+        string GetDeviceName(DeviceType devType);
+
+        DataTable GetDeviceTable(StoredDataType desiredType);
+
+        DataTable GetSignalTable(string deviceNameOrdinalNumber, StoredDataType desiredType);
+
+        IRange GetSpectrumXAxisLimit(string deviceNameOrdinalNumber);
+
+        IRMStatus IRMStatus { get; }
+
+        bool IsMSDataPresent();
+
+        bool IsNonMSDataPresent();
+
+        bool IsStoredDataTypePresent(string deviceNameOrdinalNumber, StoredDataType desiredType);
+
+        bool IsUVSignalPresent(DeviceType devType, string signalName, ref string devName);
+
+        bool IsUVSpectralDataPresent();
+
+        IBDAMSScanFileInformation MSScanFileInformation { get; }
+
+        MeasurementType MeasurementType { get; }
+
+        SeparationTechnique SeparationTechnique { get; }
+    }
+
+    /// <summary>The MS scan kinds, ranges and settings found in a data file.</summary>
+    public interface IBDAMSScanFileInformation : ICloneable
+    {
+        IBDAMSScanFileInformation Clone();
+
+        ICoreList<double> CollisionEnergies { get; }
+
+        double[] CollisionEnergy { get; }
+
+        bool Contains(MSScanType key);
+
+        DeviceType DeviceType { get; }
+
+        bool FileHasMassSpectralData { get; }
+
+        double[] FragmentorVoltage { get; }
+
+        ICoreList<double> FragmentorVoltages { get; }
+
+        IBDAMSScanTypeInformation[] GetMSScanTypeInformation();
+
+        IBDAMSScanTypeInformation GetMSScanTypeInformation(MSScanType scanType);
+
+        IonizationMode IonModes { get; }
+
+        IonPolarity IonPolarity { get; }
+
+        bool IsFixedCycleLengthDataPresent();
+
+        bool IsMultipleSpectraPerScanPresent();
+
+        IRange[] MRMTransitions { get; }
+
+        MSLevel MSLevel { get; }
+
+        IRange MassRange { get; }
+
+        double MzScanRangeMaximum { get; }
+
+        double MzScanRangeMinimum { get; }
+
+        double[] SIMIons { get; }
+
+        int[] ScanMethodNumbers { get; }
+
+        MSScanType ScanTypes { get; }
+
+        int ScanTypesInformationCount { get; }
+
+        MSStorageMode SpectraFormat { get; }
+
+        long TotalScansPresent { get; }
+
+        List<float> DispersionFieldValues { get; }
+
+        List<float> CompensationFieldValues { get; }
+    }
+
+    /// <summary>One MS scan kind of a data file: its polarities and m/z of interest.</summary>
+    public interface IBDAMSScanTypeInformation : ICloneable
+    {
+        IonPolarity IonPolarities { get; }
+
+        MSScanType MSScanType { get; }
+
+        double[] MzOfInterest { get; }
+
+        IBDAMSScanTypeInformation Clone();
+
+        bool Contains(double mzOfInterest);
+    }
+
+    /// <summary>Instrument run status of a data file.</summary>
+    public interface IRMStatus
     {
     }
 

@@ -441,4 +441,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public enum FragmentationMode { }
     public enum FrameRegionShape { }
     public enum IonDetectorMode { }
+    public enum MeasurementType { }
+
+    /// <summary>How the sample was separated before detection.</summary>
+    public enum SeparationTechnique
+    {
+        Undefined,
+    }
 }
