@@ -25,5 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         string ExtendedValueString(bool withUnits, out int valuesDisplayed);
 
         void WriteXml(XmlWriter writer);
+
+        new IRange Clone();
     }
 }

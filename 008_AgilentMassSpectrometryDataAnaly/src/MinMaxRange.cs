@@ -87,11 +87,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             writer.WriteEndElement();
         }
 
-        public object Clone()
+        public IRange Clone()
         {
             MinMaxRange copy = (MinMaxRange)MemberwiseClone();
             copy.m_up = new UnitsAndPrecision(m_up);
             return copy;
+        }
+
+        object ICloneable.Clone()
+        {
+            return Clone();
         }
 
         public override bool Equals(object obj)
