@@ -686,20 +686,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
         private void SwitchToSortedDictionary(ChromDataBuffer moreData)
         {
-            // When moreData is already sparse, its points are taken over as the starting set.
-            // AddSparseDataSegment then adds moreData again, so its abundances are counted twice,
-            // and this buffer's dense data is not copied.
-            if (moreData != null && moreData.m_yData != null)
-            {
-                m_xData = new SortedDictionary<int, double>(moreData.m_xData);
-                m_yData = new SortedDictionary<int, float>(moreData.m_yData);
-            }
-            else
+            // Only this buffer's dense data is taken over; AddSparseDataSegment then adds moreData.
             {
                 // This computes the capacity of the empty temporary dictionaries, which are used
                 // only as sources for the SortedDictionary copies.
                 int nPoints = Math.Min(m_xArray.Length, m_yArray.Length);
-                if (moreData != null)
+                if (moreData != null && moreData.m_xArray != null)
                     nPoints = Math.Max(nPoints, moreData.m_xArray.Length);
 
                 Dictionary<int, double> tempXData = new Dictionary<int, double>(nPoints);
