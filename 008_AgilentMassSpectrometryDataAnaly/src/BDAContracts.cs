@@ -64,16 +64,24 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
     }
 
-    /// <summary>Data-file information (devices, signals, MS scan kinds).</summary>
+    /// <summary>Data-file information: devices, signals and the MS scans present.</summary>
     public interface IBDAFileInformation : ICloneable
     {
         DateTime AcquisitionTime { get; }
 
+        string DataFileName { get; }
+
+        IRMStatus IRMStatus { get; }
+
+        MeasurementType MeasurementType { get; }
+
+        SeparationTechnique SeparationTechnique { get; }
+
+        IBDAMSScanFileInformation MSScanFileInformation { get; }
+
         void Clear();
 
-        IBDAFileInformation Clone();
-
-        string DataFileName { get; }
+        new IBDAFileInformation Clone();
 
         string GetDeviceName(DeviceType devType);
 
@@ -82,8 +90,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         DataTable GetSignalTable(string deviceNameOrdinalNumber, StoredDataType desiredType);
 
         IRange GetSpectrumXAxisLimit(string deviceNameOrdinalNumber);
-
-        IRMStatus IRMStatus { get; }
 
         bool IsMSDataPresent();
 
@@ -94,26 +100,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         bool IsUVSignalPresent(DeviceType devType, string signalName, ref string devName);
 
         bool IsUVSpectralDataPresent();
-
-        IBDAMSScanFileInformation MSScanFileInformation { get; }
-
-        MeasurementType MeasurementType { get; }
-
-        SeparationTechnique SeparationTechnique { get; }
     }
 
-    /// <summary>The MS scan kinds, ranges and settings found in a data file.</summary>
-    public interface IBDAMSScanFileInformation : ICloneable
+    /// <summary>The MS scans of a data file: scan kinds, polarities, levels and ranges.</summary>
+    public interface IBDAMSScanFileInformation
     {
-        IBDAMSScanFileInformation Clone();
-
         ICoreList<double> CollisionEnergies { get; }
 
         double[] CollisionEnergy { get; }
 
-        bool Contains(MSScanType key);
+        List<float> CompensationFieldValues { get; }
 
         DeviceType DeviceType { get; }
+
+        List<float> DispersionFieldValues { get; }
 
         bool FileHasMassSpectralData { get; }
 
@@ -121,29 +121,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         ICoreList<double> FragmentorVoltages { get; }
 
-        IBDAMSScanTypeInformation[] GetMSScanTypeInformation();
-
-        IBDAMSScanTypeInformation GetMSScanTypeInformation(MSScanType scanType);
-
         IonizationMode IonModes { get; }
 
         IonPolarity IonPolarity { get; }
 
-        bool IsFixedCycleLengthDataPresent();
-
-        bool IsMultipleSpectraPerScanPresent();
+        IRange MassRange { get; }
 
         IRange[] MRMTransitions { get; }
 
         MSLevel MSLevel { get; }
 
-        IRange MassRange { get; }
-
         double MzScanRangeMaximum { get; }
 
         double MzScanRangeMinimum { get; }
-
-        double[] SIMIons { get; }
 
         int[] ScanMethodNumbers { get; }
 
@@ -151,17 +141,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         int ScanTypesInformationCount { get; }
 
+        double[] SIMIons { get; }
+
         MSStorageMode SpectraFormat { get; }
 
         long TotalScansPresent { get; }
 
-        List<float> DispersionFieldValues { get; }
+        IBDAMSScanFileInformation Clone();
 
-        List<float> CompensationFieldValues { get; }
+        bool Contains(MSScanType key);
+
+        IBDAMSScanTypeInformation[] GetMSScanTypeInformation();
+
+        IBDAMSScanTypeInformation GetMSScanTypeInformation(MSScanType scanType);
+
+        bool IsFixedCycleLengthDataPresent();
+
+        bool IsMultipleSpectraPerScanPresent();
     }
 
-    /// <summary>One MS scan kind of a data file: its polarities and m/z of interest.</summary>
-    public interface IBDAMSScanTypeInformation : ICloneable
+    /// <summary>One MS scan kind of a data file with its polarities and masses of interest.</summary>
+    public interface IBDAMSScanTypeInformation
     {
         IonPolarity IonPolarities { get; }
 
@@ -172,11 +172,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         IBDAMSScanTypeInformation Clone();
 
         bool Contains(double mzOfInterest);
-    }
-
-    /// <summary>Instrument run status of a data file.</summary>
-    public interface IRMStatus
-    {
     }
 
     public interface IBDASpecFilter
