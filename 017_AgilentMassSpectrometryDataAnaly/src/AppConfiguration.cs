@@ -450,7 +450,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     // Without an application file, a plain copy of the exe config serves as the
                     // exe level.
                     m_tempExe = PathUtil.GetTempFileName(tempFolder, null, 0);
-                    configTemp.SaveAs(m_tempExe);
+                    configTemp.SaveAs(m_tempExe, ConfigurationSaveMode.Full, true);
                 }
 
 

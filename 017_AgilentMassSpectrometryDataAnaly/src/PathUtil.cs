@@ -56,18 +56,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         public static string GetTempFileName(string directory, string prefix, int unique)
         {
-            // 260 characters is the Windows MAX_PATH limit that the API expects for the output
-            // buffer.
-            System.Text.StringBuilder buffer = new System.Text.StringBuilder(260);
-            // The return value is ignored; on failure the buffer may be empty. A unique value of 0
-            // also makes the API create the file.
-            int result = GetTempFileName(directory, prefix, unique, buffer);
-            return buffer.ToString();
+            // kernel32 is absent under Mono, so a unique name is made here. The file is not
+            // created: Mono's Configuration.SaveAs cannot write over an empty file.
+            return Path.Combine(directory, prefix + Guid.NewGuid().ToString("N") + ".tmp");
         }
-
-        [System.Runtime.InteropServices.DllImport("kernel32.dll")]
-        private static extern int GetTempFileName(string lpPathName,
-       string lpPrefixString, int uUnique,
-       System.Text.StringBuilder lpTempFileName);
     }
 }
