@@ -125,6 +125,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             string significant_digit_string = zero_padded_value.Replace(decimal_char, String.Empty).TrimStart('0');
             if (significant_digits > significant_digit_string.Length)
                 zero_padded_value = zero_padded_value + (new string('0', significant_digits - significant_digit_string.Length));
+            else if (zero_padded_value.EndsWith(decimal_char))
+                zero_padded_value = zero_padded_value.Substring(0, zero_padded_value.Length - decimal_char.Length);
             return zero_padded_value;
         }
 
