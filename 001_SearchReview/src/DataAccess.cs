@@ -17,7 +17,7 @@ namespace SearchReview
 
 		public SpectrumPoints GetAverageSpectrum(DataRange dataRange)
 		{
-			IPSetExtractSpectrum pSetExtractSpectrum = new PSetExtractSpectrum();
+			IPSetExtractSpectrum pSetExtractSpectrum = new Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.QuantPSetExtractSpectrum();
 			pSetExtractSpectrum.SpectrumType = Agilent.MassSpectrometry.DataAnalysis.SpecType.MassSpectrum;
 			pSetExtractSpectrum.MSScanTypeFilter = MSScanType.Scan;
 			pSetExtractSpectrum.MSLevelFilter = MSLevel.MS;
@@ -76,7 +76,7 @@ namespace SearchReview
 
 		private ChromatogramPoints GetTotalIonChromatogram()
 		{
-			IPSetExtractChrom pSetExtractChrom = new PSetExtractChrom();
+			IPSetExtractChrom pSetExtractChrom = new Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.QuantPSetExtractChrom();
 			pSetExtractChrom.ChromatogramType = ChromType.TotalIon;
 			pSetExtractChrom.MSLevelFilter = MSLevel.MS;
 			pSetExtractChrom.MSScanTypeFilter = MSScanType.Scan;

@@ -191,13 +191,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		}
 
 		/// <summary>
-		/// Description, DeviceType, FileInformation, DispersionField and CompensationField throw
+		/// DeviceType, FileInformation, DispersionField and CompensationField throw
 		/// NotImplementedException, so generic code that walks every IPSetExtractChrom member fails
 		/// on this class.
 		/// </summary>
 		string IPSetExtractChrom.Description
 		{
-			get { throw new NotImplementedException(); }
+			get { return m_chromatogramType == ChromType.TotalIon ? "TIC" : m_chromatogramType.ToString(); }
 		}
 
 		DesiredMSStorageType IPSetExtractChrom.DesiredMSStorage

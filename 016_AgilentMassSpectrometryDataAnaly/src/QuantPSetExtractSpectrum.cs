@@ -511,7 +511,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
 		private IRange m_referenceWavelength;
 		
-		private RangeCollection m_scanRange;
+		private RangeCollection m_scanRange = new RangeCollection();
 
 		private String m_signalName;
 
