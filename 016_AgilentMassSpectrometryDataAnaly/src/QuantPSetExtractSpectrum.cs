@@ -246,7 +246,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		}
 
 		/// <summary>
-		/// ExtractByCycle, IonizationMode, MSLevelFilter, MassUnits, ScanIds, ScanMethodNumber,
+		/// ExtractByCycle, IonizationMode, MassUnits, ScanIds, ScanMethodNumber,
 		/// DispersionField and CompensationField all throw NotImplementedException on get and set.
 		/// </summary>
 		Boolean IPSetExtractSpectrum.ExtractByCycle
@@ -301,11 +301,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		{
 			get
 			{
-				throw new NotImplementedException();
+				return m_msLevelFilter;
 			}
 			set
 			{
-				throw new NotImplementedException();
+				m_msLevelFilter = value;
 			}
 		}
 
@@ -512,6 +512,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		private IRange m_referenceWavelength;
 		
 		private RangeCollection m_scanRange = new RangeCollection();
+
+		private MSLevel m_msLevelFilter = MSLevel.All;
 
 		private String m_signalName;
 
