@@ -24,14 +24,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
             Limit = limit;
         }
 
-        public MinMaxRange Value { get; }
-        public MinMaxRange Limit { get; }
+        internal MinMaxRange Value { get; }
+        internal MinMaxRange Limit { get; }
     }
 
     /// <summary>Time ranges the deconvolution is restricted to.</summary>
     public class PSetTimeRangeCollection
     {
-        public Dictionary<string, RangeParameter> Ranges { get; } = new Dictionary<string, RangeParameter>();
+        internal Dictionary<string, RangeParameter> Ranges { get; } = new Dictionary<string, RangeParameter>();
 
         public void AddParameter(string key, RangeParameter range) => Ranges[key] = range;
     }
@@ -55,12 +55,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
 
     public class QualCoreAlgoFactory
     {
+        /// <summary>The stand-in has no use for the flag.</summary>
         public QualCoreAlgoFactory(bool useAgileIntegrator)
         {
-            UseAgileIntegrator = useAgileIntegrator;
         }
 
-        public bool UseAgileIntegrator { get; }
         public PSetChromPeakFilter PSetChromPeakFilterForAgile { get; set; }
         public PSetMSPeakFilter PSetMSPeakFilterForAgile { get; set; }
         public PSetTimeRangeCollection PSetTimeRangeRestriction { get; set; }
@@ -80,11 +79,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
             SeparationTechnique = separationTechnique;
         }
 
-        public SeparationTechnique SeparationTechnique { get; }
-        public double WindowSizeFactor { get; set; } = 100;
-        public double RetentionTimeBinSize { get; set; } = 0.01;
-        public double ChromRangeLow { get; set; } = double.MinValue;
-        public double ChromRangeHigh { get; set; } = double.MaxValue;
+        internal SeparationTechnique SeparationTechnique { get; }
+        public double WindowSizeFactor { get; set; }
+        public double RetentionTimeBinSize { get; set; }
+        public double ChromRangeLow { get; set; }
+        public double ChromRangeHigh { get; set; }
         public double PeakShapeFilter { get; set; }
         public double EICPeakThreshold { get; set; }
         public double ChromPeakThreshold { get; set; }
@@ -95,19 +94,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
         public double AreaFilterRelative { get; set; }
         public double HeightFilterAbsolute { get; set; }
         public double HeightFilterRelative { get; set; }
-        public double EICSNRThreshold { get; set; } = 5;
+        public double EICSNRThreshold { get; set; }
         public bool HighSensitivityMode { get; set; }
-        public int MaxSpectrumPeaksPerChromPeak { get; set; } = 100;
+        public int MaxSpectrumPeaksPerChromPeak { get; set; }
         public double SpectrumPeakThreshold { get; set; }
         public bool UseAutoScale { get; set; }
         public double[] AutoScaleWSFArray { get; set; }
         public bool UseFeatures { get; set; }
         public bool UseFullComponentRange { get; set; }
         public bool UseL2Norm { get; set; }
-        public bool UseIntegerMzValues { get; set; } = true;
+        public bool UseIntegerMzValues { get; set; }
         public MzDeltaUnits MzDeltaUnits { get; set; }
-        public double LeftMZDelta { get; set; } = 0.3;
-        public double RightMZDelta { get; set; } = 0.7;
+        public double LeftMZDelta { get; set; }
+        public double RightMZDelta { get; set; }
         public double[] ExcludedMZs { get; set; }
         public DoubleRangeD[] ExcludedMzRanges { get; set; }
         public double[] MzValues { get; set; }

@@ -148,7 +148,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     public class BDAChromData : IBDAChromData
     {
         public double[] XArray { get; set; }
-        public float[] YArray { get; set; }
+        public double[] YArray { get; set; }
         public string SignalDescription { get; set; }
     }
 }

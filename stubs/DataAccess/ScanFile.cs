@@ -73,8 +73,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             abundance = sum.Values.Select(v => (float)(v / Math.Max(1, scans.Count))).ToArray();
         }
 
-        /// <summary>Reads AcqData/<device><ordinal><signal>.txt; null when there is no such file.</summary>
-        public static bool ReadSignal(string dataFolder, string name, out double[] x, out float[] y, out string description)
+        /// <summary>Reads AcqData/&lt;device&gt;&lt;ordinal&gt;&lt;signal&gt;.txt; false when there is no such file.</summary>
+        public static bool ReadSignal(string dataFolder, string name, out double[] x, out double[] y, out string description)
         {
             x = null;
             y = null;
@@ -83,7 +83,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (!File.Exists(path))
                 return false;
             var xs = new List<double>();
-            var ys = new List<float>();
+            var ys = new List<double>();
             foreach (var line in File.ReadLines(path))
             {
                 if (line.StartsWith("#"))
@@ -97,7 +97,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 if (parts.Length < 2)
                     continue;
                 xs.Add(Parse(parts[0]));
-                ys.Add((float)Parse(parts[1]));
+                ys.Add(Parse(parts[1]));
             }
             x = xs.ToArray();
             y = ys.ToArray();
