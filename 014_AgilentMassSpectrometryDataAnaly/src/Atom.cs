@@ -218,41 +218,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
         public int Charge
         {
             get { return m_Charge; }
-            set
-            {
-                // The setter takes a code, not a charge: 1 stores +3, 4 stores 0, 7 stores -3,
-                // anything else 0. The getter returns the charge, so assigning Charge back from a
-                // read turns +1 into +3 and -1 into 0.
-                switch (value)
-                {
-                    case 1:
-                        m_Charge = 3;
-                        break;
-                    case 2:
-                        m_Charge = 2;
-                        break;
-                    case 3:
-                        m_Charge = 1;
-                        break;
-                    case 4:
-                        m_Charge = 0;
-                        break;
-                    case 5:
-                        m_Charge = -1;
-                        break;
-                    case 6:
-                        m_Charge = -2;
-                        break;
-                    case 7:
-                        m_Charge = -3;
-                        break;
-                    default:
-                        m_Charge = 0;
-                        break;
-                }
-            }
-
+            set { m_Charge = value; }
         }
+
         /// <summary>
         /// Atom charge value
         /// </summary>

@@ -234,7 +234,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                     valueString = line.Length > 36 ? line.Substring(34, 2).Trim() : string.Empty;
                     a.MassDifference = string.IsNullOrEmpty(valueString) ? 0 : int.Parse(valueString, CultureInfo.InvariantCulture);
                     valueString = line.Length > 39 ? line.Substring(36, 3).Trim() : string.Empty;
-                    a.Charge = string.IsNullOrEmpty(valueString) ? 0 : int.Parse(valueString, CultureInfo.InvariantCulture);
+                    int chargeCode = string.IsNullOrEmpty(valueString) ? 0 : int.Parse(valueString, CultureInfo.InvariantCulture);
+                    // The atom block holds a code: 1 is +3, 2 is +2, 3 is +1, 5 is -1, 6 is -2, 7 is -3.
+                    a.Charge = (chargeCode >= 1 && chargeCode <= 7) ? 4 - chargeCode : 0;
                     valueString = line.Length > 42 ? line.Substring(39, 3).Trim() : string.Empty;
                     // A blank parity field becomes 3, not 0, unlike every other optional field.
                     a.StereoParity = (StereoParityType)(string.IsNullOrEmpty(valueString) ? 3 : int.Parse(valueString, CultureInfo.InvariantCulture));
@@ -289,6 +291,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                 else if (line.StartsWith("A ", StringComparison.Ordinal))
                 {
                     ReadAtomAlias(structure, line, sr);
+                    continue;
                 }
 
                 // Columns 3-5 hold the property type, e.g. "CHG" in "M  CHG  2   1   1   3  -1".

@@ -72,9 +72,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
             writer.Write("MASSHNTR");
             // Use the current time instead of reading from the structure
             writer.Write(DateTime.Now.ToString("MMddyyHHmm", CultureInfo.InvariantCulture));
-            // DimCode is written without padding, so a code that is not exactly 2 characters
-            // shifts every later field on this line.
-            writer.Write(structure.DimCode);
+            writer.Write(string.Format(CultureInfo.InvariantCulture, "{0,2}", structure.DimCode));
             writer.Write(string.Format(CultureInfo.InvariantCulture, "{0,2}", structure.ScalingFactor1));
             writer.Write(string.Format(CultureInfo.InvariantCulture, "{0,10:F5}", structure.ScalingFactor2));
             writer.Write(string.Format(CultureInfo.InvariantCulture, "{0,12:F5}", structure.Energy));

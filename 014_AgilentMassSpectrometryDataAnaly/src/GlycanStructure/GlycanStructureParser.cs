@@ -7,9 +7,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 	{
 		public GlycanTree ParseStructureSpec(string StructureSpec)
 		{
-			// Only specs whose trimmed text starts with "RES" are parsed; any other input returns
-			// null.
+			// GlycoCT starts with "RES", LINUCS with "[]" and KEGG KCF with "ENTRY"; any other input
+			// returns null.
 			if (StructureSpec.Trim().StartsWith("RES")) return new GlycanGlycoCTParser().ParseStructureSpec(StructureSpec);
+			if (StructureSpec.Trim().StartsWith("[]")) return new GlycanLinucsParser().ParseStructureSpec(StructureSpec.Trim());
+			if (StructureSpec.Trim().StartsWith("ENTRY")) return new GlycanKeggParser().ParseStructureSpec(StructureSpec);
 			return null;
 		}
 	}
