@@ -1,6 +1,7 @@
+using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.MetaboliteID;
@@ -79,6 +80,17 @@ namespace Tests.Structure
             using (MolecularStructureViewer viewer = new MolecularStructureViewer { Width = 200, Height = 200, Structure = glycan })
             {
                 Draw(glycan, viewer);
+                // A right click on the viewer opens the menu; the Popup handler stops it before
+                // it waits for the user.
+                int opened = 0;
+                glycan.GlycanStructureContextMenu.Popup += delegate { opened++; throw new OperationCanceledException(); };
+                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                mouseDown.Invoke(viewer, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+                Assert.Equal(0, opened);
+                Assert.IsType<OperationCanceledException>(Assert.Throws<TargetInvocationException>(() =>
+                    mouseDown.Invoke(viewer, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) })).InnerException);
+                Assert.Equal(1, opened);
+
                 MenuItem settings = glycan.GlycanStructureContextMenu.MenuItems[0];
                 Assert.Equal("Glycan settings", settings.Text);
                 MenuItem linkage = settings.MenuItems[0];
@@ -93,7 +105,7 @@ namespace Tests.Structure
                     GlycanStructure.DrawingOrientation.RightToLeft, GlycanStructure.DrawingOrientation.BottomToTop,
                     GlycanStructure.DrawingOrientation.LeftToRight, GlycanStructure.DrawingOrientation.TopToBottom
                 };
-                int at = System.Array.IndexOf(cycle, glycan.Direction);
+                int at = Array.IndexOf(cycle, glycan.Direction);
                 settings.MenuItems[1].PerformClick();
                 Assert.Equal(cycle[(at + 1) % 4], glycan.Direction);
             }
