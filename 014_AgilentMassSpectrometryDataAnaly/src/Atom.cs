@@ -220,7 +220,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
             get { return m_Charge; }
             set { m_Charge = value; }
         }
-
         /// <summary>
         /// Atom charge value
         /// </summary>

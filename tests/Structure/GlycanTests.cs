@@ -74,12 +74,15 @@ namespace Tests.Structure
         }
 
         [Fact]
-        public void GlycanMenuTogglesLinkageAndSwitchesDirection()
+        public void GlycanShownInTheViewerHasItsMenu()
         {
             GlycanStructure glycan = (GlycanStructure)Read(GlycoCT);
             using (MolecularStructureViewer viewer = new MolecularStructureViewer { Width = 200, Height = 200, Structure = glycan })
             {
-                Draw(glycan, viewer);
+                // The viewer paints the glycan it shows.
+                Bitmap shown = new Bitmap(200, 200);
+                viewer.DrawToBitmap(shown, new Rectangle(0, 0, 200, 200));
+                Assert.True(Shows(shown, Glc));
                 // A right click on the viewer opens the menu; the Popup handler stops it before
                 // it waits for the user.
                 int opened = 0;
