@@ -31,11 +31,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
             DropBaselineAtValleys = dropBaselineAtValleys;
         }
 
-        public double[] TimeSegmentStarts { get; }
-        public int Asymmetry { get; }
-        public AgilePeakShape PeakShape { get; }
-        public double Threshold { get; }
-        public bool DropBaselineAtValleys { get; }
+        internal double[] TimeSegmentStarts { get; }
+        internal int Asymmetry { get; }
+        internal AgilePeakShape PeakShape { get; }
+        internal double Threshold { get; }
+        internal bool DropBaselineAtValleys { get; }
     }
 
     public class AgilePeak

@@ -49,7 +49,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
 
             public int Count => Rows.Count;
-            public TRow this[int index] => (TRow)Rows[index];
             protected override Type GetRowType() => typeof(TRow);
             public IEnumerator<TRow> GetEnumerator() => Rows.Cast<TRow>().GetEnumerator();
             IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -116,10 +115,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     {
         public BatchDataSet(AppCommandContext context)
         {
-            Context = context;
         }
-
-        public AppCommandContext Context { get; }
 
         /// <summary>
         /// Replaces the contents with the batch results in batchFolder\QuantResults\batchFile. The
