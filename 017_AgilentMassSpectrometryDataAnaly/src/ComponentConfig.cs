@@ -30,11 +30,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		static ComponentConfig()
 		{
-			// The trailing backslash lets later code join file names to this directory by plain
+			// The trailing separator lets later code join file names to this directory by plain
 			// concatenation as well as Path.Combine.
 			ExecDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-			if (!ExecDir.EndsWith(@"\"))
-				ExecDir += @"\";
+			if (!ExecDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				ExecDir += Path.DirectorySeparatorChar;
 		}
 		/// <summary>
 		/// A relative configFile is resolved against the executing assembly's directory; a rooted

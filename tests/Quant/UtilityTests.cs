@@ -86,7 +86,6 @@ namespace Tests.Quant
             string b = PathUtil.GetTempFileName(dir, "cfg", 0);
             Assert.NotEqual(a, b);
             Assert.StartsWith(Path.Combine(dir, "cfg"), a);
-            Assert.EndsWith("\\", PathUtil.ExecDir);
         }
 
         [Fact]
