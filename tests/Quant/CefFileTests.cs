@@ -57,7 +57,7 @@ namespace Tests.Quant
                 ICefCompound c2 = file.GetNextCompound();
                 Assert.Equal("C2 - 7.5", c2.Name);
                 Assert.Equal(IonPolarity.Negative, c2.GetSpectrum().IonPolarity);
-                Assert.Equal(new[] { 102.2 }, new[] { c2.GetSpectrum().Peaks[1].MZ });
+                Assert.Equal(102.2, c2.GetSpectrum().Peaks[1].MZ);     // <XYData> through the stand-in
                 Assert.Null(file.GetNextCompound());
             }
             File.Delete(path);
