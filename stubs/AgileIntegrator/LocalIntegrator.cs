@@ -151,9 +151,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator
                 }
             }
 
+            // x is in minutes; the area is in signal x seconds.
             double area = 0;
             for (int i = start; i < end; i++)
-                area += 0.5 * ((y[i] - baseline(i)) + (y[i + 1] - baseline(i + 1))) * (x[i + 1] - x[i]);
+                area += 0.5 * ((y[i] - baseline(i)) + (y[i + 1] - baseline(i + 1))) * (x[i + 1] - x[i]) * 60;
 
             double half = height / 2, left = x[start], right = x[end];
             for (int i = top; i > start; i--)

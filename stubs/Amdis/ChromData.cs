@@ -277,9 +277,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.AMDIS
                 x.Add(t[i]);
                 y.Add(Math.Max(0, model.Y[i] - baseline) / model.Height * total);
             }
+            // Times are in minutes; the area is in counts x seconds, as the integrator's.
             double area = 0;
             for (int i = 1; i < x.Count; i++)
-                area += 0.5 * (y[i] + y[i - 1]) * (x[i] - x[i - 1]);
+                area += 0.5 * (y[i] + y[i - 1]) * (x[i] - x[i - 1]) * 60;
             var spectrum = ions.OrderBy(a => a.Mz).ToList();
             return new Component
             {
