@@ -136,8 +136,8 @@ namespace Infragistics.Documents.Excel
     public int ColumnIndex => _cell.Address.ColumnNumber - 1;
     public WorksheetCellFormat CellFormat { get; }
 
-    /// <summary>Numbers, text, dates, times and booleans keep their type; other values (enums and
-    /// such) are written as their text; null empties the cell.</summary>
+    /// <summary>Numbers, text, dates, times and booleans keep their type (NaN and infinity become
+    /// #NUM!); other values (enums and such) are written as their text; null empties the cell.</summary>
     public object Value
     {
       get
@@ -157,6 +157,11 @@ namespace Infragistics.Documents.Excel
       {
         switch (value)
         {
+          case double d when double.IsNaN(d) || double.IsInfinity(d):
+          case float f when float.IsNaN(f) || float.IsInfinity(f):
+            // A cell holds no NaN or infinity: Excel shows such a result as #NUM!.
+            _cell.Value = XLError.NumberInvalid;
+            break;
           case null:
           case string _:
           case bool _:
