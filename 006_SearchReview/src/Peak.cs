@@ -993,7 +993,7 @@ namespace SearchReview
         [GridColumn("%ofRef%"), GridToolTip("Percent reference sample peak (comparing Area%"), GridFormat("0.000;#;#")]
         [Export]
         [ExportLineup]
-        [Report]
+        [Report("RefPercentDiffAreaPercent")]
         public double ReferencePercentDifferenceAreaPercent
         {
             get
@@ -1173,7 +1173,7 @@ namespace SearchReview
         [GridColumn("FRRF"), GridToolTip("Jalmeto RRF"), GridFormat("0.00000;#;#")]
         [Export]
         [Tsv]
-        [Report("JalmetoRrf ")]
+        [Report("JalmetoRrf")]
         [UseNamePeak]
         public double JalmetoRrf
         {
