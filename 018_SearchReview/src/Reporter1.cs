@@ -136,7 +136,7 @@ namespace SearchReview
                continue;
             }
 
-            var dataPoints = sample.Tic.ChromatogramPoints.DataPoints;
+            var dataPoints = sample.GetChromatogram(chromatogramType).ChromatogramPoints.DataPoints;
 
             double tolerance = 1.0;
 

@@ -89,11 +89,10 @@ namespace SearchReview
             void SetOrAdd(string name, string value) {
                 var nr = _workbook.NamedReferences.Find(name);
                 if(nr != null) {
-                    // Existing names become a quoted text formula; new names are added with the
-                    // plain value.
+                    // Existing and new names alike get the value as a quoted text formula.
                     nr.SetFormula($"=\"{value}\"");
                 } else {
-                    _workbook.NamedReferences.Add(name, value);
+                    _workbook.NamedReferences.Add(name, $"=\"{value}\"");
                 }
             }
             SetOrAdd("TemplateFileName", _template);
