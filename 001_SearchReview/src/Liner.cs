@@ -387,15 +387,16 @@ namespace SearchReview
                     foreach (Peak p in l1.Peaks)
                     {
                         double l1Rt = l1.RetentionTime(phase, chromType);
-                        // A phase or type with no time (NaN) for the combined lineup is not
+                        // A phase or type with no time (0) for the combined lineup is not
                         // checked.
-                        if (double.IsNaN(l1Rt)) continue;
+                        if (!(l1Rt > 0)) continue;
 
-                        // A peak with no neighbour on a side is treated as unbounded on that side.
+                        // A peak with no neighbour on a side, or one whose lineup has no time of
+                        // this phase and type, is treated as unbounded on that side.
                         double rtNext = p.NextOnChromatogram?.Lineup.RetentionTime(phase, chromType) ?? double.MaxValue;
 
                         double rtPrevious = p.PreviousOnChromatogram?.Lineup.RetentionTime(phase, chromType) ?? double.MinValue;
-                        if (rtPrevious > l1Rt || rtNext < l1Rt)
+                        if (rtPrevious > l1Rt || rtNext > 0 && rtNext < l1Rt)
                         {
                             // On a rejected merge, l2's peaks are taken back out of l1, totals are
                             // recomputed, and the peaks are pointed back to l2 so both lineups are

@@ -76,6 +76,9 @@ namespace SearchReview
             if (action >= AnalysisAction.SearchLibrary) Analyzer.ReduceDuplicateLibEntries(_batch);
             if (action >= AnalysisAction.Correlate)
             {
+                // New peaks got their line-ups before their times were set; with the totals worked
+                // out, correlating flags the line-ups near each peak for lining up.
+                _batch.LineupList.ForEach(l => l.CalculatePeakTotals());
                 samples.ForEach(s => s.CorrelatePeaks());
                 Liner.Execute(this, _batch);
             }

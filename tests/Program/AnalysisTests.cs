@@ -33,6 +33,10 @@ namespace Tests.Program
             Assert.Equal(4, tic[0].DegreeOfUnsaturation);
             // The FID peak 0.02 min later is correlated with it.
             Assert.Equal(ester.Correlate.PrimaryIndex, fid[7].Correlate.PrimaryIndex);
+            // Compounds found in both samples are lined up across them, from the first peak on.
+            var tic2 = Peaks(batch, "Sample02", ChromatogramType.Tic);
+            foreach (var name in new[] { "Toluene", "alpha-Pinene", "Linalool", "Methyl octanoate", "Methyl salicylate", "Eugenol", "Caryophyllene" })
+                Assert.True(tic.Single(p => p.Name == name).Lineup.PrimaryIndex == tic2.Single(p => p.Name == name).Lineup.PrimaryIndex, name);
         }
     }
 }
