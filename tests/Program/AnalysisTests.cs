@@ -38,5 +38,17 @@ namespace Tests.Program
             foreach (var name in new[] { "Toluene", "alpha-Pinene", "Linalool", "Methyl octanoate", "Methyl salicylate", "Eugenol", "Caryophyllene" })
                 Assert.True(tic.Single(p => p.Name == name).Lineup.PrimaryIndex == tic2.Single(p => p.Name == name).Lineup.PrimaryIndex, name);
         }
+
+        [Fact]
+        public void DeconvolutionSplitsTheCoelutingPairThatIntegrationFindsAsOnePeak()
+        {
+            Assert.Single(Peaks(DemoBatch.Get(), "Sample01", ChromatogramType.Tic), p => p.Rt > 6.8 && p.Rt < 7.0);
+            var batch = DemoBatch.Fresh(TicPeakFinder.Deconvolution);
+            var pair = Peaks(batch, "Sample01", ChromatogramType.Tic).Where(p => p.Rt > 6.8 && p.Rt < 7.0).ToArray();
+            Assert.Equal(new[] { "Limonene", "Eucalyptol" }, pair.Select(p => p.Name).ToArray());
+            Assert.All(Peaks(batch, "Sample01", ChromatogramType.Tic), p => Assert.True(p.Deconvoluted));
+            // The FID is integrated whichever TIC peak finder the method names.
+            Assert.Equal(12, Peaks(batch, "Sample01", ChromatogramType.Fid).Length);
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace Tests.Program
     public static class DemoBatch
     {
         private static Batch _cached;
+        private static string _library;
 
         /// <summary>The stubs/data folder of the repository.</summary>
         public static readonly string Source = FindSource();
@@ -30,7 +31,7 @@ namespace Tests.Program
         {
             ProgramFolder.Use();
             var dataPath = CopyData();
-            AddLibrary(Path.Combine(dataPath, "Library", "Demo.L"));
+            AddLibrary(_library = _library ?? Path.Combine(dataPath, "Library", "Demo.L"));
             AppSettings.Instance.DefaultMethod.LoadSampleActions.PeakFinder = peakFinder;
             var batch = new Batch();
             using (var dlg = new AddSamplesDialog(batch, dataPath, new string[0]))
