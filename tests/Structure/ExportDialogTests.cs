@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests.Structure
 {
+    [Collection("WinForms")]
     public class ExportDialogTests
     {
         static Control[] All(Control c)

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Tests.Structure
 {
+    [Collection("WinForms")]
     public class GlycanTests
     {
         // Lactose, Gal(b1-4)Glc, in the three notations.
