@@ -99,8 +99,9 @@ namespace SearchReview
         private void btReport_Click(object sender, EventArgs e)
         {
             var template = (string)cbxTemplate.SelectedItem;
+            var combine = rbOneByOne.Checked ? CombineMultiSampleReport.OneByOne : CombineMultiSampleReport.AllInOne;
             var samples = _batch.SampleList.Selection.ToArray();
-            if (template == null || (rbOneByOne.Checked ? samples.Length : _batch.SampleList.Count) == 0)
+            if (template == null || (combine == CombineMultiSampleReport.OneByOne ? samples.Length : _batch.SampleList.Count) == 0)
             {
                 MessageBoxEx.Show(this, template == null ? "Choose a report template." : "There are no samples to report.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -110,7 +111,7 @@ namespace SearchReview
             var extension = Path.GetExtension(template);
             using (new HourGlass())
             {
-                if (rbAllInOne.Checked)
+                if (combine == CombineMultiSampleReport.AllInOne)
                 {
                     var fileName = Path.Combine(ExportFolder, $"{_batch.Name}_Report_{time}{extension}");
                     File.Copy(template, fileName, true);
