@@ -143,6 +143,8 @@ namespace SearchReview
       // Returns early with the batch unchanged, and the undo history left empty, when no batch
       // file exists.
       if (!ReadFromZip(batch, dataPath, name)) return;
+      // Need to load RI cal information, as undo does
+      batch.ChromatogramList.Where(c => c.HasData()).ToList().ForEach(c => c.LoadAndApplyRiCal());
       batch.PeakList.RestoreSelection();
       // Selects the samples owning the restored peak selection; Current falls back to the first
       // sample, or null when there are none.

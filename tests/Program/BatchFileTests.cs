@@ -1,0 +1,68 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SearchReview;
+using Xunit;
+
+namespace Tests.Program
+{
+    [Collection("WinForms")]
+    public class BatchFileTests
+    {
+        public BatchFileTests() => ProgramFolder.Use();
+
+        private static void Call(FormSample form, string method, params object[] args) =>
+            typeof(FormSample).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        private static Batch Open(string file)
+        {
+            var batch = new Batch();
+            using (var form = new FormSample(batch))
+            {
+                form.Show();
+                Call(form, "OpenBatch", file);
+                form.Close();
+            }
+            return batch;
+        }
+
+        [Fact]
+        public void BatchIsSavedOnCloseAndOpensWithSevenZipAndZipStorage()
+        {
+            var batch = DemoBatch.Fresh();
+            batch.Name = "demo";
+            var names = batch.PeakList.Select(p => p.Name ?? "").ToArray();
+            using (var form = new FormSample(batch))
+            {
+                form.Show();
+                Application.DoEvents();
+                form.Close();
+            }
+            var file = Path.Combine(batch.DataPath, BatchInfo.BatchFolder, "demo.srb");
+            Assert.Equal("7z", new string(File.ReadAllBytes(file).Take(2).Select(b => (char)b).ToArray()));
+            Assert.True(File.Exists(Path.ChangeExtension(file, ".sri")));
+
+            var opened = Open(file);
+            Assert.Equal(new[] { "Alkanes", "Sample01", "Sample02" }, opened.SampleList.Select(s => s.FileNameWithoutExtension).ToArray());
+            Assert.Equal(names, opened.PeakList.Select(p => p.Name ?? "").ToArray());
+            Assert.Equal("Saved on close", opened.LogList.GetLogs().Single().Comment);
+            // An opened batch can be correlated again.
+            opened.SampleList.ToList().ForEach(s => s.CorrelatePeaks());
+
+            var computing = AppSettings.Instance.Common.ComputingSettings;
+            computing.Use7ZipStorage = false;
+            try
+            {
+                BatchPersisterService.WriteToFile(opened, opened.DataPath, "zipped");
+            }
+            finally
+            {
+                computing.Use7ZipStorage = true;
+            }
+            file = Path.Combine(batch.DataPath, BatchInfo.BatchFolder, "zipped.srb");
+            Assert.Equal("PK", new string(File.ReadAllBytes(file).Take(2).Select(b => (char)b).ToArray()));
+            Assert.Equal(names, Open(file).PeakList.Select(p => p.Name ?? "").ToArray());
+        }
+    }
+}
