@@ -1257,14 +1257,14 @@ namespace SearchReview
 
         private void tsmiBreakLineup_Click(object sender, EventArgs e)
         {
-            LineupService.ResetManualLineup(FindForm(), _batch);
+            LineupService.BreakLineup(FindForm(), _batch);
             plot.UpdatePeaks();
             plot.Invalidate();
         }
 
         private void tsmiResetManualLineup_Click(object sender, EventArgs e)
         {
-            LineupService.ManualLineup(FindForm(), _batch);
+            LineupService.ResetManualLineup(FindForm(), _batch);
             plot.UpdatePeaks();
             plot.Invalidate();
         }

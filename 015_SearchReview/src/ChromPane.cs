@@ -20,7 +20,6 @@ namespace SearchReview
         private readonly Pen _selectionPen = new Pen(Color.LightSkyBlue, 2);
         private readonly Pen _frozenPen = new Pen(Color.DimGray, 2);
         public IChromTool _activeTool;
-        private Task _fillPeakTask;
         public PaintBox MainTitle;
         public PaintBox SubTitle;
         public ChromPlot Plot;
@@ -553,16 +552,13 @@ namespace SearchReview
 
             GraphObjList.Add(polyObj);
             _fillPeakQueue.Enqueue(new Tuple<Peak, PolyObj>(peak, polyObj));
-            // A new task is started for every peak. All of them drain the same concurrent queue,
-            // so one task may fill the points for peaks enqueued by another. Polygons stay empty
-            // until a task reaches them, and each task repaints the plot when the queue is empty.
-            _fillPeakTask = Task.Run(FillPeak2);
+            // The queue is drained on the calling (UI) thread: under Mono, repainting from a pool
+            // thread while the UI thread paints crashes in the native drawing code.
+            FillPeak2();
         }
 
         void FillPeak2()
         {
-            // Count can change between this check and TryDequeue because other fill tasks are
-            // draining the queue too. That is why a failed dequeue is tolerated.
             while (_fillPeakQueue.Count > 0)
             {
                 if (_fillPeakQueue.TryDequeue(out var t))

@@ -220,8 +220,9 @@ namespace SearchReview
                 // DataMinMax by up to half the clamped amount.
                 dataPointDiff.X *= 1.5f;
                 newScaleRect.Offset(dataPointDiff.X, dataPointDiff.Y);
-                Parallel.ForEach(VisiblePanes, AppSettings.Instance.Common.ComputingSettings.ParallelOptions,
-                    p => p.SetScaleRect(newScaleRect, AxisSelection.X));
+                // Sequential: under Mono, panes laid out and repainted from pool threads crash the
+                // native drawing code.
+                VisiblePanes.ForEach(p => p.SetScaleRect(newScaleRect, AxisSelection.X));
                 Invalidate();
 
                 // Restarting the timer pushes the all-panes update back until the drag pauses for
@@ -277,8 +278,9 @@ namespace SearchReview
                 tempDataPoint.Y = pane.YAxis.Scale.Min;
                 newScaleRect.Multiply(tempDataPoint, dataRatio, DataDisplayResolutionLimit);
 
-                Parallel.ForEach(VisiblePanes, AppSettings.Instance.Common.ComputingSettings.ParallelOptions,
-                    p => p.SetScaleRect(newScaleRect, AxisSelection.X));
+                // Sequential: under Mono, panes laid out and repainted from pool threads crash the
+                // native drawing code.
+                VisiblePanes.ForEach(p => p.SetScaleRect(newScaleRect, AxisSelection.X));
                 Invalidate();
 
                 _setXScaleTimer.Stop();
@@ -292,8 +294,7 @@ namespace SearchReview
             // pane's X range to every pane, including panes not on screen, so that the per-move
             // work touches only the visible panes.
             _setXScaleTimer.Stop();
-            Parallel.ForEach(Panes, AppSettings.Instance.Common.ComputingSettings.ParallelOptions,
-                p => p.SetScaleRect(_mouseDownUserEvent.Pane.GetScaleRect(), AxisSelection.X));
+            Panes.ForEach(p => p.SetScaleRect(_mouseDownUserEvent.Pane.GetScaleRect(), AxisSelection.X));
             Invalidate();
         }
 
@@ -899,8 +900,9 @@ namespace SearchReview
                 _vScrollBar.Maximum = Math.Max(0, Panes.Count - 1);
                 _vScrollBar.LargeChange = Math.Min(AppSettings.Instance.User.VisiblePaneCount, Panes.Count);
                 // Maximum is first set to 0, likely so that the larger value set next is accepted
-                // without a range conflict with Value.
-                FirstVisiblePane = Math.Min(firstVisible, Panes.Count - _vScrollBar.Maximum);
+                // without a range conflict with Value. The view keeps its start unless that would
+                // leave it short of panes.
+                FirstVisiblePane = Math.Min(firstVisible, Panes.Count - _visiblePaneCount);
             }
         }
 
@@ -1566,7 +1568,7 @@ namespace SearchReview
                     SelectionTool = _mouseDownUserEvent.Pane.SelectionTool;
                     SelectionTool.DataRect = DataRect.Empty;
                     ShowSelection(AppSettings.Instance.User.ChromatogramSelectionBoxForAll);
-                    if (!IsMouseDownMoved() && !Control.ModifierKeys.HasFlag(Keys.ControlKey))
+                    if (!IsMouseDownMoved() && !Control.ModifierKeys.HasFlag(Keys.Control))
                     {
                         SelectPeak();
                     }
