@@ -136,8 +136,8 @@ namespace Infragistics.Documents.Excel
     public int ColumnIndex => _cell.Address.ColumnNumber - 1;
     public WorksheetCellFormat CellFormat { get; }
 
-    /// <summary>Numbers, text, dates, times and booleans keep their type; other values (enums and
-    /// such) are written as their text; null empties the cell.</summary>
+    /// <summary>Numbers, text, dates, times and booleans keep their type (NaN and infinity become
+    /// #NUM!); other values (enums and such) are written as their text; null empties the cell.</summary>
     public object Value
     {
       get
@@ -157,6 +157,10 @@ namespace Infragistics.Documents.Excel
       {
         switch (value)
         {
+          // A cell holds no NaN or infinity: written as #NUM!, as Excel shows such a result.
+          case double d when double.IsNaN(d) || double.IsInfinity(d):
+            _cell.Value = XLError.NumberInvalid;
+            break;
           case null:
           case string _:
           case bool _:
