@@ -60,10 +60,10 @@ namespace SearchReview
             cbxTool.Items.AddRange("Selection (Esc),Manual int (m),Peak spectrum (s),Background spec (b)".Split(','));
             cbxTool.SelectedIndex = 0;
 
-            btUndo.Enabled = BatchUndoService.CanUndo();
-            // Shows one less than the stack size, so a size of 3 reads "Undo 2". Keep this in step
-            // with OnUndoStackChanged.
-            btUndo.Text = $"Undo {BatchUndoService.UndoSize() - 1}";
+            // Undo needs a state below the current one. Shows one less than the stack size, so a
+            // size of 3 reads "Undo 2". Keep this in step with OnUndoStackChanged.
+            btUndo.Enabled = BatchUndoService.UndoSize() > 1;
+            btUndo.Text = $"Undo {Math.Max(0, BatchUndoService.UndoSize() - 1)}";
 
             plot.PeakSelectionChanged();
             plot.PeakCurrentChanged();
@@ -123,8 +123,8 @@ namespace SearchReview
 
         private void OnUndoStackChanged()
         {
-            btUndo.Enabled = BatchUndoService.CanUndo();
-            btUndo.Text = $"Undo {BatchUndoService.UndoSize() - 1}";
+            btUndo.Enabled = BatchUndoService.UndoSize() > 1;
+            btUndo.Text = $"Undo {Math.Max(0, BatchUndoService.UndoSize() - 1)}";
         }
 
         private void OnListChanged()

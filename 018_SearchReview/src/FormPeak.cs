@@ -20,6 +20,11 @@ namespace SearchReview
     public partial class FormPeak : FormWithSettings
     {
         private static FormPeak _instance;
+        /// <summary>
+        /// Opens web links and folders through the shell; a test puts a recorder here instead of
+        /// launching a browser.
+        /// </summary>
+        public static Func<string, Process> StartProcess = Process.Start;
         private Font _underlineFont;
         private Batch _batch;
 
@@ -249,7 +254,7 @@ namespace SearchReview
             }
             if (!string.IsNullOrWhiteSpace(urlTemplate))
             {
-                Process.Start(urlTemplate);
+                StartProcess(urlTemplate);
             }
 
             Invalidate(true);
@@ -348,7 +353,7 @@ namespace SearchReview
             string fileName = Path.Combine(_batch.DataPath, _batch.Name) +
                 "_" + _batch.SampleList.Current.FileNameWithoutExtension + "_Peaks_" + DateTime.Now.ToNumbers() + ".xlsx";
             workbook.Save(fileName);
-            Process.Start(_batch.DataPath);
+            StartProcess(_batch.DataPath);
         }
 
         private void SampleItemModified()
@@ -656,6 +661,8 @@ namespace SearchReview
         {
             Peak[] peaks = grid.GetSelectedItems<Peak>();
             DeletePeaks(peaks.ToList());
+            Liner.Execute(this, _batch);
+            _batch.RecalculateLineupColor();
         }
 
         private void tsmiDeleteSmallerThanSelected_Click(object sender, EventArgs e)
@@ -922,11 +929,19 @@ namespace SearchReview
             // Deletes every grid peak not selected in the grid, in this sample's list only.
             var peaksToDelete = grid.GetItems<Peak>().Except(grid.GetSelectedItems<Peak>()).ToList();
             DeletePeaks(peaksToDelete);
+            Liner.Execute(this, _batch);
+            _batch.RecalculateLineupColor();
             grid.Invalidate(true);
         }
 
+        /// <summary>
+        /// Every peak of each selected peak's line-up takes the hit info of the tallest selected
+        /// peak of that line-up, as in the chromatogram window.
+        /// </summary>
         private void tsmiAcceptHitInfoForAllInLine_Click(object sender, EventArgs e)
         {
+            _batch.PeakList.Selection.OrderByDescending(p => p.Height).GroupBy(p => p.Lineup)
+                .ToList().ForEach(g => g.Key.Peaks.ForEach(p => p.CopyHitInfoFrom(g.First())));
         }
     }
 }
