@@ -353,8 +353,9 @@ namespace SearchReview
             }
 
             // Clicks are in display X, while peaks are stored in TIC RT, so the X value is
-            // converted first. Where peaks overlap, the one whose apex is nearest wins. peak can
-            // be null and is then still added to the selection.
+            // converted first. Where peaks overlap, the one whose apex is nearest wins. peak is
+            // null for a click beside the peaks; it is kept out of the selection, where the
+            // commands on the selected peaks would fail on it.
             var rt = chromatogram.GetFidEquivalentTicRt(_mouseDownUserEvent.DataPoint.X);
             var peak = chromatogram.Peaks
                 .Where(p => p.Contains(rt))
@@ -381,7 +382,7 @@ namespace SearchReview
                 peakList.Clear();
                 peakList.Add(peak);
             }
-            _batch.PeakList.SetSelection(peakList);
+            _batch.PeakList.SetSelection(peakList.Where(p => p != null));
             HighlightSelectedPeaks();
 
             Invalidate();

@@ -94,6 +94,12 @@ namespace Tests.Program
                 Call(plot, "OnMouseDown", click);
                 Call(plot, "OnMouseUp", click);
                 Assert.Equal(new[] { toluene }, batch.PeakList.Selection);
+                // A click beside the peaks clears the selection (it held null, on which the
+                // commands for the selected peaks failed).
+                var beside = top.GeneralTransform(new System.Drawing.PointF(3.2f, 10), ZedGraph.CoordType.AxisXYScale);
+                Call(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)beside.X, (int)beside.Y, 0));
+                Assert.Empty(batch.PeakList.Selection);
+                Call(plot, "OnMouseDown", click);
                 var other = plot.VisiblePanes[1];
                 Ctrl(true);
                 try
