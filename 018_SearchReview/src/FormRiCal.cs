@@ -261,7 +261,7 @@ namespace SearchReview
             foreach (var ricals in list)
             {
                 ricals.WriteToFile(sample.FileName);
-                ricals.WriteLegacyKovatsFile(ricals.DataFileName, sample.ColumnPhase);
+                ricals.WriteLegacyKovatsFile(sample.FileName, sample.ColumnPhase);
 
                 if (sample.Chromatograms.TryGetValue(ricals.ChromatogramType, out var chromatogram) && chromatogram != null)
                 {

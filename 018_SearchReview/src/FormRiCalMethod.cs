@@ -129,6 +129,8 @@ namespace SearchReview
                 MessageBoxEx.Show(this,
                     "Invalid Acq Method", ProductNameService.ProductName,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The button's OK would otherwise close the dialog as if the folder were valid.
+                DialogResult = DialogResult.None;
                 return;
             }
 
