@@ -27,7 +27,7 @@ namespace SearchReview
                     if (chromatogram != null)
                     {
                         var peaks = selectedPeaks
-                            .Where(p => p.ChromatogramType == chromatogram.ChromatogramType)
+                            .Where(p => p.Chromatogram == chromatogram)
                             .OrderBy(p => p.StartX).ToArray();
                         // Deconvoluted peaks are merged from their spectra. Any other mix is
                         // re-integrated from the first start to the latest end.
