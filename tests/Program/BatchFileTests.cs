@@ -64,5 +64,29 @@ namespace Tests.Program
             Assert.Equal("PK", new string(File.ReadAllBytes(file).Take(2).Select(b => (char)b).ToArray()));
             Assert.Equal(names, Open(file).PeakList.Select(p => p.Name ?? "").ToArray());
         }
+
+        [Fact]
+        public void EditIsSnapshottedWhileIdleAndUndoRestoresTheBatch()
+        {
+            var batch = DemoBatch.Fresh();
+            var count = batch.PeakList.Count;
+            using (var form = new FormSample(batch))
+            {
+                form.Show();
+                Call(form, "timerIdle_Tick", form, System.EventArgs.Empty);
+                var size = BatchUndoService.UndoSize();
+                batch.PeakList.RemovePeaks(batch.PeakList.Where(p => p.Name == "Toluene").ToArray());
+                Assert.Equal(count - 2, batch.PeakList.Count);
+                Call(form, "timerIdle_Tick", form, System.EventArgs.Empty);
+                Assert.Equal(size + 1, BatchUndoService.UndoSize());
+
+                Call(form, "tsmiUndo_Click", form, System.EventArgs.Empty);
+                Assert.Equal(count, batch.PeakList.Count);
+                Assert.Equal(2, batch.PeakList.Count(p => p.Name == "Toluene"));
+                Assert.Equal(size, BatchUndoService.UndoSize());
+                batch.IsSavedToFile = true;
+                form.Close();
+            }
+        }
     }
 }
