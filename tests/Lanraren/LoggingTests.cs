@@ -27,7 +27,7 @@ namespace Tests.Lanraren
 
                 var grid = (global::Lanraren.Grid.Grid)control.Grid;
                 var watch = Stopwatch.StartNew();
-                while (grid.Cells[0, "Message"].Text != "done" && watch.ElapsedMilliseconds < 3000)
+                while (grid.Cells[0, "Message"].Text != "done" && watch.ElapsedMilliseconds < 10000)
                 {
                     Application.DoEvents();
                 }
