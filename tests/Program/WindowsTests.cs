@@ -108,6 +108,7 @@ namespace Tests.Program
                 GridOf(form).CellContextMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete from editable library").PerformClick();
 
                 Assert.DoesNotContain("Methyl octanoate", File.ReadAllText(editable));
+                Assert.Contains("Methyl salicylate", File.ReadAllText(editable));
                 Assert.Contains("Methyl octanoate", File.ReadAllText(demo));
                 Assert.DoesNotContain(editableHit, peak.Hits);
                 Assert.Equal(peak.Hits.Count, GridOf(form).GetItems<Hit>().Length);
