@@ -191,6 +191,25 @@ namespace Tests.Program
         }
 
         [Fact]
+        public void LineupParametersTestLinesUpWithTheEditsWithoutSavingThem()
+        {
+            var batch = DemoBatch.Fresh();
+            // A saved list: with no file the editor starts from an unsaved default row and asks on close.
+            LineupParametersList.FromFile().WriteToFile();
+            var saved = File.ReadAllText(AppPaths.LineupParametersListFileName);
+            FormLineupParameters.ShowInstance(batch);
+            var form = Open<FormLineupParameters>();
+            Assert.Contains(batch.LineupList, l => l.Peaks.Select(p => p.Chromatogram.Sample).Distinct().Count() > 1);
+            foreach (var row in GridOf(form).GetItems<LineupParameters>())
+                row.Enabled = false;
+            Click(form, "btTestEnabled");
+            // With every setup off, no line-up spans two samples; the file keeps the saved list.
+            Assert.All(batch.LineupList, l => Assert.Single(l.Peaks.Select(p => p.Chromatogram.Sample).Distinct()));
+            Assert.Equal(saved, File.ReadAllText(AppPaths.LineupParametersListFileName));
+            form.Close();
+        }
+
+        [Fact]
         public void MethodEditorChangesTheDefaultMethodAndSavesIt()
         {
             FormMethodEditor.ShowInstance();
