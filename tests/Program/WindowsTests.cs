@@ -108,6 +108,7 @@ namespace Tests.Program
                 GridOf(form).CellContextMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete from editable library").PerformClick();
 
                 Assert.DoesNotContain("Methyl octanoate", File.ReadAllText(editable));
+                Assert.Contains("Methyl salicylate", File.ReadAllText(editable));
                 Assert.Contains("Methyl octanoate", File.ReadAllText(demo));
                 Assert.DoesNotContain(editableHit, peak.Hits);
                 Assert.Equal(peak.Hits.Count, GridOf(form).GetItems<Hit>().Length);
@@ -186,6 +187,25 @@ namespace Tests.Program
             var toluene = batch.PeakList.Single(p => p.ChromatogramType == ChromatogramType.Tic && p.CompoundName == "Toluene" && p.Chromatogram.Sample.FileNameWithoutExtension == "Sample01");
             Assert.Equal(800 + (toluene.Rt - 4.001) * 100 / 1.25, toluene.Ri, 6);
             Assert.Equal(1200, batch.PeakList.Single(p => p.ChromatogramType == ChromatogramType.Tic && p.CompoundName == "Dodecane").Ri, 1);
+            form.Close();
+        }
+
+        [Fact]
+        public void LineupParametersTestLinesUpWithTheEditsWithoutSavingThem()
+        {
+            var batch = DemoBatch.Fresh();
+            // A saved list: with no file the editor starts from an unsaved default row and asks on close.
+            LineupParametersList.FromFile().WriteToFile();
+            var saved = File.ReadAllText(AppPaths.LineupParametersListFileName);
+            FormLineupParameters.ShowInstance(batch);
+            var form = Open<FormLineupParameters>();
+            Assert.Contains(batch.LineupList, l => l.Peaks.Select(p => p.Chromatogram.Sample).Distinct().Count() > 1);
+            foreach (var row in GridOf(form).GetItems<LineupParameters>())
+                row.Enabled = false;
+            Click(form, "btTestEnabled");
+            // With every setup off, no line-up spans two samples; the file keeps the saved list.
+            Assert.All(batch.LineupList, l => Assert.Single(l.Peaks.Select(p => p.Chromatogram.Sample).Distinct()));
+            Assert.Equal(saved, File.ReadAllText(AppPaths.LineupParametersListFileName));
             form.Close();
         }
 
