@@ -674,20 +674,31 @@ Si	28.0855
                 maxExcludeTime = AppSettings.Instance.DefaultMethod.TicPeakFilter.ExcludeEndTime;
             }
             
-            var da = GetDataAccess();
-            // The search window is widened by 0.1 on each side so peaks at the edges are fully
-            // resolved. The Where clause then keeps only apexes strictly inside the requested
-            // range.
-            var peaks = deconvolutor.Deconvolute(da, startTime - 0.1, endTime + 0.1, minExcludeTime, maxExcludeTime,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.WindowSizeFactor,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.RetentionTimeBinSize,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.SignalNoise,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.MaxPeaks,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.MaxSpectrumPeaks,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.AreaThreshold,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.HeightThreshold,
-                    AppSettings.Instance.DefaultMethod.Deconvolution.HighSensitivityMode)
-                .Where(p => p.Rt > startTime && p.Rt < endTime);
+            // An error before the deconvolution starts would leave Started false and block
+            // every later deconvolution, so it is set again before the error is passed on.
+            List<PeakValues> found;
+            try
+            {
+                var da = GetDataAccess();
+                // The search window is widened by 0.1 on each side so peaks at the edges are fully
+                // resolved. The Where clause then keeps only apexes strictly inside the requested
+                // range.
+                found = deconvolutor.Deconvolute(da, startTime - 0.1, endTime + 0.1, minExcludeTime, maxExcludeTime,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.WindowSizeFactor,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.RetentionTimeBinSize,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.SignalNoise,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.MaxPeaks,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.MaxSpectrumPeaks,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.AreaThreshold,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.HeightThreshold,
+                        AppSettings.Instance.DefaultMethod.Deconvolution.HighSensitivityMode);
+            }
+            catch
+            {
+                Started = true;
+                throw;
+            }
+            var peaks = found.Where(p => p.Rt > startTime && p.Rt < endTime);
 
             // A null progress (the single-argument constructor) counts as disposing, so peaks are
             // only imported when a live, uncancelled progress exists and a TIC is present.
@@ -784,7 +795,7 @@ Si	28.0855
                     if(range.Max > maxRange)
                         range.Offset(maxRange - range.Max);
                     if(range.Min < minRange)
-                        range.Offset(range.Min - minRange);
+                        range.Offset(minRange - range.Min);
                     ExtractPeakSpectrum(peak, range);
                     break;
             }
