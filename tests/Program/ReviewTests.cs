@@ -22,11 +22,11 @@ namespace Tests.Program
     {
         public ReviewTests() => ProgramFolder.Use();
 
-        private static object Call(object o, string name, params object[] args) =>
+        internal static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
 
-        private static void Key(Form form, Keys keys) => Call(form, "OnKeyDown", new KeyEventArgs(keys));
+        internal static void Key(Form form, Keys keys) => Call(form, "OnKeyDown", new KeyEventArgs(keys));
 
         /// <summary>Holds or releases Ctrl in Mono's keyboard state, which Control.ModifierKeys reads.</summary>
         private static void Ctrl(bool down)
