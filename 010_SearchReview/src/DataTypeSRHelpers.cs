@@ -263,7 +263,8 @@ namespace SearchReview
 					return new T[0];
 				}
 
-				using (new StorageCulture())
+				// Numbers parse in the invariant culture; setters run in the user's culture, in
+				// which a comment's amount was typed.
 				{
 					// First line contains headers
 					var header = sr.ReadLine();
@@ -348,15 +349,15 @@ namespace SearchReview
 			{
 				// Unparsable numbers become 0 instead of failing the row, so a bad value reads the
 				// same as a real zero.
-				parseFunction = value => int.TryParse(value, out var resp) ? resp : 0;
+				parseFunction = value => int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var resp) ? resp : 0;
 			}
 			else if (type == typeof(long))
 			{
-				parseFunction = value => long.TryParse(value, out var resp) ? resp : 0;
+				parseFunction = value => long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var resp) ? resp : 0;
 			}
 			else if (type == typeof(double))
 			{
-				parseFunction = value => double.TryParse(value, out var resp) ? resp : 0;
+				parseFunction = value => double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var resp) ? resp : 0;
 			}
 			else if (type == typeof(DateTime))
 			{
