@@ -263,7 +263,7 @@ namespace SearchReview
             actions = new List<Action>();
             for (int i = 1; i < riGroups.Count; i++)
             {
-                if (i % 2 == 0)
+                if (i % 2 == 1)
                 {
                     var g1 = riGroup.ToArray();
                     actions.Add(() =>

@@ -59,10 +59,11 @@ namespace Tests.Program
             gone.LibraryFileType = LibraryFileType.DotL;
             list.WriteToFile();
             LibraryDefinitionList.RefreshCache();
+            var others = list.Where(l => l != gone && l.Enabled).ToList();
             try
             {
                 Assert.Equal(hits, new SpectrumSearch().DoSearch(ColumnPhaseType.NonPolar, peak.Spectrum.SpectrumPoints).Select(h => (h.CompoundName, h.Match)).ToArray());
-                list.Where(l => l != gone).ToList().ForEach(l => l.Enabled = false);
+                others.ForEach(l => l.Enabled = false);
                 list.WriteToFile();
                 LibraryDefinitionList.RefreshCache();
                 var search = new SpectrumSearch();
@@ -72,7 +73,7 @@ namespace Tests.Program
             finally
             {
                 list.Remove(gone);
-                list.ForEach(l => l.Enabled = true);
+                others.ForEach(l => l.Enabled = true);
                 list.WriteToFile();
                 LibraryDefinitionList.RefreshCache();
             }
@@ -88,7 +89,7 @@ namespace Tests.Program
                 foreach (var file in Directory.GetFiles(Path.Combine(DemoBatch.Source, "Sample01.D", "AcqData")).Where(f => name == "Sample01" || !f.EndsWith("MSScans.txt")))
                     File.Copy(file, Path.Combine(acq, Path.GetFileName(file)));
             }
-            DemoBatch.AddLibrary(Path.Combine(DemoBatch.Source, "Library", "Demo.L"));
+            DemoBatch.Get(); // the demo library in the list
             var files = Directory.GetDirectories(root).OrderBy(d => d).Select(d => new DataFileInfo { FileName = d }).ToArray();
             var batch = new Batch { DataPath = root };
             var samples = FormAnalyzeProgress.AnalyzeDataFiles(null, batch, files);
@@ -96,6 +97,18 @@ namespace Tests.Program
             Assert.Null(samples[0].Tic);
             Assert.Equal(12, samples[0].Fid.Peaks.Count);
             Assert.Equal(12, samples[1].Tic.Peaks.Count(p => p.Name != null && p.Mw > 0));
+        }
+
+        [Fact]
+        public void LinerComparesLineupsAcrossEveryBucketBorder()
+        {
+            var batch = DemoBatch.Fresh();
+            // Without RI the liner buckets line-ups by 1 min from the first of each: 8.068-9.068 holds
+            // Sample01's Methyl salicylate moved to 9.061, Sample02's at 9.071 opens the next one.
+            var peaks = batch.PeakList.Where(p => p.Correlate.Peaks.Any(c => c.Name == "Methyl salicylate")).ToList();
+            peaks.ForEach(p => { p.Rt += 0.16; p.StartX += 0.16; p.EndX += 0.16; });
+            Liner.Reset(null, batch);
+            Assert.Single(peaks.Select(p => p.Lineup).Distinct());
         }
     }
 }
