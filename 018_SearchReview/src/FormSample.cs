@@ -87,13 +87,16 @@ namespace SearchReview
         }
 
         /// <summary>
-        /// Hands the collected list changes to the windows, then takes an undo snapshot of a
-        /// changed batch. Skipped while a progress window runs work on other threads.
+        /// Imports new quantitation results, hands the collected list changes to the windows, then
+        /// takes an undo snapshot of a changed batch. Skipped while a progress window runs work on other threads.
         /// </summary>
         private void timerIdle_Tick(object sender, EventArgs e)
         {
             if (Application.OpenForms.Cast<Form>().Any(f => f.Visible && (f is FormProgress || f is FormAnalyzeProgress)))
                 return;
+            // Quantitation results written meanwhile are looked for every few seconds.
+            if ((DateTime.Now - _batch.QuantBatch.LastTried).TotalSeconds >= 5)
+                _batch.QuantBatch.ImportMostRecent(_batch);
             _batch.InvokeChangeHandlers();
             if (!_batch.IsSavedToUndo)
                 BatchUndoService.WriteToUndo(_batch);
