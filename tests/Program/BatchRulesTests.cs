@@ -45,6 +45,7 @@ namespace Tests.Program
             {
                 Thread.CurrentThread.CurrentCulture = culture;
                 CultureInfo.DefaultThreadCurrentCulture = null;
+                BatchUndoService.ClearUndo();
             }
         }
 

@@ -20,6 +20,7 @@ namespace Tests.Program
         [Fact]
         public void MainWindowOpensOnFreshSettingsWithMenusAndWindowBar()
         {
+            BatchUndoService.ClearUndo(); // other tests' snapshots
             using (var form = new FormSample(new Batch()))
             {
                 form.Show();
