@@ -267,9 +267,8 @@ namespace SearchReview
                 return;
             }
 
-            // The reference curve is plotted with raw X values, without the TIC-equivalent
-            // conversion applied to the main curve.
-            var curve = AddCurve("", referenceChromatogram.ChromatogramPoints.Xs, referenceChromatogram.ChromatogramPoints.Ys, referenceChromatogram.Color, SymbolType.None);
+            // The reference curve takes the TIC-equivalent times of the main curve.
+            var curve = AddCurve("", referenceChromatogram.ChromatogramPoints.Xs.Select(x => referenceChromatogram.GetTicEquivalentFidRt(x)).ToArray(), referenceChromatogram.ChromatogramPoints.Ys, referenceChromatogram.Color, SymbolType.None);
             curve.Line.Color = Color.FromArgb(150, Color.DarkRed);
             curve.Line.Style = DashStyle.DashDotDot;
             curve.Line.Width = 1;

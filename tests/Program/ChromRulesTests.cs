@@ -8,7 +8,8 @@ namespace Tests.Program
 {
     /// <summary>
     /// The rules the chromatogram window rests on: data rectangles dragged either way, zoom about a
-    /// point with a least size, scale limits, and how far the panes scroll.
+    /// point with a least size, scale limits, how far the panes scroll, and the reference overlay
+    /// on FID times aligned to the TIC.
     /// </summary>
     [Collection("WinForms")]
     public class ChromRulesTests
@@ -81,6 +82,39 @@ namespace Tests.Program
                 Assert.Equal(3, plot.FirstVisiblePane);
                 Wheel(120);
                 Assert.Equal(2, plot.FirstVisiblePane);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ReferenceOverlayTakesTheAlignedFidTimesOfThePanesOwnCurve()
+        {
+            var batch = DemoBatch.Fresh();
+            AppSettings.Instance.User.ChromatogramDisplayFidAlign = true;
+            AppSettings.Instance.User.ChromatogramOverlayReferenceSampleSignal = true;
+            // The FID elutes 0.5 min after the TIC, so FID 4.5 min shows at TIC 4.0 min.
+            foreach (var sample in batch.SampleList)
+            {
+                sample.Tic.RiCal = new RiCal(null, ChromatogramType.Tic);
+                sample.Tic.RiCal.FromStrings(new[] { "C8,,800,4.000", "C16,,1600,14.000" });
+                sample.GetChromatogram(ChromatogramType.Fid).RiCal = new RiCal(null, ChromatogramType.Fid);
+                sample.GetChromatogram(ChromatogramType.Fid).RiCal.FromStrings(new[] { "C8,,800,4.500", "C16,,1600,14.500" });
+            }
+            using (var form = new FormChromatogram(batch))
+            {
+                form.Show();
+                Application.DoEvents();
+                var control = (ChromControl)form.Controls.Find("plot", true).Single(c => c is ChromControl);
+                batch.SampleList.Current = batch.SampleList[0];
+                typeof(ChromControl).GetMethod("tsmiSetAsReferenceSample_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, System.EventArgs.Empty });
+                batch.InvokeChangeHandlers();
+                Application.DoEvents();
+                var fidPanes = control.Plot.Panes.Where(p => p.Chromatogram.ChromatogramType == ChromatogramType.Fid)
+                    .OrderByDescending(p => p.Chromatogram.Sample.IsReferenceSample).ToArray();
+                var own = fidPanes[0].CurveList[0].Points;
+                var overlay = fidPanes[1].CurveList[1].Points;
+                Assert.Equal(Enumerable.Range(0, own.Count).Select(i => own[i].X), Enumerable.Range(0, overlay.Count).Select(i => overlay[i].X));
+                batch.IsSavedToFile = true;
                 form.Close();
             }
         }
