@@ -207,6 +207,8 @@ namespace SearchReview
             if (Math.Abs(mousePointDiff.X) > 1)
             {
                 var newScaleRect = _mouseDownUserEvent.ScaleRect;
+                // The offset is scaled by 1.5 before it is clamped to DataMinMax.
+                dataPointDiff.X *= 1.5f;
                 if (dataPointDiff.X < 0 && newScaleRect.Left + dataPointDiff.X < DataMinMax.Left)
                 {
                     dataPointDiff.X = (float)(DataMinMax.Left - newScaleRect.Left);
@@ -216,9 +218,6 @@ namespace SearchReview
                 {
                     dataPointDiff.X = (float)(DataMinMax.Right - newScaleRect.Right);
                 }
-                // The clamped offset is then scaled by 1.5, so the result can still reach past
-                // DataMinMax by up to half the clamped amount.
-                dataPointDiff.X *= 1.5f;
                 newScaleRect.Offset(dataPointDiff.X, dataPointDiff.Y);
                 // Sequential: under Mono, panes laid out and repainted from pool threads crash the
                 // native drawing code.

@@ -136,5 +136,35 @@ namespace Tests.Program
                 form.Close();
             }
         }
+
+        /// <summary>Sets the buttons held in Mono's mouse state, which Control.MouseButtons reads.</summary>
+        private static void Buttons(MouseButtons buttons)
+        {
+            var xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            var driver = xplatUI.GetField("driver", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            driver.GetType().GetField("MouseState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, buttons);
+        }
+
+        [Fact]
+        public void PanningTheTimeAxisStopsAtTheStartOfTheData()
+        {
+            var batch = DemoBatch.Fresh();
+            using (var form = Open(batch, out var plot, out var pane))
+            {
+                Drag(plot, MouseButtons.Right, pane, 4, 2.5e6, 9, -1e5);
+                // A left drag along the time axis far to the right pans back to the start of the
+                // data (3 min), no further.
+                var axis = pane.XAxisRect();
+                var y = (int)(axis.Top + axis.Height / 2);
+                foreach (var (handler, button, x) in new[] { ("OnMouseMove", MouseButtons.None, axis.Left + 20), ("OnMouseDown", MouseButtons.Left, axis.Left + 20), ("OnMouseMove", MouseButtons.Left, axis.Right - 20), ("OnMouseUp", MouseButtons.Left, axis.Right - 20) })
+                {
+                    Cursor.Position = plot.PointToScreen(new Point((int)x, y));
+                    Buttons(handler == "OnMouseUp" ? MouseButtons.None : button);
+                    ReviewTests.Call(plot, handler, new MouseEventArgs(button, 1, (int)x, y, 0));
+                }
+                Assert.Equal(3, pane.GetScaleRect().Left, 6);
+                form.Close();
+            }
+        }
     }
 }
