@@ -163,6 +163,10 @@ namespace Tests.Program
                     ReviewTests.Call(plot, handler, new MouseEventArgs(button, 1, (int)x, y, 0));
                 }
                 Assert.Equal(3, pane.GetScaleRect().Left, 6);
+                // The pan's timer hands the range on to all panes before the window closes.
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+                Assert.Equal(3, plot.Panes[0].GetScaleRect().Left, 6);
                 form.Close();
             }
         }
