@@ -88,7 +88,8 @@ namespace SearchReview
 
         /// <summary>
         /// Imports new quantitation results, hands the collected list changes to the windows, then
-        /// takes an undo snapshot of a changed batch. Skipped while a progress window runs work on other threads.
+        /// takes an undo snapshot of a changed batch. Skipped while a progress window runs work on
+        /// other threads.
         /// </summary>
         private void timerIdle_Tick(object sender, EventArgs e)
         {

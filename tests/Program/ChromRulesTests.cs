@@ -106,7 +106,7 @@ namespace Tests.Program
                 Application.DoEvents();
                 var control = (ChromControl)form.Controls.Find("plot", true).Single(c => c is ChromControl);
                 batch.SampleList.Current = batch.SampleList[0];
-                typeof(ChromControl).GetMethod("tsmiSetAsReferenceSample_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, System.EventArgs.Empty });
+                ReviewTests.Call(control, "tsmiSetAsReferenceSample_Click", null, System.EventArgs.Empty);
                 batch.InvokeChangeHandlers();
                 Application.DoEvents();
                 var fidPanes = control.Plot.Panes.Where(p => p.Chromatogram.ChromatogramType == ChromatogramType.Fid)

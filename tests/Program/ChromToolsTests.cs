@@ -140,9 +140,7 @@ namespace Tests.Program
         /// <summary>Sets the buttons held in Mono's mouse state, which Control.MouseButtons reads.</summary>
         private static void Buttons(MouseButtons buttons)
         {
-            var xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-            var driver = xplatUI.GetField("driver", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            driver.GetType().GetField("MouseState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, buttons);
+            ReviewTests.Driver.GetType().GetField("MouseState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, buttons);
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Tests.Program
             var batch = DemoBatch.Fresh();
             // The main window's idle timer imports the newest results file.
             using (var form = new FormSample(batch))
-                typeof(FormSample).GetMethod("timerIdle_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, System.EventArgs.Empty });
+                ReviewTests.Call(form, "timerIdle_Tick", form, System.EventArgs.Empty);
             // QuantResults/Demo.batch.bin: Limonene 3.000 in Sample01; Sample02's Eugenol is a Q value outlier.
             Assert.Equal(3.0, Tic(batch, "Sample01", "Limonene").QuantConcentration, 3);
             Assert.True(Tic(batch, "Sample02", "Caryophyllene").IsQuantFound);

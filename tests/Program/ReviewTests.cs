@@ -28,11 +28,14 @@ namespace Tests.Program
 
         internal static void Key(Form form, Keys keys) => Call(form, "OnKeyDown", new KeyEventArgs(keys));
 
+        /// <summary>Mono's windowing driver, which holds the keyboard and mouse state.</summary>
+        internal static object Driver => typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+            .GetField("driver", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
         /// <summary>Holds or releases Ctrl in Mono's keyboard state, which Control.ModifierKeys reads.</summary>
         private static void Ctrl(bool down)
         {
-            var driver = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
-                .GetField("driver", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var driver = Driver;
             var field = driver.GetType().GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance);
             var keyboard = field.GetValue(field.IsStatic ? null : driver);
             var table = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
