@@ -31,12 +31,17 @@ namespace BatchDialogs
             grid.CellDoubleClick += (sender, e) => FileDoubleClick?.Invoke(this, EventArgs.Empty);
             grid.SelectionChanged += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
             _btBrowse.Click += BtBrowseOnClick;
-            _tbPath.KeyDown += (sender, e) =>
-            {
-                if (e.KeyCode != Keys.Return) return;
-                e.Handled = true;
-                DataPath = _tbPath.Text;
-            };
+        }
+
+        /// <summary>
+        /// Return in the path box lists the typed folder before the dialog's OK sees the key.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.Return || !_tbPath.Focused)
+                return base.ProcessCmdKey(ref msg, keyData);
+            DataPath = _tbPath.Text;
+            return true;
         }
 
         public event EventHandler FileDoubleClick;

@@ -22,7 +22,7 @@ namespace SearchReview
             ClientSize = new Size(800, 400);
             var btOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Top | AnchorStyles.Right };
             var btCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Top | AnchorStyles.Right };
-            var panel = new Panel { Dock = DockStyle.Bottom, Height = 30 };
+            var panel = new Panel { Dock = DockStyle.Bottom, Height = 30, Width = ClientSize.Width };
             btOk.SetBounds(ClientSize.Width - 162, 3, 75, 23);
             btCancel.SetBounds(ClientSize.Width - 81, 3, 75, 23);
             panel.Controls.Add(btOk);

@@ -99,7 +99,7 @@ namespace SearchReview
             // choice, else the MassHunter GCMS Methods folder.
             if (Directory.Exists(tbMethodFolder.Text))
                 fbdMethod.SelectedPath = tbMethodFolder.Text;
-            if (string.IsNullOrWhiteSpace(fbdMethod.SelectedPath))
+            if (string.IsNullOrWhiteSpace(fbdMethod.SelectedPath) && MassHunter.CustomerHomeDirectoryName != null)
                 fbdMethod.SelectedPath = Path.Combine(MassHunter.CustomerHomeDirectoryName, "GCMS", "1", "Methods");
 
             if (fbdMethod.ShowDialog(this) != DialogResult.OK)

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Lanraren.Logging;
 
 namespace SearchReview
 {
@@ -13,6 +14,8 @@ namespace SearchReview
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An exception in a window's handler goes to the logbook; the program goes on.
+            Application.ThreadException += (sender, e) => Logging.Exception(e.Exception);
             // Without the extensions the batch file and its info file get the same name.
             BatchInfo.SetExtension(Batch.ExtensionPrefix);
             var user = AppSettings.Instance.User;

@@ -44,6 +44,20 @@ namespace Tests.Lanraren
         }
 
         [Fact]
+        public void CriticalEntriesAndExceptionsFlagANewError()
+        {
+            Log.HasNewError = false;
+            Log.Critical("missing license");
+            Assert.True(Log.HasNewError);
+
+            Log.HasNewError = false;
+            try { throw new System.InvalidOperationException("no opener"); }
+            catch (System.Exception e) { Log.Exception(e); }
+            Assert.True(Log.HasNewError);
+            Log.HasNewError = false;
+        }
+
+        [Fact]
         public void RingBufferWrapsAround()
         {
             var start = Log.Index;

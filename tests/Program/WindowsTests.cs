@@ -245,6 +245,38 @@ namespace Tests.Program
             }
         }
 
+        /// <summary>A key pressed in a control, as the message loop hands it on.</summary>
+        private static void Press(Control control, Keys key)
+        {
+            var message = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref message))
+                ReviewTests.Call(control, "WndProc", message);
+        }
+
+        [Fact]
+        public void ReturnInThePathBoxListsTheFolderAndReturnOnTheListConfirms()
+        {
+            using (var dialog = new AddSamplesDialog(new Batch(), ProgramFolder.Root, new string[0]))
+            {
+                dialog.Show();
+                var control = dialog.Controls.Find("dataFileControl", true).OfType<DatafileControl>().Single();
+                var path = control.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<TextBox>()).Single();
+                path.Focus();
+                path.Text = DemoBatch.Source;
+                Press(path, Keys.Return);
+                Assert.Equal(DemoBatch.Source, control.DataPath);
+                Assert.Equal(3, control.AllDataFiles.Length);
+                Assert.True(dialog.Visible);
+
+                control.RefreshTask?.Wait();
+                control.SelectFiles(new[] { "Sample01" });
+                var list = GridOf(control).Controls[0];
+                list.Focus();
+                Press(list, Keys.Return);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
         [Fact]
         public void DataFilesAreCopiedIntoTheDataFolderFromTheAddSamplesDialog()
         {

@@ -33,7 +33,7 @@ namespace Lanraren.Logging
 
 		public static void Warning(string message, [CallerMemberName] string caller = null)
 		{
-			// Set here and by Error only. Critical and Exception never set these flags, and
+			// HasNewWarning is set here only, HasNewError by Error, Critical and Exception;
 			// nothing here clears them.
 			Add(Severity.Warning, caller, message);
 
@@ -50,6 +50,8 @@ namespace Lanraren.Logging
 		public static void Critical(string message, [CallerMemberName] string caller = null)
 		{
 			Add(Severity.Critical, caller, message);
+
+			HasNewError = true;
 		}
 
 		private static void Add(Severity severity, string method, string message)
@@ -70,6 +72,8 @@ namespace Lanraren.Logging
 			var stackFrame = new StackTrace(innerException, true).GetFrame(0);
 			var message = string.Format("{0}, method:{1} file:{2} line:{3} char:{4}", innerException.Message, stackFrame.GetMethod(), Path.GetFileNameWithoutExtension(stackFrame.GetFileName()), stackFrame.GetFileLineNumber(), stackFrame.GetFileColumnNumber());
 			Add(Severity.Error, caller, message);
+
+			HasNewError = true;
 		}
 	}
 }
