@@ -153,6 +153,8 @@ namespace SearchReview
         .Distinct();
       batch.SampleList.SetSelection(peakSamples);
       batch.SampleList.Current = batch.SampleList.Selection.FirstOrDefault() ?? batch.SampleList.FirstOrDefault();
+      // ISTD links and the formula values are not stored in the batch file.
+      Analyzer.CalculatePeaks(batch);
       batch.InvokeChangeHandlers();
       batch.QuantBatch.ForceReload();
       

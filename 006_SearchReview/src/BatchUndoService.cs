@@ -123,6 +123,7 @@ namespace SearchReview
       batch.SampleList.Current = batch.SampleList.Selection.FirstOrDefault() ?? batch.SampleList.FirstOrDefault();
 
       batch.QuantBatch.ForceReload();
+      Analyzer.CalculatePeaks(batch);
       batch.InvokeChangeHandlers();
       batch.OnUndoStackChanged?.Invoke();
       batch.IsSavedToUndo = true;

@@ -1189,13 +1189,13 @@ namespace SearchReview
                     ? fidPeaks.Where(f => f.ContainsByRi(ticPeak, riCalibrationMargin))
                     : fidPeaks.Where(f => f.ContainsByRt(ticPeak, AppSettings.Instance.DefaultMethod.CorrelationParameters.RtCorrelationMargin));
 
-                // Among the FID peaks that contain the TIC peak, the winner is the one whose start
-                // or end edge lies nearest the TIC apex. For example, with FID peaks spanning
-                // 5.10–5.30 and 5.25–5.60 and a TIC apex at 5.28, the edge distances are 0.02 and
-                // 0.03, so the first peak is picked.
+                // Among the FID peaks that contain the TIC peak, the winner is the one whose apex
+                // lies nearest the TIC apex. For example, with FID peaks at 4.709 and 4.833 that
+                // meet at a valley and a TIC apex at 4.813, the apex distances are 0.104 and
+                // 0.020, so the second peak is picked.
                 var correlatingPeak = isRiCalValid
-                    ? filteredFidPeaks.OrderBy(f => Math.Min(Math.Abs(f.StartXRi - ticPeak.Ri), Math.Abs(f.EndXRi - ticPeak.Ri))).FirstOrDefault()
-                    : filteredFidPeaks.OrderBy(f => Math.Min(Math.Abs(f.StartX - ticPeak.Rt), Math.Abs(f.EndX - ticPeak.Rt))).FirstOrDefault();
+                    ? filteredFidPeaks.OrderBy(f => Math.Abs(f.Ri - ticPeak.Ri)).FirstOrDefault()
+                    : filteredFidPeaks.OrderBy(f => Math.Abs(f.Rt - ticPeak.Rt)).FirstOrDefault();
 
                 if (correlatingPeak == null)
                     continue;

@@ -66,7 +66,8 @@ namespace SearchReview
         
         internal void ZoomOut()
         {
-            Panes.ForEach(p => p.SetScaleRect(DataMinMax, AxisSelection.Both));
+            Panes.ForEach(p => p.SetScaleRect(DataMinMax, AxisSelection.X));
+            Panes.ForEach(p => p.ZoomOutY());
             AxisChange();
             Invalidate();
         }

@@ -98,6 +98,9 @@ namespace SearchReview
             // Quantitation results written meanwhile are looked for every few seconds.
             if ((DateTime.Now - _batch.QuantBatch.LastTried).TotalSeconds >= 5)
                 _batch.QuantBatch.ImportMostRecent(_batch);
+            // An edit's peaks get their report flags and formula values before the snapshot.
+            if (!_batch.IsSavedToUndo)
+                Analyzer.CalculatePeaks(_batch);
             _batch.InvokeChangeHandlers();
             if (!_batch.IsSavedToUndo)
                 BatchUndoService.WriteToUndo(_batch);

@@ -23,6 +23,7 @@ namespace SearchReview
             panel.Paint += PanelOnPaint;
             panel.Resize += (sender, e) => panel.Invalidate();
             _batch.PeakList.OnCurrentChanged += UpdateStructure;
+            _batch.PeakList.OnItemModified += UpdateStructure;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -34,6 +35,7 @@ namespace SearchReview
         protected override void OnClosing(CancelEventArgs e)
         {
             _batch.PeakList.OnCurrentChanged -= UpdateStructure;
+            _batch.PeakList.OnItemModified -= UpdateStructure;
             base.OnClosing(e);
         }
 

@@ -33,6 +33,7 @@ namespace Tests.Program
             var batch = DemoBatch.Fresh();
             batch.Name = "demo";
             var names = batch.PeakList.Select(p => p.Name ?? "").ToArray();
+            var amounts = batch.PeakList.Select(p => System.Math.Round(p.FidAmount, 9)).ToArray();
             using (var form = new FormSample(batch))
             {
                 form.Show();
@@ -46,6 +47,8 @@ namespace Tests.Program
             var opened = Open(file);
             Assert.Equal(new[] { "Alkanes", "Sample01", "Sample02" }, opened.SampleList.Select(s => s.FileNameWithoutExtension).ToArray());
             Assert.Equal(names, opened.PeakList.Select(p => p.Name ?? "").ToArray());
+            // ISTD links and FID amounts are worked out again on open.
+            Assert.Equal(amounts, opened.PeakList.Select(p => System.Math.Round(p.FidAmount, 9)).ToArray());
             Assert.Equal("Saved on close", opened.LogList.GetLogs().Single().Comment);
             // An opened batch can be correlated again.
             opened.SampleList.ToList().ForEach(s => s.CorrelatePeaks());
@@ -70,6 +73,7 @@ namespace Tests.Program
         {
             var batch = DemoBatch.Fresh();
             var count = batch.PeakList.Count;
+            var limonene = batch.PeakList.Single(p => p.Name == "Limonene" && p.ChromatogramType == ChromatogramType.Tic && p.Chromatogram.Sample.FileNameWithoutExtension == "Sample01").FidAmount;
             using (var form = new FormSample(batch))
             {
                 form.Show();
@@ -83,6 +87,7 @@ namespace Tests.Program
                 Call(form, "tsmiUndo_Click", form, System.EventArgs.Empty);
                 Assert.Equal(count, batch.PeakList.Count);
                 Assert.Equal(2, batch.PeakList.Count(p => p.Name == "Toluene"));
+                Assert.Equal(limonene, batch.PeakList.Single(p => p.Name == "Limonene" && p.ChromatogramType == ChromatogramType.Tic && p.Chromatogram.Sample.FileNameWithoutExtension == "Sample01").FidAmount, 9);
                 Assert.Equal(size, BatchUndoService.UndoSize());
                 batch.IsSavedToFile = true;
                 form.Close();

@@ -19,14 +19,12 @@ namespace Tests.Program
             var batch = DemoBatch.Fresh();
             var xylene = Peak(batch, "Sample01", ChromatogramType.Tic, 4.813);
             var xyleneFid = Peak(batch, "Sample01", ChromatogramType.Fid, 4.833);
-            // The automatic rule takes the FID peak whose edge is nearest the TIC apex: here a tie
-            // at the valley that goes to the earlier FID peak.
             var automatic = xylene.Correlate.Peaks.ToArray();
             batch.PeakList.SetSelection(xylene, xyleneFid);
             CorrelateService.ManualCorrelate(null, batch);
             Assert.Same(xylene.Correlate, xyleneFid.Correlate);
             Assert.True(xylene.Correlate.IsManual);
-            // Correlating again keeps the manual pair and pairs the freed FID peak with ethylbenzene.
+            // Correlating again keeps the manual pair and ethylbenzene's own.
             Assert.Same(Peak(batch, "Sample01", ChromatogramType.Tic, 4.688).Correlate, Peak(batch, "Sample01", ChromatogramType.Fid, 4.709).Correlate);
 
             batch.PeakList.SetSelection(xylene);
@@ -34,9 +32,32 @@ namespace Tests.Program
             Assert.Equal(new[] { xylene }, xylene.Correlate.Peaks);
             Assert.True(xylene.Correlate.IsManual);
 
+            batch.PeakList.SetSelection(xylene, xyleneFid);
             CorrelateService.ResetManualCorrelation(null, batch);
             Assert.False(xylene.Correlate.IsManual);
             Assert.Equal(automatic.OrderBy(p => p.Rt), xylene.Correlate.Peaks.OrderBy(p => p.Rt));
+        }
+
+        [Fact]
+        public void TicPeaksAtAValleyTakeTheFidPeakWithTheNearestApex()
+        {
+            var batch = DemoBatch.Get();
+            // FID 4.709 and 4.833 meet at 4.770, inside the RT margin of both TIC peaks.
+            Assert.Same(Peak(batch, "Sample01", ChromatogramType.Tic, 4.688).Correlate, Peak(batch, "Sample01", ChromatogramType.Fid, 4.709).Correlate);
+            Assert.Same(Peak(batch, "Sample01", ChromatogramType.Tic, 4.813).Correlate, Peak(batch, "Sample01", ChromatogramType.Fid, 4.833).Correlate);
+        }
+
+        [Fact]
+        public void AfterAMergeTheMainWindowReportsOnePeakPerCorrelate()
+        {
+            var batch = DemoBatch.Fresh();
+            var pair = batch.PeakList.Where(p => p.Chromatogram.Sample.FileNameWithoutExtension == "Sample01" && p.ChromatogramType == ChromatogramType.Tic && p.Rt > 4.6 && p.Rt < 4.9).ToList();
+            using (var form = new FormSample(batch))
+            {
+                PeakMergeService.MergeSelectedPeaks(null, pair);
+                ReviewTests.Call(form, "timerIdle_Tick", form, System.EventArgs.Empty);
+            }
+            Assert.All(batch.CorrelateList.Where(c => c.Peaks.Any()), c => Assert.Single(c.Peaks, p => p.ReportCalculation == ReportCalculation.Report));
         }
 
         [Fact]
