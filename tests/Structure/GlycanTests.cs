@@ -62,6 +62,14 @@ namespace Tests.Structure
         }
 
         [Fact]
+        public void LinucsDrawsOnlyAminoSugarsAsHalfFilledSquares()
+        {
+            GlycanTree tree = new GlycanLinucsParser().ParseStructureSpec("[][b-D-GlcpN]{[(4+1)][b-D-Manp]{}}");
+            Assert.IsType<DiagonalSquare>(tree.Nodes[0].Symbol.Shape);   // GlcN
+            Assert.IsType<Circle>(tree.Nodes[1].Symbol.Shape);           // Man
+        }
+
+        [Fact]
         public void GlycanTextInNoKnownNotationDrawsNothing()
         {
             GlycanStructure glycan = new GlycanStructure();

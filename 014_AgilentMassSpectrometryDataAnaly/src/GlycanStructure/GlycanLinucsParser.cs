@@ -288,7 +288,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 
             //set shape
             if (name.Contains("rha")) node.Symbol.Shape = new RotatedTriangle();
-            else if (name.EndsWith("n")) node.Symbol.Shape = new DiagonalSquare();
+            else if (name.EndsWith("glcn") || name.EndsWith("galn") || name.EndsWith("mann") || name.EndsWith("hexn")) node.Symbol.Shape = new DiagonalSquare();
             else if (name.Contains("glca")) node.Symbol.Shape = new TopHalfDiamond();
             else if (name.Contains("idoa")) node.Symbol.Shape = new BottomHalfDiamond();
             else if (name.Contains("gala")) node.Symbol.Shape = new LeftHalfDiamond();
