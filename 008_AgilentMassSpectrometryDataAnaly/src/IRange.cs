@@ -17,7 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         /// <summary>
         /// The range as text at its display precision: "start-end", or a single value when start
-        /// and end are equal; <paramref name="valuesDisplayed"/> tells how many values were written.
+        /// and end are equal; <paramref name="valuesDisplayed"/> is 1, or 0 for an empty range.
         /// </summary>
         string ValueString(bool withUnits, out int valuesDisplayed);
 

@@ -72,7 +72,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (m_end != m_start)
             {
                 s += "-" + m_end.ToString(format, CultureInfo.CurrentCulture);
-                valuesDisplayed = 2;
             }
             if (withUnits)
                 s += " " + BaseUtilities.GetEnumString(m_up.DataUnit, m_up.DataValueType, StringType.EXPRESSION, StringCasing.NONE, true);
@@ -144,7 +143,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public bool Equals(IUnitsAndPrecision other)
         {
-            return m_up.Equals(other);
+            return Equals((object)other);
         }
 
         #endregion

@@ -54,7 +54,7 @@ namespace Tests.Interface
             RangeCollection merged = ranges.FlattenedRangeCollection;
 
             Assert.Equal("1.00-6.00, 8.00-9.00 min", merged.ValueString(0, true));
-            Assert.Equal("1.00-6.00 ... min", merged.ValueString(3, true));
+            Assert.Equal("1.00-6.00 ... min", merged.ValueString(1, true));
             Assert.Equal(1.0, merged.OverallRange.Start);
             Assert.Equal(9.0, merged.OverallRange.End);
 

@@ -24,6 +24,8 @@ namespace Tests.Quant
 
             copy.MzOfInterestFilter[0].End = 197.0;
             Assert.Equal(196.0, chrom.MzOfInterestFilter[0].End);
+            Assert.False(chrom.Equals(copy));
+            copy.MzOfInterestFilter[0].End = 196.0;
             copy.SinglePpmWidth = 5;
             Assert.False(chrom.Equals(copy));
             Assert.True(((IPSetExtractChrom)((IParameter)chrom).Clone()).Equals(chrom));
