@@ -128,7 +128,8 @@ namespace Tests.Mathematics
         [Fact]
         public void RadioactiveIsotopeMassComesFromTheCsvBesideTheProgram()
         {
-            // The table is read beside the running program, so this runs a small program of its own.
+            // The table is read beside the running program, so this runs a small program of its own,
+            // under a decimal-comma culture.
             string dir = Path.Combine(Path.GetTempPath(), "radio" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string output = AppDomain.CurrentDomain.BaseDirectory;
@@ -137,7 +138,8 @@ namespace Tests.Mathematics
             CompilerParameters settings = new CompilerParameters(new[] { Path.Combine(dir, "MassSpectrometry.dll") }, Path.Combine(dir, "probe.exe"));
             settings.GenerateExecutable = true;
             CompilerResults compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(settings,
-                "class P { static void Main() { System.Console.Write(Agilent.MassSpectrometry.DataAnalysis.PeriodicTable.GetMass((ushort)18, \"F\").ToString(System.Globalization.CultureInfo.InvariantCulture)); } }");
+                "class P { static void Main() { System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(\"de-DE\");"
+                + " System.Console.Write(Agilent.MassSpectrometry.DataAnalysis.PeriodicTable.GetMass((ushort)18, \"F\").ToString(System.Globalization.CultureInfo.InvariantCulture)); } }");
             Assert.Empty(compiled.Errors);
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + settings.OutputAssembly + "\"");
             start.UseShellExecute = false;

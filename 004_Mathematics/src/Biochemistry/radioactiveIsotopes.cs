@@ -32,7 +32,7 @@ namespace Biochemistry
 				string[] terms = line.Split(new char[] { ',' });
 				string symbol = terms[1].Trim();
 				int nucleonNumber = int.Parse(terms[2]);
-				double mass = double.Parse(terms[3]);
+				double mass = double.Parse(terms[3], System.Globalization.CultureInfo.InvariantCulture);
 				string id = ConstructID(symbol, nucleonNumber);
 				m_masses.Add(id, mass);
 			}

@@ -272,7 +272,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 					try
 					{
 						// When several mz children exist, the last parsable one is kept.
-						compound.Spectrum.MzOfInterest = Math.Abs(double.Parse(mzOfInterest.InnerText));
+						compound.Spectrum.MzOfInterest = Math.Abs(double.Parse(mzOfInterest.InnerText, System.Globalization.CultureInfo.InvariantCulture));
 					}
 					catch (Exception)
 					{
@@ -541,7 +541,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 		{
 			var retValue = 0.0;
 			// A failed parse leaves 0.0 in the out value, so invalid text reads as zero.
-			double.TryParse( stringDouble,out retValue );
+			double.TryParse( stringDouble, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out retValue );
 			return retValue;
 		}
 
@@ -553,7 +553,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CefFileIO
 		{
 			var retValue = 0.0;
 
-			if (double.TryParse(stringDouble, out retValue))
+			if (double.TryParse(stringDouble, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out retValue))
 			{
 				return retValue;
 			}
