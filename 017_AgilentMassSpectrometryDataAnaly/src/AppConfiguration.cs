@@ -21,8 +21,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     public sealed class AppConfiguration
     {
         /// <summary>
-        /// Settings live in temp copies while the process runs. _Save copies those temps back over
-        /// the real user files while holding a cross-process mutex.
+        /// Lower levels are read from temp copies taken at open. _Save writes the user files while
+        /// holding a cross-process mutex.
         /// </summary>
         private const string CatError = "[ERROR] AppConfiguration";
         private const string CatWarning = "[WARNING] AppConfiguration";
@@ -41,8 +41,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private string m_originalPathAppInst;
 
         /// <summary>
-        /// Temp copies of the machine, exe, roaming and app+instrument configs. All edits go to
-        /// these, and Dispose deletes them.
+        /// Temp copies of the machine, exe, roaming and app+instrument configs, taken at open;
+        /// Dispose deletes them.
         /// </summary>
         private string m_tempMachine;
         private string m_tempExe;
@@ -383,7 +383,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private void Open(string exePath, string instrument, string application)
         {
             // The named mutex serialises Open and _Save across processes, so no process reads
-            // these files while another is copying over them.
+            // these files while another is writing them.
             Mutex mutex = new Mutex(false, MutexName);
             try
             {
@@ -528,7 +528,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
                 // Minimal mode writes only values that differ from the inherited levels.
                 m_configAppInst.Save(ConfigurationSaveMode.Minimal);
-                File.Copy(m_tempLocal, m_originalPathAppInst, true);
 
                 folder = Path.GetDirectoryName(m_originalPathUser);
                 if (!Directory.Exists(folder))
@@ -536,16 +535,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     Directory.CreateDirectory(folder);
                 }
                 m_configUser.Save(ConfigurationSaveMode.Minimal);
-                File.Copy(m_tempRoaming, m_originalPathUser, true);
 
                 ExeConfigurationFileMap map = new ExeConfigurationFileMap();
                 if (m_tempMachine != null) map.MachineConfigFilename = m_tempMachine;
                 map.ExeConfigFilename = m_tempExe;
                 map.RoamingUserConfigFilename = m_tempRoaming;
-                map.LocalUserConfigFilename = m_tempLocal;
+                map.LocalUserConfigFilename = m_originalPathAppInst;
 
-                // Reopening over the temp files keeps later reads and writes away from the real
-                // files until the next save.
+                // Reopening reads the file just saved, so later reads and saves follow the save.
                 m_configAppInst = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.PerUserRoamingAndLocal);
             }
             catch (ConfigurationException exc)

@@ -28,7 +28,7 @@ namespace Tests.Quant
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            string exe = Path.Combine(dir, "quant.exe");
+            string exe = Path.Combine(dir, Path.GetFileName(dir) + ".exe");
             File.Copy(typeof(AppConfiguration).Assembly.Location, exe);
             File.WriteAllText(exe + ".config", Config);
 
@@ -46,10 +46,17 @@ namespace Tests.Quant
                 Assert.Equal("Percent", OutlierConfig.UncertaintyMode);
                 config.RemoveString("AppLogic", "OutlierSetup", "UncertaintyMode");
                 Assert.Equal("Relative", OutlierConfig.UncertaintyMode);         // removed: default
+
+                config.SetString("AppLogic", "OutlierSetup", "RelativeRetentionTimeWindow", "2.5");
+                AppConfiguration.Cleanup(true);
+                AppConfiguration.Initialize(exe, "GC1", null);
+                Assert.Equal(2.5, OutlierConfig.RelativeRetentionTimeWindow);    // saved: read back
             }
             finally
             {
+                string saved = AppConfiguration.GetLocalConfiguration()?.Location;
                 AppConfiguration.Cleanup(false);
+                if (saved != null && Directory.Exists(saved)) Directory.Delete(Path.GetDirectoryName(saved), true);
             }
             Assert.Null(AppConfiguration.GetLocalConfiguration());
             Directory.Delete(dir, true);
