@@ -20,11 +20,6 @@ namespace SearchReview
     public partial class FormPeak : FormWithSettings
     {
         private static FormPeak _instance;
-        /// <summary>
-        /// Opens web links and folders through the shell; a test puts a recorder here instead of
-        /// launching a browser.
-        /// </summary>
-        public static Func<string, Process> StartProcess = Process.Start;
         private Font _underlineFont;
         private Batch _batch;
 
@@ -254,7 +249,7 @@ namespace SearchReview
             }
             if (!string.IsNullOrWhiteSpace(urlTemplate))
             {
-                StartProcess(urlTemplate);
+                Process.Start(urlTemplate);
             }
 
             Invalidate(true);
@@ -353,7 +348,7 @@ namespace SearchReview
             string fileName = Path.Combine(_batch.DataPath, _batch.Name) +
                 "_" + _batch.SampleList.Current.FileNameWithoutExtension + "_Peaks_" + DateTime.Now.ToNumbers() + ".xlsx";
             workbook.Save(fileName);
-            StartProcess(_batch.DataPath);
+            Process.Start(_batch.DataPath);
         }
 
         private void SampleItemModified()

@@ -68,7 +68,9 @@ namespace Tests.Mathematics
             IAmrtMatch match = Score(observed, calculated);
             Assert.Equal(2, match.Count);
             Assert.Equal(100, match.MassScore, 6);
-            Assert.Equal(100, match.IonSpacingScore, 3);
+            // Spacing scores are averaged: the second isotope spacing that a two-peak cluster
+            // lacks counts 0.
+            Assert.Equal(50, match.IonSpacingScore, 3);
             Assert.Equal(1000, match.AbundanceScaleFactor, 3);
             Assert.Equal(calculated.MzArray[1], match[1].MzObs, 9);
 
@@ -83,7 +85,7 @@ namespace Tests.Mathematics
             }
             match = Score(new XyData { IsProfileData = true, MzArray = mz.ToArray(), AbundArray = abundance.ToArray() }, calculated);
             Assert.Equal(100, match.MassScore, 1);
-            Assert.Equal(100, match.IonSpacingScore, 1);
+            Assert.Equal(50, match.IonSpacingScore, 1);
         }
 
         [Fact]

@@ -24,13 +24,13 @@ namespace Tests.Program
         public static Batch Get() => _cached ?? (_cached = Fresh());
 
         /// <summary>
-        /// A newly analysed batch on its own copy of the demo data, with the TIC peak finder given
-        /// (the method's default is integration).
+        /// A newly analysed batch on its own copy of the demo data (or on the data folder given),
+        /// with the TIC peak finder given (the method's default is integration).
         /// </summary>
-        public static Batch Fresh(TicPeakFinder peakFinder = TicPeakFinder.Integration)
+        public static Batch Fresh(TicPeakFinder peakFinder = TicPeakFinder.Integration, string dataPath = null)
         {
             ProgramFolder.Use();
-            var dataPath = CopyData();
+            dataPath = dataPath ?? CopyData();
             AddLibrary(_library = _library ?? Path.Combine(dataPath, "Library", "Demo.L"));
             AppSettings.Instance.DefaultMethod.LoadSampleActions.PeakFinder = peakFinder;
             var batch = new Batch();
@@ -59,10 +59,11 @@ namespace Tests.Program
             LibraryDefinitionList.RefreshCache();
         }
 
-        private static string CopyData()
+        /// <summary>Copies the demo data, or one folder of it, into a new data folder.</summary>
+        public static string CopyData(string folder = "")
         {
             var target = Path.Combine(ProgramFolder.Root, "data-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            foreach (var file in Directory.GetFiles(Source, "*", SearchOption.AllDirectories))
+            foreach (var file in Directory.GetFiles(Path.Combine(Source, folder), "*", SearchOption.AllDirectories))
             {
                 var copy = Path.Combine(target, file.Substring(Source.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));

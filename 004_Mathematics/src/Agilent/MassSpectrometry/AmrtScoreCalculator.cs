@@ -904,7 +904,7 @@ namespace Agilent.MassSpectrometry
 
             IsotopeMatcher im =
                 new IsotopeMatcher(
-                    tolValues, relTol);
+                    tolValues, relTol, accountForTofxPeriod, accountforDCBSkew, skewCorrectionPasses);
 
             float abundScoreF = 0;
             float spaceScoreF = 0;
