@@ -14,6 +14,7 @@ namespace SearchReview
         private static T _instance;
 
         protected readonly Batch _batch;
+        protected readonly WindowButtons _windowButtons;
 
         protected BatchWindow(Batch batch, string text, bool windowButtons)
         {
@@ -23,7 +24,7 @@ namespace SearchReview
             if (!windowButtons) return;
             var panelButtons = new Panel { Dock = DockStyle.Right, Width = 109 };
             Controls.Add(panelButtons);
-            WindowButtons.SetParent(panelButtons, batch);
+            _windowButtons = WindowButtons.SetParent(panelButtons, batch);
         }
 
         public static void ShowInstance(Batch batch, bool dialog = false)

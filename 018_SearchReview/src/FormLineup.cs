@@ -1,9 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Documents.Excel;
 using Lanraren.Extensions;
 using Lanraren.Grid;
+using Lanraren.Utils;
 using TenTec.Windows.iGridLib;
 
 namespace SearchReview
@@ -35,6 +40,7 @@ namespace SearchReview
             Controls.Add(grid);
             Controls.Add(panelTop);
             grid.BringToFront();
+            _windowButtons.ClickExportButton += ButtonsOnClickExportButton;
 
             _commands = new[]
             {
@@ -209,6 +215,51 @@ namespace SearchReview
             _batch.PeakList.SetSelection(cells.SelectMany(c => c.Col.Tag is Sample
                 ? grid.GetItem<Lineup>(c.RowIndex).Peaks.Where(p => p.Chromatogram.Sample == c.Col.Tag)
                 : grid.GetItem<Lineup>(c.RowIndex).Peaks).Distinct());
+        }
+
+        private void ButtonsOnClickExportButton(object sender, EventArgs e)
+        {
+            using (new HourGlass()) { Export(); }
+        }
+
+        /// <summary>
+        /// One row per line-up in the table's order: the Lineup grid columns, then for each shown
+        /// sample column the Peak properties marked with ExportLineupAttribute of the peak the column
+        /// shows, headed with the column's text and the property's GridColumnAttribute (else its name).
+        /// </summary>
+        private void Export()
+        {
+            var workbook = new Workbook(WorkbookFormat.Excel2007);
+            Worksheet worksheet = workbook.Worksheets.Add("Lineups");
+
+            var peakProperties = typeof(Peak).GetProperties().Where(p => Attribute.IsDefined(p, typeof(ExportLineupAttribute))).ToArray();
+            var columns = grid.Cols.Cast<iGCol>().Where(c => c.Tag is PropertyInfo || c.Visible && c.Tag is Sample)
+                .SelectMany(c => c.Tag is PropertyInfo info ? new[] { (c, info) } : peakProperties.Select(p => (c, p))).ToArray();
+            for (int cellIndex = 0; cellIndex < columns.Length; cellIndex++)
+            {
+                var (col, propertyInfo) = columns[cellIndex];
+                var atr = propertyInfo.GetCustomAttribute<GridColumnAttribute>();
+                worksheet.Rows[0].Cells[cellIndex].Value = (col.Tag is Sample ? col.Text + " " : "") + (atr != null ? atr.Value : propertyInfo.Name);
+                var align = propertyInfo.GetCustomAttribute<GridContentAlignAttribute>();
+                var format = propertyInfo.GetCustomAttribute<GridFormatAttribute>();
+                for (int rowIndex = 0; rowIndex < grid.Rows.Count; rowIndex++)
+                {
+                    object item = col.Tag is Sample ? GetPeak(rowIndex, col.Index) : (object)grid.GetItem<Lineup>(rowIndex);
+                    if (item == null) continue;
+                    WorksheetCell cell = worksheet.Rows[rowIndex + 1].Cells[cellIndex];
+                    cell.Value = propertyInfo.GetValue(item);
+                    if (align != null)
+                        cell.CellFormat.Alignment = align.GetHorizontalCellAlignment();
+                    if (format != null)
+                        cell.CellFormat.FormatString = format.Value;
+                }
+            }
+
+            // The file name is built from DataPath, the batch name, "_Lineups_" and the current
+            // time. The data folder is opened after saving.
+            string fileName = Path.Combine(_batch.DataPath, _batch.Name) + "_Lineups_" + DateTime.Now.ToNumbers() + ".xlsx";
+            workbook.Save(fileName);
+            Process.Start(_batch.DataPath);
         }
 
         private void cxHeatMap_SelectedIndexChanged(object sender, EventArgs e)

@@ -240,6 +240,42 @@ namespace Tests.Program
         }
 
         [Fact]
+        public void LineupTableExportsEachSamplesPeakPerLineup()
+        {
+            var batch = DemoBatch.Fresh();
+            batch.Name = "Demo";
+            AppSettings.Instance.User.LineupHeatMapField = LineupHeatMapField.Area;
+            var a = Tic(SampleA(batch), "Linalool");
+            var b = Tic(batch.SampleList.Single(s => s.SampleName == "Fragrance mix B"), "Linalool");
+            using (var form = new FormLineup(batch))
+            {
+                form.Show();
+                Application.DoEvents();
+                var grid = form.Controls.Find("grid", true).OfType<Grid>().Single();
+                // Export saves the file, then opens the data folder (no shell here to open it).
+                try { ((Button)form.Controls.Find("btExport", true).Single()).PerformClick(); }
+                catch (System.ComponentModel.Win32Exception) { }
+                var file = Directory.GetFiles(batch.DataPath, "Demo_Lineups_*.xlsx").Single();
+                using (var workbook = new XLWorkbook(file))
+                {
+                    // A header row and one row per line-up; linalool's row holds each mix's TIC peak
+                    // (the table's heat map is the TIC area) and nothing for the alkanes.
+                    var sheet = workbook.Worksheet("Lineups");
+                    Assert.Equal(grid.Rows.Count + 1, sheet.LastRowUsed().RowNumber());
+                    var header = sheet.Row(1).CellsUsed().ToDictionary(c => c.GetString(), c => c.Address.ColumnNumber);
+                    var row = sheet.Row(grid.GetItems<Lineup>().ToList().IndexOf(a.Lineup) + 2);
+                    Assert.Equal(a.Lineup.LineupPrimaryIndex, row.Cell(header["Lineup"]).GetDouble());
+                    Assert.Equal(a.Rt, row.Cell(header["Sample01 Fragrance mix A RT"]).GetDouble(), 6);
+                    Assert.Equal(a.Area, row.Cell(header["Sample01 Fragrance mix A Area"]).GetDouble(), 6);
+                    Assert.Equal(b.Rt, row.Cell(header["Sample02 Fragrance mix B RT"]).GetDouble(), 6);
+                    Assert.Equal(b.FidArea, row.Cell(header["Sample02 Fragrance mix B FArea"]).GetDouble(), 6);
+                    Assert.True(row.Cell(header[grid.Cols["Sample:Alkanes"].Text + " RT"]).IsEmpty());
+                }
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void WellKnownCompoundIsSetOnTheSelectedPeaks()
         {
             var list = WellKnownCompoundList.FromFile();
