@@ -224,8 +224,9 @@ namespace SearchReview
 
         /// <summary>
         /// One row per line-up in the table's order: the Lineup grid columns, then for each shown
-        /// sample column the Peak properties marked with ExportLineupAttribute of the peak the column
-        /// shows, headed with the column's text and the property's GridColumnAttribute (else its name).
+        /// sample column the Peak properties marked with ExportLineupAttribute, headed with the
+        /// column's text and the property's GridColumnAttribute (else its name). A sample's peak is
+        /// chosen as the batch report does: the highest chromatogram type, then the largest area.
         /// </summary>
         private void Export()
         {
@@ -244,7 +245,10 @@ namespace SearchReview
                 var format = propertyInfo.GetCustomAttribute<GridFormatAttribute>();
                 for (int rowIndex = 0; rowIndex < grid.Rows.Count; rowIndex++)
                 {
-                    object item = col.Tag is Sample ? GetPeak(rowIndex, col.Index) : (object)grid.GetItem<Lineup>(rowIndex);
+                    var lineup = grid.GetItem<Lineup>(rowIndex);
+                    object item = col.Tag is Sample sample
+                        ? lineup.Peaks.OrderByDescending(p => p.ChromatogramType).ThenByDescending(p => p.Area).FirstOrDefault(p => p.Chromatogram.Sample == sample)
+                        : lineup;
                     if (item == null) continue;
                     WorksheetCell cell = worksheet.Rows[rowIndex + 1].Cells[cellIndex];
                     cell.Value = propertyInfo.GetValue(item);

@@ -228,7 +228,6 @@ namespace Tests.Program
         {
             var batch = DemoBatch.Fresh();
             batch.Name = "Demo";
-            AppSettings.Instance.User.LineupHeatMapField = LineupHeatMapField.Area;
             var a = Tic(SampleA(batch), "Linalool");
             var b = Tic(batch.SampleList.Single(s => s.SampleName == "Fragrance mix B"), "Linalool");
             using (var form = new FormLineup(batch))
@@ -243,7 +242,7 @@ namespace Tests.Program
                 using (var workbook = new XLWorkbook(file))
                 {
                     // A header row and one row per line-up; linalool's row holds each mix's TIC peak
-                    // (the table's heat map is the TIC area) and nothing for the alkanes.
+                    // with its FID values, and nothing for the alkanes.
                     var sheet = workbook.Worksheet("Lineups");
                     Assert.Equal(grid.Rows.Count + 1, sheet.LastRowUsed().RowNumber());
                     var header = sheet.Row(1).CellsUsed().ToDictionary(c => c.GetString(), c => c.Address.ColumnNumber);
@@ -253,6 +252,7 @@ namespace Tests.Program
                     Assert.Equal(a.Area, row.Cell(header["Sample01 Fragrance mix A Area"]).GetDouble(), 6);
                     Assert.Equal(b.Rt, row.Cell(header["Sample02 Fragrance mix B RT"]).GetDouble(), 6);
                     Assert.Equal(b.FidArea, row.Cell(header["Sample02 Fragrance mix B FArea"]).GetDouble(), 6);
+                    Assert.Equal(b.FidAmount, row.Cell(header["Sample02 Fragrance mix B FAmount"]).GetDouble(), 6);
                     Assert.True(row.Cell(header[grid.Cols["Sample:Alkanes"].Text + " RT"]).IsEmpty());
                 }
                 form.Close();
