@@ -414,6 +414,15 @@ namespace SearchReview
             get { return Peaks.FirstOrDefault(p => p.ChromatogramType == ChromatogramType.Tic)?.Area; }
         }
 
+        /// <summary>
+        /// The sample's peak that the reports show: the highest chromatogram type, and among those
+        /// the largest area; null when the sample has no peak here.
+        /// </summary>
+        public Peak GetReportPeak(Sample sample)
+        {
+            return Peaks.OrderByDescending(p => p.ChromatogramType).ThenByDescending(p => p.Area).FirstOrDefault(p => p.Chromatogram.Sample == sample);
+        }
+
         public Peak LargestFidAreaPeak
         {
             // Null when there are no peaks. Ties keep list order.

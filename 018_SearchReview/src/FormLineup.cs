@@ -226,7 +226,7 @@ namespace SearchReview
         /// One row per line-up in the table's order: the Lineup grid columns, then for each shown
         /// sample column the Peak properties marked with ExportLineupAttribute, headed with the
         /// column's text and the property's GridColumnAttribute (else its name). A sample's peak is
-        /// chosen as the batch report does: the highest chromatogram type, then the largest area.
+        /// the one the batch report shows (Lineup.GetReportPeak).
         /// </summary>
         private void Export()
         {
@@ -246,9 +246,7 @@ namespace SearchReview
                 for (int rowIndex = 0; rowIndex < grid.Rows.Count; rowIndex++)
                 {
                     var lineup = grid.GetItem<Lineup>(rowIndex);
-                    object item = col.Tag is Sample sample
-                        ? lineup.Peaks.OrderByDescending(p => p.ChromatogramType).ThenByDescending(p => p.Area).FirstOrDefault(p => p.Chromatogram.Sample == sample)
-                        : lineup;
+                    object item = col.Tag is Sample sample ? lineup.GetReportPeak(sample) : (object)lineup;
                     if (item == null) continue;
                     WorksheetCell cell = worksheet.Rows[rowIndex + 1].Cells[cellIndex];
                     cell.Value = propertyInfo.GetValue(item);

@@ -306,7 +306,7 @@ namespace SearchReview
                // For each sample, the peak with the highest chromatogram type is chosen, and among
                // those the largest area. A lineup without a peak for that sample leaves the cell
                // blank.
-               var peak = l.Peaks.OrderByDescending(p => p.ChromatogramType).ThenByDescending(p => p.Area).FirstOrDefault(p => p.Chromatogram.Sample == sample);
+               var peak = l.GetReportPeak(sample);
 
                if (peak == null)
                {
