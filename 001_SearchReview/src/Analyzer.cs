@@ -1304,6 +1304,7 @@ Si	28.0855
             batch.PeakList.ForEach(p => p.CalculateReportCalculation());
             batch.SampleList.ForEach(FindIstds);
             batch.SampleList.ForEach(AssignIstds);
+            batch.LineupList.ForEach(l => l.CalculatePeakTotals());
         }
 
         public static void AssignIstds(Sample sample)

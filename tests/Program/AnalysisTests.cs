@@ -37,6 +37,10 @@ namespace Tests.Program
             var tic2 = Peaks(batch, "Sample02", ChromatogramType.Tic);
             foreach (var name in new[] { "Toluene", "alpha-Pinene", "Linalool", "Methyl octanoate", "Methyl salicylate", "Eugenol", "Caryophyllene" })
                 Assert.True(tic.Single(p => p.Name == name).Lineup.PrimaryIndex == tic2.Single(p => p.Name == name).Lineup.PrimaryIndex, name);
+            // The line-up totals are worked out after the report flags: S FArea sums its peaks' FArea.
+            var lineup = tic.Single(p => p.Name == "Linalool").Lineup;
+            Assert.NotEqual(0, lineup.FidAreaSum);
+            Assert.Equal(lineup.Peaks.Sum(p => p.FidArea), lineup.FidAreaSum, 6);
         }
 
         [Fact]
