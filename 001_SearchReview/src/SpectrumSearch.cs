@@ -280,8 +280,9 @@ namespace SearchReview
             // gives index 1234 and quality 7.
             if (ld.RiQuality)
             {
-              entry.LibRi = (int)Math.Truncate((double)originalRi);
-              entry.RiQuality = (int)(((double)originalRi - (double)entry.LibRi) * 10);
+              var scaledRi = (long)Math.Round((double)originalRi * 10);
+              entry.LibRi = (int)(scaledRi / 10);
+              entry.RiQuality = (int)(scaledRi % 10);
             }
             else
             {
