@@ -32,7 +32,7 @@ namespace SearchReview.AppSettingsCore
 
         /// <summary>
         /// Gives the built-in Users group Modify rights, inherited by files and subfolders.
-        /// NoPropagateInherit limits the inheritance to direct children only.
+        /// The inheritance reaches all descendants, not only direct children.
         /// </summary>
         static void GrantAccess(string fullPath)
         {
@@ -42,7 +42,7 @@ namespace SearchReview.AppSettingsCore
             var accessRule = new FileSystemAccessRule(account,
                     FileSystemRights.Modify,
                     InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
-                    PropagationFlags.NoPropagateInherit,
+                    PropagationFlags.None,
                     AccessControlType.Allow);
             // AddAccessRule merges the rule with a matching existing one, so repeated calls do not
             // pile up entries.
