@@ -89,9 +89,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 			{
 				// Ignore multiplication signs and spaces.
 				string multAndAdd = "* ";
-				// Substring(ix, 1) reads one character and relies on a non-'*'/' ' character
-				// following, because a formula ending in '*' or ' ' runs past the end and throws.
-				while (multAndAdd.Contains(validFormula.Substring(ix, 1)))
+				// Substring(ix, 1) reads one character, and the loop stops at the end of the
+				// formula when only '*' or ' ' characters remain.
+				while (ix < validFormula.Length && multAndAdd.Contains(validFormula.Substring(ix, 1)))
 				{
 					ix++;
 				}
