@@ -90,7 +90,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 				// strip the leading '-'
 				modFormula = modFormula.Substring(1).Trim();
 
-				return (modFormula == "H");
+				return (modFormula == "H" || modFormula == "e-H");
 			}
 
 			return false;
