@@ -545,15 +545,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             if (symbol.StartsWith("["))
             {
                 Isotope isotope = Isotope.Parse(symbol);
+                int oldCount = 0;
                 if (m_artificialIsotopes.ContainsKey(isotope))
                 {
-                    // Counts are stored as ushort, so the sum is cast down to 16 bits.
-                    ushort currentAmount = (ushort)(m_artificialIsotopes[isotope] + amount);
-                    m_artificialIsotopes[isotope] = currentAmount;
+                    oldCount = m_artificialIsotopes[isotope];
+                }
+                int newCount = oldCount + amount;
+                if (newCount < 0)
+                {
+                    UserMessage msg = new UserMessage(ProgramModule.BaseMsUtils, BaseMsUtilsMessage.NotEnoughArtificialAtomsToSubtract);
+                    throw new MSDAApplicationException(msg);
+                }
+
+                if (newCount == 0)
+                {
+                    m_artificialIsotopes.Remove(isotope);
                 }
                 else
                 {
-                    m_artificialIsotopes.Add(isotope, (ushort)amount);
+                    // Counts are stored as ushort, so the sum is cast down to 16 bits.
+                    m_artificialIsotopes[isotope] = (ushort)newCount;
                 }
                 return;
             }
