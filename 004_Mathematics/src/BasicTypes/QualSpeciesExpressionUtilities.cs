@@ -434,8 +434,10 @@ namespace BasicTypes
             if((expression[pos -1] != '+') && (expression[pos-1] != '-') && (!Char.IsDigit(expression,pos-1)))
                 throw new Exception();
             // Returns the text between the brackets; the outer expression keeps the preceding
-            // sign.
+            // sign unless it is a '+' separator written after the charge text.
             string neutralModification = expression.Substring(pos + 1, lastPos - pos - 1);
+            if ((expression[pos - 1] == '+') && ((expression[pos - 2] == '+') || (expression[pos - 2] == '-') || Char.IsDigit(expression, pos - 2)))
+                pos--;
             expression = expression.Substring(0, pos);
             return neutralModification;
         }
