@@ -59,7 +59,7 @@ namespace Mathematics
 
             // Both boundary checks run before the search, so Search always works on a range where
             // list[start] is below target.
-            if ( ((IComparable)list[0]).CompareTo(target) >= 0)
+            if ( ((IComparable)list[start]).CompareTo(target) >= 0)
                 return -1;
             if ( ((IComparable)list[list.Count-1]).CompareTo(target) < 0 )
                 return list.Count-1;
@@ -90,7 +90,7 @@ namespace Mathematics
                 if (obj.CompareTo(target) < 0)
                     iResult = Search(list, target, middle, end);
 	            else if(obj.CompareTo(target) == 0)
-		            iResult = middle - 1;   
+		            iResult = Search(list, target, start, middle);   
                 else			
                     iResult = Search(list, target, start, middle);   
             }
