@@ -213,9 +213,9 @@ namespace Mathematics
             else
             {
                 int iClusters = 1;
-                // A refused cut marks the edge unbreakable and does not count. The loop therefore
-                // needs enough breakable edges to reach the target; FindMostInconsistantOne
-                // returning null is not checked here.
+                // A refused cut marks the edge unbreakable and does not count. The loop stops
+                // early, with fewer trees, once FindMostInconsistantOne finds no breakable edge
+                // left.
                 while (iClusters < m_iNumClusterDesired)
                 {
                     //---截断成功才进行计数++....
@@ -224,6 +224,8 @@ namespace Mathematics
                     //---寻找新的突变边.
                     if (iClusters < m_iNumClusterDesired)
                         most = FindMostInconsistantOne();
+                    if (most == null)
+                        break;
                 }
             }
         }
