@@ -112,8 +112,8 @@ namespace Mathematics
                 {
                     dK = (double)i;
                     // The weight runs from 1 at k2 to 0 at k1. If T1 equals T2, then k1 equals k2
-                    // and the division gives NaN or infinity.
-                    dW = Math.Cos(HALF_PI * (dK - k2) / (k1 - k2));
+                    // and the cutoff is sharp.
+                    dW = (k1 == k2) ? 1 : Math.Cos(HALF_PI * (dK - k2) / (k1 - k2));
                     _spectrum[2 * i] *= dW;
                     _spectrum[2 * i + 1] *= dW;
                 }
@@ -144,7 +144,7 @@ namespace Mathematics
                 for (int i = m4; i <= m3; i++)
                 {
                     dK = (double)i;
-                    dW = Math.Cos(HALF_PI * (dK - k3) / (k4 - k3));
+                    dW = (k4 == k3) ? (dK < k3 ? 0 : 1) : Math.Cos(HALF_PI * (dK - k3) / (k4 - k3));
                     _spectrum[2 * i] *= dW;
                     _spectrum[2 * i + 1] *= dW;
                 }
