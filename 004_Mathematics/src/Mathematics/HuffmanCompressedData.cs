@@ -664,6 +664,10 @@ namespace Mathematics
 		{
 			int num = sortedFrequencies.Length;
 			HuffmanCodeStorage huffmanCodeStorage;
+			if (num == 0)
+			{
+				return new HuffmanCodeStorage(0);
+			}
 			// A single symbol gets the one-bit code 0, because a tree with one leaf has no edges.
 			if (num == 1)
 			{
@@ -677,8 +681,8 @@ namespace Mathematics
 			for (int i = 0; i < num; i++)
 			{
 				int num3 = 0;
-				uint num4 = 0u;
-				uint num5 = 1u;
+				ulong num4 = 0uL;
+				ulong num5 = 1uL;
 				HuffmonTreeNode huffmonTreeNode = array[i];
 				while (true)
 				{
