@@ -172,9 +172,9 @@ namespace Mathematics
 		{
 			int length = frequency.Length;
 			int start = 0;
-			for (int i = 1; i < length; i++)
+			for (int i = 1; i <= length; i++)
 			{
-				if (frequency[i] != frequency[i - 1])
+				if (i == length || frequency[i] != frequency[i - 1])
 				{
 					int n = i - start;
 					if (n > 1)
@@ -189,6 +189,10 @@ namespace Mathematics
 			int n = sortedFrequencies.Length;
 
 			HuffmanCodeStorage code;
+			if (n == 0)
+			{
+				return new HuffmanCodeStorage(0);
+			}
 			// With one symbol there is no tree; it gets code 0 of length 1, so each occurrence
 			// costs one bit and AverageLength stays 0.
 			if (n == 1)
@@ -213,8 +217,8 @@ namespace Mathematics
 				int codeLength = 0;
 
 				{
-					uint codeBits = 0;
-					uint significantBit = 1;
+					ulong codeBits = 0;
+					ulong significantBit = 1;
 
 					HuffmonTreeNode node = nodes[i];//start with a leaf node 
 					while (true)
