@@ -451,7 +451,7 @@ namespace Mathematics
 						for (i=l;i<=k;i++) {
 							f=s*rv1[i];
 							rv1[i]=c*rv1[i];
-							if ((float)(Math.Abs(f)+anorm) == anorm) break;
+							if (Math.Abs(f)+anorm == anorm) break;
 							g=W[i];
 							h=pythag(f,g);
 							W[i]=h;
