@@ -166,7 +166,7 @@ namespace Mathematics
 				MatrixSquare m = new MatrixSquare(m_data.Length, RowStart, ColStart);
 				for (int i = 0; i < m_data.Length; i++)
 				{
-					m[i, i] = 1;
+					m[i + RowStart, i + ColStart] = 1;
 				}
 				return m;
 			}
