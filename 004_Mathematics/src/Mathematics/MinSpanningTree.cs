@@ -76,10 +76,6 @@ namespace Mathematics
 				if(edge != originalEdge)
 				{
 					lstEdge.Add(edge);
-					if(edge.m_node1 == node)
-						MinSpanningTree.CollectNeighbors(edge.m_node2, edge, iMaxSteps, iStep + 1, lstNeigbors);
-					else
-						MinSpanningTree.CollectNeighbors(edge.m_node1, edge, iMaxSteps, iStep + 1, lstNeigbors);
 				}
 			}
 
@@ -95,6 +91,14 @@ namespace Mathematics
 				{
 					lstNeigbors.Add(lstEdge);
 				}
+			}
+
+			foreach(Edge edge in lstEdge)
+			{
+				if(edge.m_node1 == node)
+					MinSpanningTree.CollectNeighbors(edge.m_node2, edge, iMaxSteps, iStep + 1, lstNeigbors);
+				else
+					MinSpanningTree.CollectNeighbors(edge.m_node1, edge, iMaxSteps, iStep + 1, lstNeigbors);
 			}
 		}
 
