@@ -15,6 +15,7 @@ namespace Mathematics
 		private int m_classCount;
 		private float[,] m_aNormalizedSensitivity;
 		private Vector[] m_wVectors;
+		private double m_dScale = 1.0;
 		#endregion
 
 		#region Constructors
@@ -55,6 +56,7 @@ namespace Mathematics
 			m_vFeatureMap = new int[featureSize];
 			for (int i=0; i<featureSize; i++)
 				m_vFeatureMap[i] = i;
+			m_dScale = 1.0;
 			
 			double[] aRatioScale = {1.0, 1.0, 1.0, 1.0, 1.0};
 			SvmSmo smo = new SvmSmo(new SVMInnerProductKernel(), 0.002);
@@ -71,6 +73,22 @@ namespace Mathematics
 					// The feature map and the vectors must be trimmed with the same survivor mask,
 					// or sensitivities map back to the wrong original features.
 					curTrainingVectors = TrimFeature(curTrainingVectors, aSurvivers, iNewFeatureSize);
+					double dOldPower = 0.0;
+					double dNewPower = 0.0;
+					foreach (ClassifierM.TrainingVector tv in m_aTrainingVectors0)
+					{
+						for (int i=0; i<featureSize; i++)
+						{
+							double d = tv.m_vector[i];
+							dOldPower += d * d;
+						}
+						foreach (int i in m_vFeatureMap)
+						{
+							double d = tv.m_vector[i];
+							dNewPower += d * d;
+						}
+					}
+					m_dScale = Math.Sqrt(dOldPower / dNewPower);
 				}
 				List<double> userParameter = new List<double>(1);
 				// aRatioScale is indexed by iRepeat; only its first two entries are used.
@@ -88,7 +106,10 @@ namespace Mathematics
         #region Test and its support methods
 		public int Test(Vector v, out float fScore)
 		{
-            return m_classifier.Test(v, out fScore);
+            Vector x = new Vector(m_vFeatureMap.Length);
+            for (int j=0; j<m_vFeatureMap.Length; j++)
+                x[j] = v[m_vFeatureMap[j]];
+            return m_classifier.Test(m_dScale * x, out fScore);
 		}
         
         public float GetTrainScore(int vectorIndex, int targetClassIndex)
