@@ -22,7 +22,7 @@ namespace Util
 				int baseNumber = 1;
 				for (int p = 0; p < power; p++)
 					baseNumber *= 1000;
-				if (ii >= baseNumber)
+				if (ii >= baseNumber || ret != string.Empty)
 				{
 					string format = ret == string.Empty ? "" : "d3";
 					ret += (ii / baseNumber).ToString(format) + ",";
