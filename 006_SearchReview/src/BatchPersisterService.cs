@@ -85,6 +85,8 @@ namespace SearchReview
         var message = $"Failed saving batch {e.Message}";
         Logging.Debug(message);
         MessageBoxEx.Show(Form.ActiveForm, message, AppSettingsCore.ProductNameService.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        BatchUndoService.WriteToUndo(batch);
+        return;
       }
 
       BatchUndoService.WriteToUndo(batch);
