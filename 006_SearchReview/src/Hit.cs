@@ -274,7 +274,7 @@ namespace SearchReview
         [GridToolTip("Match retention index")]
         [GridFormat("0;#;#")]
         [GridReadOnly]
-        public int RiMatch { get { return (int)((10 - Math.Min(10, Math.Abs(RiDelta))) / 10 * 100 + 0.5); } }
+        public int RiMatch { get { return double.IsNaN(RiDelta) ? 0 : (int)((10 - Math.Min(10, Math.Abs(RiDelta))) / 10 * 100 + 0.5); } }
         public SpectrumPoints SpectrumPoints { get { return LibEntry.SpectrumPoints; } }
 
 
