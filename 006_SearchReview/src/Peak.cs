@@ -1417,7 +1417,7 @@ namespace SearchReview
             Chromatogram = Batch.ChromatogramList[ChromatogramIndex];
             // An out-of-range correlate index leaves the peak detached, with only its chromatogram
             // set.
-            if (CorrelateIndex >= Batch.CorrelateList.Count) return;
+            if (CorrelateIndex < 0 || CorrelateIndex >= Batch.CorrelateList.Count) return;
             Chromatogram.Peaks.Add(this);
             Correlate = Batch.CorrelateList[CorrelateIndex];
             Correlate.Peaks.Add(this);
