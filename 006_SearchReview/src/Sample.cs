@@ -369,7 +369,7 @@ namespace SearchReview
                 // The old underscore format is tried only when the new format found no "AMT"
                 // entry. A comment that has ISTDs in the new format but no AMT is therefore parsed
                 // a second time in the old format.
-                if (!NewSampleCommentFormat(knownIstds))
+                if (_comment != null && !NewSampleCommentFormat(knownIstds))
                     OldSampleCommentFormat(knownIstds);
 
                 OnModified();
@@ -1158,8 +1158,8 @@ namespace SearchReview
         /// </summary>
         public void CorrelatePeaks()
         {
-            var fidPeaks = Fid?.Peaks.Where(p => !p.Correlate.IsManual).ToList();
-            var tisPeaks = Tic?.Peaks.Where(p => !p.Correlate.IsManual).ToList();
+            var fidPeaks = Fid?.Peaks.Where(p => p.Correlate?.IsManual != true).ToList();
+            var tisPeaks = Tic?.Peaks.Where(p => p.Correlate?.IsManual != true).ToList();
             if (fidPeaks == null || tisPeaks == null)
                 return;
 
@@ -1178,7 +1178,7 @@ namespace SearchReview
 
             // The RT margin from the settings is turned into an RI margin using the TIC
             // calibration. It is only used when both traces have a valid RI calibration.
-            var riCalibrationMargin = Tic.RiCal.GetRiFromRt(AppSettings.Instance.DefaultMethod.CorrelationParameters.RtCorrelationMargin);
+            Func<Peak, double> riCalibrationMargin = peak => Tic.RiCal.GetRiFromRt(peak.Rt + AppSettings.Instance.DefaultMethod.CorrelationParameters.RtCorrelationMargin) - Tic.RiCal.GetRiFromRt(peak.Rt);
 
             foreach (var ticPeak in tisPeaks)
             {
@@ -1186,7 +1186,7 @@ namespace SearchReview
                 // traces are compared on raw retention time with the RT margin.
                 var isRiCalValid = Tic.RiCalValid && Fid.RiCalValid;
                 var filteredFidPeaks = isRiCalValid
-                    ? fidPeaks.Where(f => f.ContainsByRi(ticPeak, riCalibrationMargin))
+                    ? fidPeaks.Where(f => f.ContainsByRi(ticPeak, riCalibrationMargin(ticPeak)))
                     : fidPeaks.Where(f => f.ContainsByRt(ticPeak, AppSettings.Instance.DefaultMethod.CorrelationParameters.RtCorrelationMargin));
 
                 // Among the FID peaks that contain the TIC peak, the winner is the one whose apex
