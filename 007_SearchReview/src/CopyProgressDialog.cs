@@ -140,6 +140,9 @@ namespace SearchReview
 
         private void Finished()
         {
+            if (IsDisposed || !IsHandleCreated)
+                return;
+
             // Marshals to the UI thread so this can be called from RoboSharp event handlers.
             Invoke(new Action(() =>
                 {
@@ -151,6 +154,9 @@ namespace SearchReview
 
         private void UpdateGrid()
         {
+            if (IsDisposed || !IsHandleCreated)
+                return;
+
             Invoke(new Action(() =>
                 {
                     grid.CurCell = grid.Rows.Cast<iGRow>().FirstOrDefault(r => r.Tag == SampleFiles[_index])?.Cells[0];
@@ -160,7 +166,21 @@ namespace SearchReview
 
         private void PerformProgressBarStep()
         {
+            if (IsDisposed || !IsHandleCreated)
+                return;
+
             Invoke(new Action(() => progressBar.PerformStep()));
+        }
+
+        protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
+        {
+            if (_copyCommand != null && !_copyCommandDone)
+            {
+                _aborted = true;
+                _copyCommand.Stop();
+            }
+
+            base.OnFormClosing(e);
         }
 
         void CopyFile()
