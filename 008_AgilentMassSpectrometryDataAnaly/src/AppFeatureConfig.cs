@@ -491,15 +491,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
           int posIdx = 0;
           int negIdx = 0;
-          // Whatever form a member is given in, its whole pair is marked: the positive bit in the
-          // positive code and the negated bit in the negative code.
+          // Whatever form a member is given in, its whole pair is marked: the member's own bit in the
+          // positive code and the opposite bit of its pair in the negative code.
           if( isPositive ) {
             posIdx = m_posBitIdxMap[lcSingleKey];
             negIdx = posIdx + 1;
           }
           else {
-            negIdx = m_negBitIdxMap[lcSingleKey];
-            posIdx = negIdx - 1;
+            posIdx = m_negBitIdxMap[lcSingleKey];
+            negIdx = posIdx - 1;
           }
 
           positiveORCode[posIdx] = true;
@@ -814,7 +814,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
       /// </summary>
       private bool AllStateBitsAreTrue(BitArray keyBits) {
         bool allTrue = true;
-        for( int ii = m_minPwr2; ii <= m_maxPwr2; ii++ ) {
+        for( int ii = m_minPwr2; ii <= m_maxPwr2 + 1; ii++ ) {
           if( keyBits[ii] && !m_keyStates[ii] ) {
             allTrue = false;
             break;
@@ -828,7 +828,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
       /// </summary>
       private bool AnyStateBitIsTrue(BitArray keyBits) {
         bool anyTrue = false;
-        for( int ii = m_minPwr2; ii <= m_maxPwr2; ii++ ) {
+        for( int ii = m_minPwr2; ii <= m_maxPwr2 + 1; ii++ ) {
           if( keyBits[ii] && m_keyStates[ii] ) {
             anyTrue = true;
             break;
@@ -853,8 +853,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
           bool thisKeyIsApplicable = true;
 
-          // "null" is simple but absent from both maps, so it ends up in the negated lookup here.
-          if( KeyIsSimple(key) ) {
+          // "null" is simple but absent from both maps, so it is treated as no restriction here.
+          if( key == m_lcKeyNull ) {
+            thisKeyIsApplicable = true;
+          }
+          else if( KeyIsSimple(key) ) {
             int keyIdx = 0;
             if( KeyIsPositive(key) ) {
               keyIdx = m_posBitIdxMap[key];
