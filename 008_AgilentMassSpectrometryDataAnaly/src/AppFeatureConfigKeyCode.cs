@@ -70,10 +70,10 @@ public class AppFeatureConfigKeyCode : IAppFeatureConfigKeyCode
       BitArray otherAsBitArray = otherValue as BitArray;
       if (otherAsBitArray != null)
          {
-         if (otherAsBitArray.Count != m_bitArray.Count)
+         if (otherAsBitArray.Count == m_bitArray.Count)
             {
-            string localStr = m_bitArray.ToString();
-            string otherStr = otherAsBitArray.ToString();
+            string localStr = ToString();
+            string otherStr = new AppFeatureConfigKeyCode(otherAsBitArray).ToString();
 
             hasSameVal = localStr == otherStr;
             }
