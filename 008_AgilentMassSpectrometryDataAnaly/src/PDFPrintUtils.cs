@@ -288,7 +288,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// </summary>
         public static void KillAdobe()
         {
-            foreach (KeyValuePair<int, DateTime> processInfo in m_AdobeReaderProcessIds)
+            foreach (KeyValuePair<int, DateTime> processInfo in m_AdobeReaderProcessIds.ToArray())
             {
                 Process proc = null;
                 try
