@@ -224,7 +224,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
           if (m_parameters.ContainsKey(key))
           {
+            m_parameters[key].ValueChangedEvent -= OnValueChangeEvent;
             m_parameters[key] = ((IParameter)value.Clone());
+            m_parameters[key].ValueChangedEvent += OnValueChangeEvent;
           }
           else
           {
