@@ -157,12 +157,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             int front, tail;
             GetInflectionPoints(ddyArray, xPeakCenter, out front, out tail);
 
-            // Despite the names, dy is the x gap and dx the y gap. The result is the straight-line
+            // Despite the names, dy is the x gap and dx the y gap. The result is the x (time)
             // distance between the two inflection points.
             double dy = Math.Abs(xArray[front] - xArray[tail]);
             double dx = Math.Abs(yArray[front] - yArray[tail]);
 
-            double deltaS = Math.Sqrt(dy * dy + dx * dx);
+            double deltaS = dy;
             return deltaS;
         }
 
