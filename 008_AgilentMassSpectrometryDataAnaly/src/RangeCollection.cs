@@ -490,7 +490,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 returnRC.SetEmpty();
 
                 IRange merged = null;
-                foreach (IRange range in this)
+                IRange[] sortedRanges = new IRange[this.Count];
+                this.CopyTo(sortedRanges, 0);
+                Array.Sort(sortedRanges, new RangeComparer());
+                foreach (IRange range in sortedRanges)
                 {
                     if (null == merged)
                     {
