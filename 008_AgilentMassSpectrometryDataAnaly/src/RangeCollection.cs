@@ -127,12 +127,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         /// <summary>
-        /// Clears only the collection's own flag; the ranges keep their flags, so HasChanged can
-        /// still be true afterwards.
+        /// Clears the collection's own flag and the flags of its ranges.
         /// </summary>
         public virtual void MakeConsistent()
         {
-            m_HasChanged = false;
+            lock (this)
+            {
+                for (int i = 0; i < this.List.Count; ++i)
+                {
+                    ((IRange)this.List[i]).MakeConsistent();
+                }
+                m_HasChanged = false;
+            }
         }
 
         /// <summary>

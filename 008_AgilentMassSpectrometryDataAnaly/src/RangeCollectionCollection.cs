@@ -52,11 +52,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         /// <summary>
-        /// Clears only this level's flag; the flags of the contained collections are left set.
+        /// Clears this level's flag and the flags of the contained collections.
         /// </summary>
         public virtual void MakeConsistent()
         {
-            m_HasChanged = false;
+            lock (this)
+            {
+                for (int i = 0; i < this.List.Count; ++i)
+                {
+                    IConsistency c = this.List[i] as IConsistency;
+                    if (c != null)
+                    {
+                        c.MakeConsistent();
+                    }
+                }
+                m_HasChanged = false;
+            }
         }
 
         /// <summary>
