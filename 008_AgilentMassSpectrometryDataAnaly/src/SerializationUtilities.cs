@@ -256,7 +256,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         /// <summary>
         /// Reads the four-column byte layout; if that is not a byte array, the member is read again
-        /// as a plain dictionary. Only a SerializationException triggers that retry.
+        /// as a plain dictionary. Only a SerializationException or InvalidCastException triggers that retry.
         /// </summary>
         public static Dictionary<DataValueType, IUnitsAndPrecision> DeserializeUnitsDictionary(SerializationInfo info, string memberName)
         {
@@ -284,6 +284,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 }
             }
             catch (SerializationException)
+            {
+                dictionary = (Dictionary<DataValueType, IUnitsAndPrecision>)info.GetValue(memberName, typeof(Dictionary<DataValueType, IUnitsAndPrecision>));
+            }
+            catch (InvalidCastException)
             {
                 dictionary = (Dictionary<DataValueType, IUnitsAndPrecision>)info.GetValue(memberName, typeof(Dictionary<DataValueType, IUnitsAndPrecision>));
             }
