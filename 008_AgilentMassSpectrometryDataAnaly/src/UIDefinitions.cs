@@ -188,6 +188,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
             // Perviously we used the contructive method that ignored empty results
             // Now we will use all values
+            if (!iraList.Any()) { return 0; }
+
             var dataList = GetValuesWithZeroes(iraList, attr);
 
             // RSD is simply SD/AVG
