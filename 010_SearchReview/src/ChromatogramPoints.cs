@@ -84,7 +84,7 @@ namespace SearchReview
         {
             // DataPoints builds a new array on each access, so this method allocates several times
             // per call.
-            if (DataPoints.Length == 0)
+            if (Xs == null || Ys == null || DataPoints.Length == 0)
             {
                 return 0;
             }
