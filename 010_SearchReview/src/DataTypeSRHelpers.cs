@@ -116,9 +116,8 @@ namespace SearchReview
 			// different heights, add on one scale.
 			var p1 = NormPoints.Select(p => new { x = p.X, y = Height * p.Y / Normalize });
 			var p2 = s.NormPoints.Select(p => new { x = p.X, y = s.Height * p.Y / Normalize });
-			// Union removes points equal in both x and y, so where both spectra have the same
-			// absolute value at one x, only one copy is summed before halving.
-			var avg = p1.Union(p2)
+			// Both point sets are concatenated, so every point at one x is summed before halving.
+			var avg = p1.Concat(p2)
 				.GroupBy(p => p.x)
 				.Select(g => new { key = g.Key, y = g.Sum(p => p.y) / 2 }).ToArray();
 			// The result is renormalised to its own maximum, which becomes the new Height; with no
@@ -144,7 +143,7 @@ namespace SearchReview
 		public object Clone()
 		{
 			// The array is copied, so changing the clone's points leaves this instance alone.
-			return new SpectrumPoints { NormPoints = (ShortPoint[])NormPoints.Clone(), Height = Height };
+			return new SpectrumPoints { NormPoints = (ShortPoint[])NormPoints?.Clone(), Height = Height };
 		}
 		public bool HasData()
 		{
@@ -155,7 +154,7 @@ namespace SearchReview
 		public static SpectrumPoints Sum(SpectrumPoints[] points, int maxLength)
 		{
 			var sp = points
-				.SelectMany(p => p.DataPoints.Select(i => new { x = i.X, y = p.Height * i.Y / 1000 }))
+				.SelectMany(p => p.DataPoints.Select(i => new { x = i.X, y = i.Y }))
 				.GroupBy(p => p.x)
 				.Select(g => new { x = g.Key, y = g.Sum(p => p.y) })
 				.OrderBy(p => p.x)
@@ -169,7 +168,7 @@ namespace SearchReview
 		public static SpectrumPoints Average(SpectrumPoints[] points, int maxLength)
 		{
 			var sp = points
-				.SelectMany(p => p.DataPoints.Select(i => new { x = i.X, y = p.Height * i.Y / 1000 }))
+				.SelectMany(p => p.DataPoints.Select(i => new { x = i.X, y = i.Y }))
 				.GroupBy(p => p.x)
 				.Select(g => new { x = g.Key, y = g.Average(p => p.y) })
 				.OrderBy(p => p.x)
