@@ -264,6 +264,7 @@ namespace SearchReview
         public void WriteToFile(string path)
         {
             string fileExt = GetFileExtension();
+            if (fileExt != null)
             foreach (var file in Directory.GetFiles(path, "*" + fileExt).OrderByDescending(f => f))
             {
                 File.Delete(file);
