@@ -85,7 +85,7 @@ namespace SearchReview
                     return;
                 }
 
-                if (_p2 != lastPoint || _pf != indexFarthest || _pts != points.Count || _kps != pointIndexsToKeep.Count)
+                if (indexFarthest != firstPoint)
                 {
                     _p2 = lastPoint;
                     _pf = indexFarthest;
