@@ -56,11 +56,14 @@ namespace Lanraren.Logging
 
 		private static void Add(Severity severity, string method, string message)
 		{
-			var index = Index++;
-			if (Index >= Length)
-				Index = 0;
+			lock (Items)
+			{
+				var index = Index++;
+				if (Index >= Length)
+					Index = 0;
 
-			Items[index] = new Log(severity, method, message);
+				Items[index] = new Log(severity, method, message);
+			}
 		}
 
 		public static void Exception(Exception e, [CallerMemberName] string caller = null)
