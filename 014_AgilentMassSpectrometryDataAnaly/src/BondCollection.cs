@@ -95,9 +95,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
             bool isFirst = true;
             foreach (Bond testBond in this)
             {
-                if (isFirst)
+                if (isFirst && this.Count > 1)
                 {
-                    // A single bond throws ArgumentOutOfRangeException, since this[1] is read; an
+                    // A single bond gives its two atoms; an
                     // empty collection returns an empty list. The first bond's atom shared with
                     // the second bond is listed second: first (1,2), second (2,3) gives 1, 2.
                     if ((testBond.IndexAtom1 == this[1].IndexAtom1) || (testBond.IndexAtom1 == this[1].IndexAtom2))
@@ -113,6 +113,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                         atomList.Add(testBond.IndexAtom1);
                         tempDict.Add(testBond.IndexAtom2, true);
                         atomList.Add(testBond.IndexAtom2);
+                    }
+                    else
+                    {
+                        tempDict.Add(testBond.IndexAtom1, true);
+                        atomList.Add(testBond.IndexAtom1);
+                        if (!tempDict.ContainsKey(testBond.IndexAtom2))
+                        {
+                            tempDict.Add(testBond.IndexAtom2, true);
+                            atomList.Add(testBond.IndexAtom2);
+                        }
                     }
                     isFirst = false;
                 }
