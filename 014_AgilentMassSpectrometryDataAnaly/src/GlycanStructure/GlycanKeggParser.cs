@@ -64,8 +64,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
        GlycanTree.GlycanNode gn = new GlycanTree.GlycanNode();
        gn.Id = tokens[0];
        gn.Name = tokens[1];
-       gn.Bounds.X = (int) float.Parse(tokens[2]);
-       gn.Bounds.Y = (int) float.Parse(tokens[3]);
+       gn.Bounds.X = (int) float.Parse(tokens[2], System.Globalization.CultureInfo.InvariantCulture);
+       gn.Bounds.Y = (int) float.Parse(tokens[3], System.Globalization.CultureInfo.InvariantCulture);
 
        this.SetSymbol(gn); 
        if (gn.Name.ToLower().Contains("fuc") || gn.Name.ToLower().Contains("xyl"))
