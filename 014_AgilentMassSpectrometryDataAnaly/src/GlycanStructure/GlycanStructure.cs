@@ -275,9 +275,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 				// to g in one DrawImage call.
 				if (ctrl.Parent == null)
 				{
-					bm = new Bitmap((int)drawingBounds.Width, (int)drawingBounds.Height);
-					Render(Graphics.FromImage(bm), drawingBounds);
-					g.DrawImage(bm, (int)drawingBounds.X, (int)drawingBounds.Y);
+					using (bm = new Bitmap((int)drawingBounds.Width, (int)drawingBounds.Height))
+					{
+						using (Graphics bmGraphics = Graphics.FromImage(bm))
+							Render(bmGraphics, drawingBounds);
+						g.DrawImage(bm, (int)drawingBounds.X, (int)drawingBounds.Y);
+					}
 				}
 				else
 				{
@@ -956,11 +959,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
 		{
 			try
 			{
-				// Any parser exception leaves the previous tree in place.
+				// Any parser exception leaves tree null.
 				tree = new GlycanStructureParser().ParseStructureSpec(StructureSpec);
 
 			}
-			catch (Exception) {}
+			catch (Exception) { tree = null; }
 		}
 
 		private void UnitTest(string filename)
