@@ -100,8 +100,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID.GlycanStructure
             SizeF size = g.MeasureString(label, font);
 
             // Scales the font so the label spans 80% of rect width. A label that measures zero
-            // width makes the size infinite.
-            font = new Font(FontFamily.GenericSansSerif, 12.0f * (rect.Width * 0.8f) / size.Width, FontStyle.Regular);
+            // width keeps the default size.
+            if (size.Width > 0)
+                font = new Font(FontFamily.GenericSansSerif, 12.0f * (rect.Width * 0.8f) / size.Width, FontStyle.Regular);
 
             size = g.MeasureString(label, font);
 
