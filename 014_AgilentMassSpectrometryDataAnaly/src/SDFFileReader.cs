@@ -78,13 +78,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
                     StructureFieldInfo info = ReadFieldInfo(line);
                     if (info != null)
                     {
-                        string value = ReadDataValue(sr);
+                        bool endOfRecord;
+                        string value = ReadDataValue(sr, out endOfRecord);
                         // Keys compare by field name only, so a second field with the same name in
                         // one record is discarded and the first value kept.
                         if (!structure.ExtendedProperties.ContainsKey(info))
                         {
                             structure.ExtendedProperties.Add(info, value);
                         }
+                        if (endOfRecord) return;
                     }
                 }
             }
@@ -160,18 +162,30 @@ namespace Agilent.MassSpectrometry.DataAnalysis.MetaboliteID
         }
         /// <summary>
         /// Joins the value lines with Environment.NewLine, trimming each, until a blank line, a
-        /// "$$$$" line or end of stream. A "$$$$" consumed here is not seen by ReadDataSection,
-        /// which then reads on into the next record.
+        /// "$$$$" line or end of stream. A "$$$$" consumed here is reported through the overload
+        /// so that ReadDataSection stops at the end of the record.
         /// </summary>
         private static string ReadDataValue(TextReader sr)
         {
+            bool endOfRecord;
+            return ReadDataValue(sr, out endOfRecord);
+        }
+
+        private static string ReadDataValue(TextReader sr, out bool endOfRecord)
+        {
             string line;
             string value = string.Empty;
+            endOfRecord = false;
             while ((line = sr.ReadLine()) != null)
             {
                 line = line.Trim();
                 //  Are we done?
-                if (line.StartsWith("$$$$", StringComparison.Ordinal) || string.IsNullOrEmpty(line)) break;
+                if (line.StartsWith("$$$$", StringComparison.Ordinal))
+                {
+                    endOfRecord = true;
+                    break;
+                }
+                if (string.IsNullOrEmpty(line)) break;
 
                 if (string.IsNullOrEmpty(value))
                 {
