@@ -1705,7 +1705,7 @@ namespace SearchReview
                         return;
                     }
 
-                    if (_mouseMoveUserEvent.Pane.SelectionTool.IsVisible && IsMouseInSelection())
+                    if (_mouseMoveUserEvent.Pane?.SelectionTool.IsVisible == true && IsMouseInSelection())
                     {
                         _doubleClickTimer.Interval = 10;
                     }
