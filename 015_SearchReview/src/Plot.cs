@@ -1149,9 +1149,9 @@ namespace SearchReview
             switch (actionType)
             {
                 case ActionType.None:
-                    // The test uses ||, so a release that stays within 3 px on either axis counts
+                    // The test uses &&, so only a release that stays within 3 px on both axes counts
                     // as a click and arms the single-click timer.
-                    if (Math.Abs(DownEvent.Location.X - e.X) < 3 || Math.Abs(DownEvent.Location.Y - e.Y) < 3)
+                    if (Math.Abs(DownEvent.Location.X - e.X) < 3 && Math.Abs(DownEvent.Location.Y - e.Y) < 3)
                     {
                         _doubleClickTimeout.Stop();
                         _doubleClickTimeout.Start();
