@@ -178,9 +178,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
         private void SwitchToSortedDictionary(ChromSpecData moreData)
         {
-            if (moreData != null && moreData.m_xyData != null)
+            if (m_xArray == null)
             {
-                m_xyData = new System.Collections.Generic.SortedDictionary<double, float>(moreData.m_xyData);
+                m_xyData = new System.Collections.Generic.SortedDictionary<double, float>();
             }
             else
             {
@@ -188,7 +188,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                 // rehashing. Points with equal x in this data are summed.
                 int nPoints = Math.Min(m_xArray.Length, m_yArray.Length);
                 if (moreData != null)
-                    nPoints = Math.Max(nPoints, moreData.m_xArray.Length);
+                    nPoints = Math.Max(nPoints, moreData.Count);
 
                 System.Collections.Generic.Dictionary<double, float> tempXYData = new System.Collections.Generic.Dictionary<double, float>(nPoints);
 
