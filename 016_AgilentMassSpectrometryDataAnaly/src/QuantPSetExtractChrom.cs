@@ -157,8 +157,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 			((QuantPSetExtractChrom)clone).m_multipleDevicesPresent = m_multipleDevicesPresent;
 			clone.MzOfInterestFilter = m_mzOfInterestFilter == null ? null : m_mzOfInterestFilter.Clone();
 			// Compound name, integrator name, noise type, noise multiplier, empty-feature fallback
-			// and smoothing are not copied here, so the clone keeps its defaults for them: null
-			// strings, zero multiplier and false flags.
+			// and smoothing are public only on this class, so they are set through the cast.
+			((QuantPSetExtractChrom)clone).CompoundName = this.CompoundName;
+			((QuantPSetExtractChrom)clone).IntegratorName = this.IntegratorName;
+			((QuantPSetExtractChrom)clone).NoiseType = this.NoiseType;
+			((QuantPSetExtractChrom)clone).NoiseMultiplier = this.NoiseMultiplier;
+			((QuantPSetExtractChrom)clone).UseEicIfEmptyFeatureChrom = this.UseEicIfEmptyFeatureChrom;
+			((QuantPSetExtractChrom)clone).Smoothing = this.Smoothing;
 			clone.OrdinalNumber = m_ordinalNumber;
 			clone.ReferenceWavelength = m_referenceWavelength == null ? null : m_referenceWavelength.Clone();
 			clone.ScanRange = m_scanRange == null ? null : m_scanRange.Clone();
@@ -243,38 +248,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
 		/// <summary>
 		/// Field-by-field comparison matching what Clone copies, plus MultipleDevicesPresent. Range
-		/// fields are compared with Equals called on the other set's value, so a null range on the
-		/// other set throws instead of returning false. The final cast means other must be a
-		/// QuantPSetExtractChrom or an InvalidCastException is thrown. The public-only settings not
-		/// copied by Clone are not compared either.
+		/// fields are compared with Equals called on the other set's value; a null range matches
+		/// only a null range. The final cast means other must be a
+		/// QuantPSetExtractChrom or an InvalidCastException is thrown. The public-only settings
+		/// other than NeedTitle are not compared.
 		/// </summary>
 		Boolean IPSetExtractChrom.Equals(IPSetExtractChrom other)
 		{
 			return other.AsymmetricMzWidthHigh == m_asymmetricMzWidthHigh &&
 					other.AsymmetricMzWidthLow == m_asymmetricMzWidthLow &&
-					other.ChargeStateLimits.Equals(m_chargeStateLimits) &&
+					RangeEquals(other.ChargeStateLimits, m_chargeStateLimits) &&
 					other.ChromatogramType == m_chromatogramType &&
-					other.CollisionEnergy.Equals(m_collisionEnergy) &&
+					RangeEquals(other.CollisionEnergy, m_collisionEnergy) &&
 					other.DesiredMSStorage == m_desiredMSStorage &&
 					other.DeviceName == m_deviceName &&
 					other.DoCycleSum == m_doCycleSum &&
 					other.ExtractOneChromatogramPerScanSegment == m_extractOneChromatogramPerScanSegment &&
-					other.FragmentorVoltage.Equals(m_fragmentorVoltage) &&
-					other.IncludeMassRanges.Equals(m_includeMassRanges) &&
+					RangeEquals(other.FragmentorVoltage, m_fragmentorVoltage) &&
+					RangeCollectionEquals(other.IncludeMassRanges, m_includeMassRanges) &&
 					other.Integrate == m_integrate &&
 					other.IonPolarityFilter == m_ionPolarityFilter &&
 					other.IonizationMode == m_ionizationMode &&
 					other.MSLevelFilter == m_msLevelFilter &&
 					other.MSScanTypeFilter == m_msScanTypeFilter &&
 					other.MultipleDevicesPresent == m_multipleDevicesPresent &&
-					other.MzOfInterestFilter.Equals(m_mzOfInterestFilter) &&
+					RangeCollectionEquals(other.MzOfInterestFilter, m_mzOfInterestFilter) &&
 					other.OrdinalNumber == m_ordinalNumber &&
-					other.ReferenceWavelength.Equals(m_referenceWavelength) &&
-					other.ScanRange.Equals(m_scanRange) &&
-					other.ScanSegmentNumber.Equals(m_scanSegmentNumber) &&
+					RangeEquals(other.ReferenceWavelength, m_referenceWavelength) &&
+					RangeEquals(other.ScanRange, m_scanRange) &&
+					RangeEquals(other.ScanSegmentNumber, m_scanSegmentNumber) &&
 					other.SignalDescription == m_signalDescription &&
 					other.SignalName == m_signalName &&
-					other.SignalWavelength.Equals(m_signalWavelength) &&
+					RangeEquals(other.SignalWavelength, m_signalWavelength) &&
 					other.SingleChromatogram == m_singleChromatogram &&
 					other.SingleMzExpansionMode == m_singleMzExpansionMode &&
 					other.SingleMzWidth == m_singleMzWidth &&
@@ -605,6 +610,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		protected override object CloneImpl()
 		{
 			return (this as IPSetExtractChrom).Clone();
+		}
+
+		private static Boolean RangeEquals(IRange a, IRange b)
+		{
+			return a == null ? b == null : a.Equals(b);
+		}
+
+		private static Boolean RangeCollectionEquals(RangeCollection a, RangeCollection b)
+		{
+			return a == null ? b == null : a.Equals(b);
 		}
 
 		/// <summary>
