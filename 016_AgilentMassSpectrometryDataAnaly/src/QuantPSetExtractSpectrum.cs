@@ -220,27 +220,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
 		/// <summary>
 		/// other must be a QuantPSetExtractSpectrum: the as-cast gives null otherwise, and the
-		/// first pSet access then throws NullReferenceException. Range fields are compared by
-		/// calling Equals on the other set's value, and every range field starts null on a new
-		/// instance, so comparing two fresh sets throws.
+		/// first pSet access then throws NullReferenceException. Range fields are compared with
+		/// the static object.Equals, so two null ranges are equal and a null range never equals
+		/// a non-null one.
 		/// </summary>
 		Boolean IPSetExtractSpectrum.Equals(IPSetExtractSpectrum other)
 		{
 			QuantPSetExtractSpectrum pSet = other as QuantPSetExtractSpectrum;
 			return other.SpectrumType == m_spectrumType &&
-					other.CollisionEnergy.Equals(m_collisionEnergy) &&
+					object.Equals(other.CollisionEnergy, m_collisionEnergy) &&
 					other.DesiredMSStorage == m_desiredMSStorage &&
 					pSet.DeviceName == m_deviceName &&
-					other.FragmentorVoltage.Equals(m_fragmentorVoltage) &&
-					other.MassRange.Equals(m_includeMassRanges) &&
+					object.Equals(other.FragmentorVoltage, m_fragmentorVoltage) &&
+					object.Equals(other.MassRange, m_includeMassRanges) &&
 					other.IonPolarityFilter == m_ionPolarityFilter &&
 					other.MSScanTypeFilter == m_msScanTypeFilter &&
-					other.MzOfInterestFilter.Equals(m_mzOfInterestFilter) &&
+					object.Equals(other.MzOfInterestFilter, m_mzOfInterestFilter) &&
 					other.OrdinalNumber == m_ordinalNumber &&
-					pSet.ReferenceWavelength.Equals(m_referenceWavelength) &&
-					other.ScanRange.Equals(m_scanRange) &&
+					object.Equals(pSet.ReferenceWavelength, m_referenceWavelength) &&
+					object.Equals(other.ScanRange, m_scanRange) &&
 					pSet.SignalName == SignalName &&
-					pSet.SignalWavelength.Equals(SignalWavelength) &&
+					object.Equals(pSet.SignalWavelength, SignalWavelength) &&
 					pSet.UseReference == UseReference &&
 					pSet.NeedTitle == NeedTitle;
 		}
