@@ -32,7 +32,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 string file = Path.Combine(sampleDataPath, "AcqData/Devices.xml");
 
-                StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open));
+                StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 string content = reader.ReadToEnd();
                 reader.Close();
 
