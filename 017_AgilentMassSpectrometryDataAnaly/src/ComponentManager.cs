@@ -168,8 +168,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             object comp = null;
             // Keyed by ComponentSpec reference, so only the same spec object from the config table
             // hits the cache.
-            if (componentCache.ContainsKey(compSpec))
-                comp = componentCache[compSpec].Instance;
+            lock (componentCache)
+            {
+                if (componentCache.ContainsKey(compSpec))
+                    comp = componentCache[compSpec].Instance;
+            }
             return comp;
         }
 
@@ -194,9 +197,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         // found the first class that implements this interface
                         comp = dll.CreateInstance(type.FullName);
                         // make sure this component hasn't been added concurrently by another thread
-                        if (componentCache.ContainsKey(compSpec))
-                            break;
-                        componentCache.Add(compSpec, new LoadedComponent(compSpec, type, comp));
+                        lock (componentCache)
+                        {
+                            if (componentCache.ContainsKey(compSpec))
+                                comp = componentCache[compSpec].Instance;
+                            else
+                                componentCache.Add(compSpec, new LoadedComponent(compSpec, type, comp));
+                        }
                         break;
                     }
                 }
