@@ -54,8 +54,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         public virtual Delegate this[object key]
         {
-            get { return m_events.ContainsKey(key) ? m_events[key] : null; }
-            set { m_events[key] = value; }
+            get { lock (lockObject) { return m_events.ContainsKey(key) ? m_events[key] : null; } }
+            set { lock (lockObject) { m_events[key] = value; } }
         }
 
         public bool Empty
