@@ -22,7 +22,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // FileMode.Open throws if the file is missing. FileShare.ReadWrite allows the read
             // while other processes hold the file open.
             using (FileStream stream = new FileStream(path, FileMode.Open,
-                FileAccess.ReadWrite, FileShare.ReadWrite))
+                FileAccess.Read, FileShare.ReadWrite))
             {
                 using (StreamReader sr = new StreamReader(stream))
                 {
