@@ -132,10 +132,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			}
 
 			p = 0;
-			// Denominators are tried only below a / (2*precision). For example, a = 0.5 with
-			// precision 0.01 tries q from 1 to 24. If none fits within the precision, the result
+			// Denominators are tried up to one past 1 / (2*precision). For example, precision
+			// 0.01 tries q from 1 to 51. If none fits within the precision, the result
 			// is p = q = 0 with a return of 0.
-			int qLimit = (int)Math.Round(a / (2.0 * precision));
+			int qLimit = (int)Math.Floor(1.0 / (2.0 * precision)) + 2;
 			q = 1;
 			while (q < qLimit)
 			{
