@@ -107,8 +107,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // diagnostic output
             TraceCompilationResults(results);
             Assembly dll = null;
-            // Any error, including one reported as a warning in Errors, yields a null assembly.
-            if (results.Errors.Count == 0)
+            // Any error yields a null assembly; warnings alone do not.
+            if (!results.Errors.HasErrors)
             {
                 if (parms.GenerateInMemory)
                     dll = results.CompiledAssembly;
