@@ -108,12 +108,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					l3[i] = 1;			// mark the >= constraints
 				}
 
-				// The auxiliary objective is minus the sum of all constraint rows, for every
-				// column including the right-hand side.
+				// The auxiliary objective is minus the sum of the >= and equality constraint rows,
+				// for every column including the right-hand side.
 				for (k = 1 ; k <= nclmn; k++ )
 				{
 					q = 0;
-					for ( i = 1 ; i <= m ; i++)
+					for ( i = m1+1 ; i <= m ; i++)
 					{
 						q += a[i+1][k];
 					}
@@ -167,7 +167,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 							{
 								if ( l3[i-m1] == 1)
 								{
-									for ( j = 1 ; j < nclmn ; j++ )
+									for ( j = 1 ; j <= nclmn ; j++ )
 									{
 										a[i+1][j] = - a[i+1][j];
 									}
@@ -222,7 +222,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 								a[m+2][it]++;	// uh-oh, new element being added, must have reversed
 								// the sign for this column
 
-								for ( i = 1; i < m+2 ; i++ )
+								for ( i = 1; i <= m+2 ; i++ )
 								{
 									// reverse the sign of the whole column
 									a[i][it] = - a[i][it];
