@@ -284,8 +284,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     }
                 }
             }
-            // Invert covariance matrix
-            MatrixAlgorithms.GaussJordan(covar, beta);
+            // Invert covariance matrix (only the mfit-by-mfit block of fitted coefficients)
+            double[][] subCovar = new double[mfit][];
+            double[][] subBeta = new double[mfit][];
+            for (int j = 0; j < mfit; ++j)
+            {
+                subCovar[j] = new double[mfit];
+                Array.Copy(covar[j], subCovar[j], mfit);
+                subBeta[j] = new double[1];
+                subBeta[j][0] = beta[j][0];
+            }
+            MatrixAlgorithms.GaussJordan(subCovar, subBeta);
+            for (int j = 0; j < mfit; ++j)
+            {
+                Array.Copy(subCovar[j], covar[j], mfit);
+                beta[j][0] = subBeta[j][0];
+            }
             
             for (int j = 0; j < mfit; ++j)
             {
@@ -549,9 +563,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 median = values[mid];
                 if ((mid & 0x1) == 0) // mid even
                 {
-                    // With n = 9, half is 2, so Q1 is 0.25 of the third value plus 0.75 of the
-                    // fourth.
-                    firstQuartile = 0.25 * values[half] + 0.75 * values[half+1];
+                    // With n = 9, half is 2, so Q1 is 0.25 of the second value plus 0.75 of the
+                    // third.
+                    firstQuartile = 0.25 * values[half-1] + 0.75 * values[half];
                     thirdQuartile = 0.75 * values[mid2] + 0.25 * values[mid2 + 1];
                 }
                 else // mid odd
@@ -592,7 +606,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 median = values[mid];
                 if ((mid & 0x1) == 0) // mid even
                 {
-                    firstQuartile = 0.25 * values[half] + 0.75 * values[half + 1];
+                    firstQuartile = 0.25 * values[half - 1] + 0.75 * values[half];
                     thirdQuartile = 0.75 * values[mid2] + 0.25 * values[mid2 + 1];
                 }
                 else // mid odd
@@ -676,7 +690,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 median = values[mid];
                 if ((mid & 0x1) == 0) // mid even
                 {
-                    firstQuartile = 0.25f * values[half] + 0.75f * values[half+1];
+                    firstQuartile = 0.25f * values[half-1] + 0.75f * values[half];
                     thirdQuartile = 0.75f * values[mid2] + 0.25f * values[mid2 + 1];
                 }
                 else // mid odd
@@ -717,7 +731,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 median = values[mid];
                 if ((mid & 0x1) == 0) // mid even
                 {
-                    firstQuartile = 0.25f * values[half] + 0.75f * values[half + 1];
+                    firstQuartile = 0.25f * values[half - 1] + 0.75f * values[half];
                     thirdQuartile = 0.75f * values[mid2] + 0.25f * values[mid2 + 1];
                 }
                 else // mid odd
