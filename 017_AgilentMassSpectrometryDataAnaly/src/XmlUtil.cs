@@ -5,6 +5,7 @@ using System.Diagnostics;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using System.IO;
 using System.Globalization;
+using System.Security;
 
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
@@ -160,14 +161,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
         public static void WriteElement( StreamWriter sw, String indent, String elementName, Object value, String format)
         {
+            // Numbers use the invariant culture the readers parse with; dates keep the current
+            // culture that ElementToColumn reads them with, so stored dates read back unchanged.
+            IFormatProvider provider = value is DateTime ? CultureInfo.CurrentCulture : CultureInfo.InvariantCulture;
             if (format == null)
-                sw.WriteLine("{0}<{1}>{2}</{1}>", indent, elementName, value);
+                sw.WriteLine("{0}<{1}>{2}</{1}>", indent, elementName, SecurityElement.Escape(string.Format(provider, "{0}", value)));
             else
             {
-                // Builds a format string with the caller's specifier on the value. For example,
-                // "F2" gives "{0}<{1}>{2:F2}</{1}>". Values are not XML-escaped.
-                string line = string.Format("{{0}}<{{1}}>{{2:{0}}}</{{1}}>", format);
-                sw.WriteLine(line, indent, elementName, value);
+                // Formats the value with the caller's specifier. For example, "F2" gives "{0:F2}".
+                // Values are XML-escaped.
+                string text = string.Format(provider, "{0:" + format + "}", value);
+                sw.WriteLine("{0}<{1}>{2}</{1}>", indent, elementName, SecurityElement.Escape(text));
             }
         }
     }
