@@ -155,9 +155,10 @@ namespace SearchReview
             {
                 case DialogResult.Yes:
                     _list.WriteToFile();
+                    _original.LoadFromFile();
                     return DialogResult.Yes;
                 case DialogResult.No:
-                    // Discarding restores the file to its state at open, undoing any write made by
+                    // Discarding restores the file to its last saved state, undoing any write made by
                     // Test.
                     _original.WriteToFile();
                     return DialogResult.No;
