@@ -184,9 +184,9 @@ namespace BasicTypes
             }
             else if (xCenter == x)
             {
-                // On an exact hit the index to the left is returned, which keeps the result
-                // strictly below x.
-                result = iMid - 1;
+                // On an exact hit the search goes on left of iMid, so equal neighbours are
+                // skipped and the result stays strictly below x.
+                result = this.BinarySearch(iStart, iMid, x);
             }
             else
             {
