@@ -474,13 +474,19 @@ namespace Biochemistry
         /// </summary>
         public void AddElements(byte atomicNumber, int amount)
         {
-            if (_elementCounts.ContainsKey(atomicNumber))
+            int newCount = amount + (_elementCounts.ContainsKey(atomicNumber) ? _elementCounts[atomicNumber] : 0);
+            if (newCount < 0)
             {
-                _elementCounts[atomicNumber] = (ushort)(amount + _elementCounts[atomicNumber]);
+                UserMessage um = new UserMessage(ProgramModule.Atomic, BaseMsUtilsMessage.NotEnoughAtomsToSubtract);
+                throw new MSDAApplicationException(um);
+            }
+            if (newCount == 0)
+            {
+                _elementCounts.Remove(atomicNumber);
             }
             else
             {
-                _elementCounts.Add(atomicNumber, (ushort)amount);
+                _elementCounts[atomicNumber] = (ushort)newCount;
             }
         }
 
