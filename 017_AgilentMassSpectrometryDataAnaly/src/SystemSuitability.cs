@@ -124,11 +124,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			int num;
 			int num2;
 			SystemSuitability.GetInflectionPoints(derivative2, indexOfValue, out num, out num2);
-			// Euclidean distance in x and baseline-corrected y between the two inflection samples,
-			// not just their x gap, so the result mixes x and y units.
+			// The x (time) distance between the two inflection samples.
 			double num3 = Math.Abs(xArray[num] - xArray[num2]);
-			double num4 = Math.Abs(yArray[num] - yArray[num2]);
-			return Math.Sqrt(num3 * num3 + num4 * num4);
+			return num3;
 		}
 		public static double GetSigma(IFXData fxData, IPeakList peakList, int peakIndex)
 		{
