@@ -406,7 +406,7 @@ namespace SearchReview
 			lock (_lockObj)
 			{
 				if (!File.Exists(fileName)) return new T[0];
-				using (var fs = File.Open(fileName, FileMode.Open))
+				using (var fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					var reader = new TsvReader<T>();
 					return reader.Read(fs);
