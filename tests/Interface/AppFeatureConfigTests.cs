@@ -17,6 +17,13 @@ namespace Tests.Interface
             config.AddKey("Deconvolution", true);
             config.AddOrKey("AnySep", new[] { "GcSep", "LcSep" });
             Assert.True(config.IsApplicable("deconvolution & AnySep"));
+            // A negated member stays negated, the first application key's negated bit (126) is read,
+            // and "null" inside a composite string is no restriction.
+            config.AddOrKey("NoLcOrGc", new[] { "!LcSep", "GcSep" });
+            Assert.False(config.IsApplicable("NoLcOrGc"));
+            config.AddOrKey("DeconOrGc", new[] { "Deconvolution", "GcSep" });
+            Assert.False(config.IsApplicable("!DeconOrGc"));
+            Assert.True(config.IsApplicable("null & LcSep"));
 
             config.SetKeyState("!Deconvolution", true);
             Assert.False(config.IsApplicable("Deconvolution"));

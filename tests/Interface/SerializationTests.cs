@@ -30,6 +30,9 @@ namespace Tests.Interface
             Assert.Equal(2, SerializationUtilities.DeserializeDictionary<string, int>(info, "names")["b"]);
             IUnitsAndPrecision mass = SerializationUtilities.DeserializeUnitsDictionary(info, "units")[DataValueType.Mass];
             Assert.True(mass.Equals(units[DataValueType.Mass]));
+            // The older format stored the dictionary itself.
+            info.AddValue("oldUnits", units);
+            Assert.Same(units, SerializationUtilities.DeserializeUnitsDictionary(info, "oldUnits"));
         }
 
         [Fact]

@@ -57,6 +57,8 @@ namespace Tests.Interface
             Assert.Equal("1.00-6.00 ... min", merged.ValueString(1, true));
             Assert.Equal(1.0, merged.OverallRange.Start);
             Assert.Equal(9.0, merged.OverallRange.End);
+            // Unsorted ranges flatten the same way.
+            Assert.Equal("1.00-6.00, 8.00-9.00 min", Minutes(8, 9, 4, 6, 1, 5).FlattenedRangeCollection.ValueString(0, true));
 
             StringWriter text = new StringWriter();
             using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
@@ -71,6 +73,13 @@ namespace Tests.Interface
             RangeCollection ranges = Minutes(1, 2);
             Assert.Throws<InvalidOperationException>(() => ranges.DataUnit = DataUnit.TimeSeconds);
             Assert.Equal(string.Empty, new RangeCollection().ValueString(0, true));
+
+            // Making the outer collection consistent clears the changes made inside it.
+            RangeCollectionCollection all = new RangeCollectionCollection();
+            all.Add(ranges);
+            ranges[0].Start = 0.5;
+            all.MakeConsistent();
+            Assert.False(all.HasChanged);
         }
     }
 }

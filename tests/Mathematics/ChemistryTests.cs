@@ -73,6 +73,10 @@ namespace Tests.Mathematics
             loaded.BinaryRead(new BinaryReader(stream));
             Assert.Equal("(2M+Na)+", QualSpeciesExpressionUtilities.FormatQualSpecies(loaded));
             Assert.Equal(2 * (6 * 12 + 6 * H) + Na - Electron, ModificationUtils.GetIonMz("C6H6", loaded), 9);
+
+            // The text FormatQualSpecies writes for a neutral modification parses back.
+            string withWater = QualSpeciesExpressionUtilities.FormatQualSpecies(QualSpeciesExpressionUtilities.Parse("(M+H)+[H2O]"));
+            Assert.Equal(withWater, QualSpeciesExpressionUtilities.FormatQualSpecies(QualSpeciesExpressionUtilities.Parse(withWater)));
         }
 
         [Fact]

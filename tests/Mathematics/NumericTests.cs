@@ -76,6 +76,12 @@ namespace Tests.Mathematics
             double[] filtered = spectrum.GetTimeSeries();
             for (int i = 0; i < 16; i++)
                 Assert.Equal(Math.Cos(2 * Math.PI * i / 16), filtered[i], 6);
+            // Equal corner periods give a sharp cut, not NaN.
+            spectrum = new FFTSpectrum(series);
+            spectrum.LowPass(4, 4);
+            filtered = spectrum.GetTimeSeries();
+            for (int i = 0; i < 16; i++)
+                Assert.Equal(Math.Cos(2 * Math.PI * i / 16), filtered[i], 6);
         }
 
         [Fact]
@@ -113,6 +119,9 @@ namespace Tests.Mathematics
             List<int[]> clusters = Enumerable.Range(0, 2).Select(c => clustering.GetCluster(c).OrderBy(i => i).ToArray()).OrderBy(c => c[0]).ToList();
             Assert.Equal(new[] { 0, 1, 2 }, clusters[0]);
             Assert.Equal(new[] { 3, 4, 5 }, clusters[1]);
+            // A third cluster of 3 cannot be cut off: the run stops at two.
+            clustering.Run(3, 3);
+            Assert.Equal(2, clustering.NumClusters);
         }
 
         [Fact]
@@ -148,6 +157,14 @@ namespace Tests.Mathematics
 
             packed[packed.Length - 1] ^= 0xFF;
             Assert.Throws<Exception>(() => new HuffmanCompressedData<char>(packed, UnpackChars));
+
+            // Fibonacci frequencies give codes up to 39 bits long.
+            Dictionary<int, int> fibonacci = new Dictionary<int, int>();
+            for (int i = 0, a = 1, b = 1; i < 40; i++, b = a + b, a = b - a)
+                fibonacci[i] = a;
+            int[] symbols = Enumerable.Range(0, 40).ToArray();
+            offset = 0;
+            Assert.Equal(symbols, new ListCompressor<int>(fibonacci).GetUncompressedData(new ListCompressor<int>(fibonacci).GetCompressedData(symbols), ref offset));
         }
 
         [Fact]
@@ -165,6 +182,8 @@ namespace Tests.Mathematics
             Assert.Equal(-1, BinarySearch.GetIndexLeftOf(sorted, 1.0));
             Assert.Equal(3, BinarySearch.GetIndexLeftOf(sorted, 9.0));
             Assert.Equal(int.MinValue, BinarySearch.GetIndexLeftOf(new List<double>(), 1.0));
+            Assert.Equal(0, BinarySearch.GetIndexLeftOf(new List<double> { 1, 3, 3, 3, 3, 5, 7 }, 3.0));
+            Assert.Equal(0, new PeakList(new[] { 1, 3, 3, 3, 3, 5, 7 }.Select(x => new SpectralPeak(x, 1)).ToList()).GetIndexLeftOf(3));
         }
     }
 }

@@ -111,5 +111,18 @@ namespace Tests.Program
             Liner.Reset(null, batch);
             Assert.Single(peaks.Select(p => p.Lineup).Distinct());
         }
+
+        [Fact]
+        public void SpectraAddOnTheirAbsoluteScaleAndAHitWithoutIndexScoresZero()
+        {
+            var tall = new SpectrumPoints(new[] { 50.0 }, new[] { 100.0 }, 10);
+            var low = new SpectrumPoints(new[] { 60.0 }, new[] { 10.0 }, 10);
+            var sum = SpectrumPoints.Sum(new[] { tall, low }, 10);
+            Assert.Equal(100, sum.Height);
+            Assert.Equal(new[] { 1000, 100 }, sum.NormPoints.Select(p => (int)p.Y));
+            Assert.Equal(100, tall.Average((SpectrumPoints)tall.Clone()).Height);
+
+            Assert.Equal(0, new Hit { LibEntry = new LibEntry { LibRi = 0 } }.RiMatch);
+        }
     }
 }

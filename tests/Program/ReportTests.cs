@@ -111,6 +111,14 @@ namespace Tests.Program
         }
 
         [Fact]
+        public void ReportTraceKeepsEveryPointBeyondTheTolerance()
+        {
+            var ys = new double[] { 0, 0, 10, 0, 0, 0, 3, 0, 0 };
+            var kept = SimplifyLine.DouglasPeuckerReduction(ys.Select((y, x) => new DataPoint(x, y)).ToList(), 0.5);
+            Assert.Contains(new DataPoint(6, 3), kept);
+        }
+
+        [Fact]
         public void TemplateLackingNamesAndSheetsGetsWhatItHasAndTheBatchNamesAsText()
         {
             var template = Path.Combine(ProgramFolder.Root, "Plain.xlsx");

@@ -34,6 +34,7 @@ namespace Tests.Quant
             var probe = (IQuantScriptProbe)Scripting.FindInterface(dll, "IQuantScriptProbe");
             Assert.Equal(3.0, probe.Twice(1.5));
             Assert.Null(Scripting.CompileScript("public class Broken {", new string[0], null));
+            Assert.NotNull(Scripting.CompileScript("public class Warned { void F() { int unused; } }", new string[0], null));
 
             File.WriteAllText(Path.Combine(dir, "component.config.xml"), Config.Replace("{0}", typeof(IQuantScriptProbe).Assembly.Location));
             File.WriteAllText(Path.Combine(dir, "QuantProbe.cs"), Script);

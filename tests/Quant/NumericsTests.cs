@@ -73,6 +73,12 @@ namespace Tests.Quant
                 if (iposv[i] <= 2) solution[iposv[i]] = a[i + 1][1];
             Assert.Equal(1.6, solution[1], 10);
             Assert.Equal(1.2, solution[2], 10);
+
+            // the same two <= rows (m1 = 2) and x1 + x2 >= 1 (m2 = 1) keep the optimum 2.8
+            double[][] b = { new double[4], new double[] { 0, 0, 1, 1 }, new double[] { 0, 4, -1, -2 },
+                new double[] { 0, 6, -3, -1 }, new double[] { 0, 1, -1, -1 }, new double[4] };
+            Assert.Equal(0, new Simplex().RunSimplexMethod(b, 2, 3, 2, 1, 0, out izrov, out iposv));
+            Assert.Equal(2.8, b[1][1], 10);
         }
 
         [Fact]
@@ -85,6 +91,17 @@ namespace Tests.Quant
             Statistics.GetAverageAndStandardError(new double[] { 1, 2, 3, 4, 5 }, out average, out stdErr);
             Assert.Equal(3.0, average, 12);
             Assert.Equal(Math.Sqrt(2.5) / Math.Sqrt(5), stdErr, 12);
+
+            double q1, median, q3;   // n = 9: Q1 mirrors Q3 (0.25 and 0.75 of positions 6 and 7)
+            Statistics.GetMedianAndQuartiles(new double[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, out q1, out median, out q3);
+            Assert.Equal(8 - q3, q1, 12);
+
+            // y = 1 + 2x + 3x^2 with the x coefficient held at 2: the other two are fitted
+            double[] x = { 0, 1, 2, 3, 4, 5 }, y = { 1, 6, 17, 34, 57, 86 }, a = { 0, 2, 0 };
+            double[][] covar;
+            Statistics.LinearLeastSquaresFit(x, y, null, a, new[] { 0, 2, 0 }, 2, out covar, (v, f) => { f[0] = 1; f[1] = v; f[2] = v * v; });
+            Assert.Equal(1.0, a[0], 9);
+            Assert.Equal(3.0, a[2], 9);
         }
     }
 }

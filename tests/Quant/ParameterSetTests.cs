@@ -35,6 +35,7 @@ namespace Tests.Quant
         public void ExtractSpectrumPeakFilterAndNoiseSets()
         {
             IPSetExtractSpectrum spectrum = new QuantPSetExtractSpectrum();
+            Assert.True(spectrum.Equals(new QuantPSetExtractSpectrum()));   // unset ranges are null on both
             spectrum.MSScanTypeFilter = MSScanType.ProductIon;
             spectrum.ScanRange = new RangeCollection();
             spectrum.ScanRange.Add(new MinMaxRange(1.0, 2.0));

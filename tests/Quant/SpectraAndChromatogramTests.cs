@@ -55,6 +55,15 @@ namespace Tests.Quant
         }
 
         [Fact]
+        public void ChromSpecDataAddsADictionarySegmentOnce()
+        {
+            var data = new ChromSpecData(new[] { 1.0, 2.0 }, new float[] { 10, 20 });
+            data.AddDataSegment(new ChromSpecData(new Dictionary<double, float> { { 2.0, 5 }, { 3.0, 7 } }));
+            Assert.Equal(new[] { 1.0, 2.0, 3.0 }, data.XArray);
+            Assert.Equal(new float[] { 10, 25, 7 }, data.YArray);
+        }
+
+        [Fact]
         public void MassSpectrumTitleAxesAndDescription()
         {
             IPSetExtractSpectrum filter = new QuantPSetExtractSpectrum();

@@ -40,6 +40,9 @@ namespace Tests.Structure
             Assert.Equal("methane" + Environment.NewLine + "natural gas", all[1].ExtendedProperties[new StructureFieldInfo("NAME")]);
 
             Assert.Equal("methane", SDFFileReader.ReadFromStream(Reader(Sdf), 1).Name);
+            // A last value followed directly by "$$$$" still ends the record.
+            string noBlank = Sdf.Replace("18.015\n\n$$$$", "18.015\n$$$$");
+            Assert.Equal(new[] { "water", "methane" }, SDFFileReader.ReadFromStream(new StringReader(noBlank)).Select(s => s.Name).ToArray());
 
             StringWriter w = new StringWriter();
             SDFFileWriter.WriteToStream(w, all, new[] { 0 });
