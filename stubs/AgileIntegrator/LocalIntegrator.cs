@@ -1,6 +1,6 @@
 // Stand-in for the vendor "Agile" chromatogram integrator (namespace
 // Agilent.MassSpectrometry.DataAnalysis.AgileIntegrator), which cannot be had here. It holds only
-// the members that 001/Agile2Integrator.cs calls, and does the work itself: a small peak finder
+// the members that SearchReview/Agile2Integrator.cs calls, and does the work itself: a small peak finder
 // that reports apex, start, end, baseline, height, area and width at half height.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for the vendor deconvolution engine (AMDIS-style component perception, namespace
 // Agilent.MassSpectrometry.DataAnalysis.AMDIS), which cannot be had here. It holds only the members
-// that 001/Deconvolutor.cs uses and computes components from the scans it reads through
+// that SearchReview/Deconvolutor.cs uses and computes components from the scans it reads through
 // IDataAccess: ion chromatograms per m/z, their apexes, apexes grouped in time into components,
 // each with a model peak shape (scaled to the component's summed ion height) and the apex spectrum.
 using System;

@@ -1,6 +1,6 @@
 // Part of the stand-in for the vendor deconvolution engine (namespace
 // Agilent.MassSpectrometry.DataAnalysis.AMDIS; see ChromData.cs): the parameter sets that
-// 001/Deconvolutor.cs fills in, with the members it sets.
+// SearchReview/Deconvolutor.cs fills in, with the members it sets.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

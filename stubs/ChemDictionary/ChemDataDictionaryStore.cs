@@ -1,6 +1,6 @@
 // Stand-in for the vendor chemistry data dictionary (ChemDataDictionaryStore in
 // Agilent.MassSpectrometry.DataAnalysis), which cannot be had here. It holds only the member that
-// 001/AppendLibrary.cs calls, GetFormulaMass, and hands it on to the formula masses of 004
+// SearchReview/AppendLibrary.cs calls, GetFormulaMass, and hands it on to the formula masses of the library's
 // (Molecule and its isotope pattern).
 namespace Agilent.MassSpectrometry.DataAnalysis
 {

@@ -2,7 +2,7 @@
 // and its base data access for signals), which cannot be had here. It reads the stand-in's own
 // plain text files in a sample's .D folder (see ScanFile.cs): the total ion chromatogram is the sum
 // of each scan, a spectrum is the mean of the scans in the requested time ranges, and signals such
-// as FID1A come from their own files. Only the members that 001/DataAccess.cs and the
+// as FID1A come from their own files. Only the members that SearchReview/DataAccess.cs and the
 // deconvolution stand-in call do work; the other IDataAccess members throw NotSupportedException.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for the vendor data translator (AutoDataTranslator, which converts old instrument data
 // folders into the AcqData layout), which cannot be had here. It holds only the members that
-// 001/Analyzer.cs calls: a folder that already has AcqData counts as translated, and no
+// SearchReview/Analyzer.cs calls: a folder that already has AcqData counts as translated, and no
 // translator program is installed, so an untranslated folder stays as it is.
 using System;
 using System.IO;

@@ -1,7 +1,7 @@
 // Stand-in for the vendor spectral library search (LibraryManager, Library, DotProductSearch,
 // LibrarySearchParams in Agilent.MassSpectrometry.DataAnalysis), which cannot be had here. It holds
-// only the members that 001/SpectrumSearch.cs calls and searches for real: a mass-weighted dot
-// product over libraries in the XML form that 001/AppendLibrary.cs writes (LibraryDataSet with
+// only the members that SearchReview/SpectrumSearch.cs calls and searches for real: a mass-weighted dot
+// product over libraries in the XML form that SearchReview/AppendLibrary.cs writes (LibraryDataSet with
 // Library, Compound and Spectrum elements, nested or flat; m/z and abundances as base64 doubles).
 // A ".L" library is a folder holding that XML as library.xml (or such an XML file itself).
 using System;

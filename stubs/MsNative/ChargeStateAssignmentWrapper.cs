@@ -1,5 +1,5 @@
 // Stand-in for the vendor's native (C++/CLI) charge-state grouper ChargeStateAssignmentWrapper,
-// the IIsotopeGrouper that 004's LwIsotopeGrouper creates. Only the called members are here. It
+// the IIsotopeGrouper that the library's LwIsotopeGrouper creates. Only the called members are here. It
 // chains peaks spaced by the average isotope increment / z within the tolerance, trying the
 // highest charge first; the isotope model is accepted but not used.
 using System;

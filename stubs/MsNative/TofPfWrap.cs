@@ -1,5 +1,5 @@
 // Stand-in for the vendor's native (C++/CLI) TOF profile peak finder TofPfWrap and its four
-// parameter wrappers. Only the members that 004's AmrtScoreCalculator calls are here. It finds
+// parameter wrappers. Only the members that the library's AmrtScoreCalculator calls are here. It finds
 // the local maxima of a profile spectrum, joins maxima not parted by the required valley, fits
 // each apex with a parabola and filters by height.
 using System;

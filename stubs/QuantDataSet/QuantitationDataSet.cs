@@ -1,7 +1,7 @@
 // Stand-in for the vendor quantitation results data set (QuantitationDataSet, BatchDataSet and
 // AppCommandContext in Agilent.MassSpectrometry.DataAnalysis.Quantitative), which cannot be had
-// here. A typed DataSet with only the tables, columns and members that 006/QuantBatch.cs,
-// Sample.cs, Peak.cs and 015/ChromPane.cs use. A batch results file is this DataSet written as
+// here. A typed DataSet with only the tables, columns and members that SearchReview/QuantBatch.cs,
+// Sample.cs, Peak.cs and SearchReview/ChromPane.cs use. A batch results file is this DataSet written as
 // XML (DataSet.WriteXml); OpenBatchTable reads it from <batch folder>\QuantResults\<file>.
 using System;
 using System.Collections;

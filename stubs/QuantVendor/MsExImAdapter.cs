@@ -1,5 +1,6 @@
 // Stand-in for the vendor's MS exchange-import adapter (MsExImAdapter, IMassSpectrumFactory) that the
-// CEF reader (017 CefFileIO/CefFileReaderImp.cs) hands a <Spectrum> node with an <XYData> child.
+// CEF reader (MassSpectrometry/DataAnalysis/Quantitative/CefFileIO/CefFileReaderImp.cs) hands a
+// <Spectrum> node with an <XYData> child.
 // Own code written from that caller: it reads <XYData> as two whitespace-separated lists, <X> (m/z) and <Y>
 // (abundance), and reports the X unit as mass.
 using System;

@@ -1,5 +1,5 @@
-// Stand-in for the vendor's QRAI band information reader (QRAI_BandInfo.Read) that 016
-// QuantChromatogram.InitTitle calls with a sample's data folder to tell whether it holds QRAI data.
+// Stand-in for the vendor's QRAI band information reader (QRAI_BandInfo.Read) that the
+// library's QuantChromatogram.InitTitle calls with a sample's data folder to tell whether it holds QRAI data.
 // Own code written from that caller: a folder holds band information when AcqData/QRAI_BandInfo.xml is
 // there; the file's XML is loaded and kept, otherwise Read returns null.
 using System.IO;

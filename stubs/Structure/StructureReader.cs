@@ -1,8 +1,8 @@
 // Stand-in for the vendor structure reader and viewer (StructureReader and MolStructureViewer in
 // Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils), which cannot be had here. It holds
-// only the members that 001/ChemicalStructure.cs calls. StructureReader looks structures up by CAS
+// only the members that SearchReview/ChemicalStructure.cs calls. StructureReader looks structures up by CAS
 // number in a library folder's subset.sdb, which the stand-in reads as an SD file (MOL records,
-// each with a "> <CAS>" data item); MolStructureViewer reads MOL text with 014's MolFileReader and
+// each with a "> <CAS>" data item); MolStructureViewer reads MOL text with the library's MolFileReader and
 // draws atoms and bonds with GDI+.
 using System;
 using System.Collections.Generic;
