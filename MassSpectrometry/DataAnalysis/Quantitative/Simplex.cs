@@ -22,7 +22,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			double[][] a,			// Simplex matrix
 			int n,					// number of columns (variables) in the problem
 			int m,					// number of constraints
-			int m1, int m2, int m3,	// number of equality, >=, <= constraints
+			int m1, int m2, int m3,	// number of <=, >=, equality constraints
 			out int[] izrov,		// zrov[1..n] -- variables not in basis
 			out int[] iposv			// posv[1..m] -- variables in basis
 			)				
