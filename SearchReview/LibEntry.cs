@@ -620,7 +620,7 @@ namespace SearchReview
                 // Unlike the other keys, "CID" is matched case-sensitively.
                 if (item.StartsWith("CID"))
                 {
-                    JalmetoCid = int.TryParse(value, out int result2) ? result2 : 0;
+                    JalmetoCid = int.TryParse(value, out int cid) ? cid : 0;
                 }
                 else if (item.StartsWith("COC", StringComparison.OrdinalIgnoreCase))
                 {
@@ -632,7 +632,7 @@ namespace SearchReview
                 }
                 else if (item.StartsWith("Item", StringComparison.OrdinalIgnoreCase))
                 {
-                    JalmetoItemNumber = int.TryParse(value, out var item2) ? item2 : 0;
+                    JalmetoItemNumber = int.TryParse(value, out var itemNumber) ? itemNumber : 0;
                 }
                 else if (item.StartsWith("RRF", StringComparison.OrdinalIgnoreCase))
                 {
