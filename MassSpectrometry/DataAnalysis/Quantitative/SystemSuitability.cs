@@ -65,14 +65,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				double[] yArray;
 				SystemSuitability.GetXYValueArrays(SystemSuitability.GetXYValuesForPeak(fxData, peakList, peakIndex), out xArray, out yArray);
 				double[] derivative = SystemSuitability.GetDerivative(xArray, yArray);
-				double[] derivative2 = SystemSuitability.GetDerivative(xArray, derivative);
-				int indexOfValue = SystemSuitability.GetIndexOfValue(xArray, peak.CenterX);
-				int num;
-				int num2;
-				SystemSuitability.GetInflectionPoints(derivative2, indexOfValue, out num, out num2);
-				// Guards every index used below, including num + 1 and num2 - 1, because the
+				double[] secondDerivative = SystemSuitability.GetDerivative(xArray, derivative);
+				int centerIndex = SystemSuitability.GetIndexOfValue(xArray, peak.CenterX);
+				int frontIndex;
+				int tailIndex;
+				SystemSuitability.GetInflectionPoints(secondDerivative, centerIndex, out frontIndex, out tailIndex);
+				// Guards every index used below, including frontIndex + 1 and tailIndex - 1, because the
 				// inflection search can clamp to either end of the arrays.
-				if (num < 0 || num > xArray.Length - 1 || num > derivative2.Length - 1 || num + 1 > xArray.Length - 1 || num + 1 > derivative2.Length - 1 || num2 < 0 || num2 - 1 < 0 || num2 > derivative2.Length - 1 || num > yArray.Length - 1 || num > derivative.Length - 1 || num2 > yArray.Length - 1 || num2 > derivative.Length - 1)
+				if (frontIndex < 0 || frontIndex > xArray.Length - 1 || frontIndex > secondDerivative.Length - 1 || frontIndex + 1 > xArray.Length - 1 || frontIndex + 1 > secondDerivative.Length - 1 || tailIndex < 0 || tailIndex - 1 < 0 || tailIndex > secondDerivative.Length - 1 || frontIndex > yArray.Length - 1 || frontIndex > derivative.Length - 1 || tailIndex > yArray.Length - 1 || tailIndex > derivative.Length - 1)
 				{
 					result = 0.0;
 				}
@@ -81,15 +81,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					// Linear interpolation of the second derivative between neighbouring samples
 					// finds its zero crossing, the refined inflection x, instead of using the
 					// sample x itself.
-					double slope = SystemSuitability.GetSlope(xArray[num], derivative2[num], xArray[num + 1], derivative2[num + 1]);
-					double x = xArray[num] - derivative2[num] / slope;
-					slope = SystemSuitability.GetSlope(xArray[num2], derivative2[num2], xArray[num2 - 1], derivative2[num2 - 1]);
-					double x2 = xArray[num2] - derivative2[num2] / slope;
+					double slope = SystemSuitability.GetSlope(xArray[frontIndex], secondDerivative[frontIndex], xArray[frontIndex + 1], secondDerivative[frontIndex + 1]);
+					double frontX = xArray[frontIndex] - secondDerivative[frontIndex] / slope;
+					slope = SystemSuitability.GetSlope(xArray[tailIndex], secondDerivative[tailIndex], xArray[tailIndex - 1], secondDerivative[tailIndex - 1]);
+					double tailX = xArray[tailIndex] - secondDerivative[tailIndex] / slope;
 					// Baseline crossing of the tangent: x - y/y'. For example, y = 4 and y' = 2 at
 					// x = 10 gives 8.
-					double num3 = x - yArray[num] / derivative[num];
-					double num4 = x2 - yArray[num2] / derivative[num2];
-					result = num4 - num3;
+					double frontBaselineX = frontX - yArray[frontIndex] / derivative[frontIndex];
+					double tailBaselineX = tailX - yArray[tailIndex] / derivative[tailIndex];
+					result = tailBaselineX - frontBaselineX;
 				}
 			}
 			catch (Exception)
@@ -100,9 +100,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		}
 		public static double GetPeakWidthsAtPctHeight(IFXData fxData, IPeakList peakList, int peakIndex, int heightPct)
 		{
-			double num;
-			double num2;
-			return SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, heightPct, out num, out num2);
+			double frontWidth;
+			double tailWidth;
+			return SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, heightPct, out frontWidth, out tailWidth);
 		}
 		public static double GetPeakWidthsAtPctHeight(IFXData fxData, IPeakList peakList, int peakIndex, int heightPct, out double frontWidth, out double tailWidth)
 		{
@@ -119,14 +119,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			double[] yArray;
 			SystemSuitability.GetXYValueArrays(SystemSuitability.GetXYValuesForPeak(fxData, peakList, peakIndex), out xArray, out yArray);
 			double[] derivative = SystemSuitability.GetDerivative(xArray, yArray);
-			double[] derivative2 = SystemSuitability.GetDerivative(xArray, derivative);
-			int indexOfValue = SystemSuitability.GetIndexOfValue(xArray, peak.CenterX);
-			int num;
-			int num2;
-			SystemSuitability.GetInflectionPoints(derivative2, indexOfValue, out num, out num2);
+			double[] secondDerivative = SystemSuitability.GetDerivative(xArray, derivative);
+			int centerIndex = SystemSuitability.GetIndexOfValue(xArray, peak.CenterX);
+			int frontIndex;
+			int tailIndex;
+			SystemSuitability.GetInflectionPoints(secondDerivative, centerIndex, out frontIndex, out tailIndex);
 			// The x (time) distance between the two inflection samples.
-			double num3 = Math.Abs(xArray[num] - xArray[num2]);
-			return num3;
+			return Math.Abs(xArray[frontIndex] - xArray[tailIndex]);
 		}
 		public static double GetSigma(IFXData fxData, IPeakList peakList, int peakIndex)
 		{
@@ -149,15 +148,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			}
 			else
 			{
-				List<double> list = new List<double>();
-				int num = 0;
-				list.Add(SystemSuitability.GetSlope(xArray[num], yArray[num], xArray[num + 1], yArray[num + 1]));
-				for (num = 1; num < yArray.Length - 1; num++)
+				List<double> slopes = new List<double>();
+				int index = 0;
+				slopes.Add(SystemSuitability.GetSlope(xArray[index], yArray[index], xArray[index + 1], yArray[index + 1]));
+				for (index = 1; index < yArray.Length - 1; index++)
 				{
-					list.Add(SystemSuitability.GetSlope(xArray[num - 1], yArray[num - 1], xArray[num + 1], yArray[num + 1]));
+					slopes.Add(SystemSuitability.GetSlope(xArray[index - 1], yArray[index - 1], xArray[index + 1], yArray[index + 1]));
 				}
-				list.Add(SystemSuitability.GetSlope(xArray[num - 1], yArray[num - 1], xArray[num], yArray[num]));
-				result = list.ToArray();
+				slopes.Add(SystemSuitability.GetSlope(xArray[index - 1], yArray[index - 1], xArray[index], yArray[index]));
+				result = slopes.ToArray();
 			}
 			return result;
 		}
@@ -177,42 +176,41 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				if (peakList != null && peakList[peakIndex] != null)
 				{
 					IPeak peak = peakList[peakIndex];
-					int num = peakIndex;
 					double centerX = peak.CenterX;
 					double sigma = SystemSuitability.GetSigma(fxData, peakList, peakIndex);
-					double num2;
+					double width;
 					if (pharmacopoeia == Pharmacopoeia.USP)
 					{
-						num2 = SystemSuitability.GetTangentWidth(fxData, peakList, peakIndex);
+						width = SystemSuitability.GetTangentWidth(fxData, peakList, peakIndex);
 					}
 					else
 					{
-						num2 = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 50);
+						width = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 50);
 					}
-					double height;
-					double num4;
-					double num3;
-					if (num == 0)
+					double previousWidth;
+					double previousSigma;
+					double previousCenterX;
+					if (peakIndex == 0)
 					{
-						num3 = 0.0;
-						height = 0.0;
-						num4 = 0.0;
+						previousCenterX = 0.0;
+						previousWidth = 0.0;
+						previousSigma = 0.0;
 					}
 					else
 					{
 						// Only the immediately preceding peak is used, so the list order decides
 						// which neighbour is compared.
-						IPeak peak2 = peakList[num - 1];
-						int peakIndex2 = num - 1;
-						num3 = peak2.CenterX;
-						num4 = SystemSuitability.GetSigma(fxData, peakList, peakIndex2);
+						IPeak previousPeak = peakList[peakIndex - 1];
+						int previousPeakIndex = peakIndex - 1;
+						previousCenterX = previousPeak.CenterX;
+						previousSigma = SystemSuitability.GetSigma(fxData, peakList, previousPeakIndex);
 						if (pharmacopoeia == Pharmacopoeia.USP)
 						{
-							height = SystemSuitability.GetTangentWidth(fxData, peakList, peakIndex2);
+							previousWidth = SystemSuitability.GetTangentWidth(fxData, peakList, previousPeakIndex);
 						}
 						else
 						{
-							height = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex2, 50);
+							previousWidth = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, previousPeakIndex, 50);
 						}
 					}
 					switch (pharmacopoeia)
@@ -220,10 +218,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					case Pharmacopoeia.EuropeanPharmacopoeiaHalfHeightCalc:
 					case Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc:
 						// The European cases use sigma rather than a width.
-						result = (centerX - num3) / (2.0 * (num4 + sigma));
+						result = (centerX - previousCenterX) / (2.0 * (previousSigma + sigma));
 						break;
 					case Pharmacopoeia.USP:
-						result = 2.0 * (centerX - num3) / (height + num2);
+						result = 2.0 * (centerX - previousCenterX) / (previousWidth + width);
 						break;
 					case Pharmacopoeia.JapanesePharmacopoeiaTangentCalc:
 					case Pharmacopoeia.JapanesePharmacopoeiaHalfHeightCalc:
@@ -232,7 +230,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 						// The 1.18 factor pairs with half-height widths (2·sqrt(2·ln2) ≈ 2.355 ≈ 2
 						// × 1.18). The tangent-named cases also take the 50% width here, because
 						// only the United States rule picks the tangent width above.
-						result = 1.18 * (centerX - num3) / (height + num2);
+						result = 1.18 * (centerX - previousCenterX) / (previousWidth + width);
 						break;
 					}
 				}
@@ -253,11 +251,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			try
 			{
 				double tailWidth;
-				double num3;
-				double peakWidthsAtPctHeight = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 5, out num3, out tailWidth);
-				if (num3 != 0.0)
+				double frontWidth;
+				double totalWidth = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 5, out frontWidth, out tailWidth);
+				if (frontWidth != 0.0)
 				{
-					result = peakWidthsAtPctHeight / (2.0 * num3);
+					result = totalWidth / (2.0 * frontWidth);
 				}
 			}
 			catch
@@ -271,12 +269,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		public static double CalculateSymmetry(IFXData fxData, IPeakList peakList, int peakIndex, Pharmacopoeia pharmacopoeia)
 		{
-			double num;
+			double frontWidth;
 			double tailWidth;
-			double peakWidthsAtPctHeight = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 10, out num, out tailWidth);
+			double totalWidth = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 10, out frontWidth, out tailWidth);
 			if (pharmacopoeia == Pharmacopoeia.USP || pharmacopoeia == Pharmacopoeia.JapanesePharmacopoeiaHalfHeightCalc || pharmacopoeia == Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc || pharmacopoeia == Pharmacopoeia.ChinesePharmacopoeiaTangentCalc)
 			{
-				return num / tailWidth;
+				return frontWidth / tailWidth;
 			}
 			throw new ArgumentException(BaseUtilities.GetResourceString("PeakUtilities_SymmetryNotCompuForPharmacop", true) + pharmacopoeia.ToString());
 		}
@@ -291,7 +289,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			{
 				if (columnVoidTime > 0.0)
 				{
-					double centerX = ((IPeak)SystemSuitability.GetPeak(peakList, peakIndex)).CenterX;
+					double centerX = SystemSuitability.GetPeak(peakList, peakIndex).CenterX;
 					result = (centerX - columnVoidTime) / columnVoidTime;
 				}
 			}
@@ -302,8 +300,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		}
 		public static int CalculatePlateNumber(IFXData fxData, IPeakList peakList, int peakIndex, Pharmacopoeia pharmacopoeia)
 		{
-			double num;
-			return SystemSuitability.CalculatePlateNumber(fxData, peakList, peakIndex, pharmacopoeia, out num);
+			double width;
+			return SystemSuitability.CalculatePlateNumber(fxData, peakList, peakIndex, pharmacopoeia, out width);
 		}
 		/// <summary>
 		/// Plate count N. The width is tangent-based only for the United States rule and at half
@@ -312,7 +310,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		public static int CalculatePlateNumber(IFXData fxData, IPeakList peakList, int peakIndex, Pharmacopoeia pharmacopoeia, out double width)
 		{
-			int result = -2147483648;
+			int result = int.MinValue;
 			width = double.MinValue;
 			try
 			{
@@ -324,7 +322,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				{
 					width = SystemSuitability.GetPeakWidthsAtPctHeight(fxData, peakList, peakIndex, 50);
 				}
-				double centerX = ((IPeak)SystemSuitability.GetPeak(peakList, peakIndex)).CenterX;
+				double centerX = SystemSuitability.GetPeak(peakList, peakIndex).CenterX;
 				switch (pharmacopoeia)
 				{
 				case Pharmacopoeia.EuropeanPharmacopoeiaHalfHeightCalc:
@@ -370,8 +368,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		public static double CalculatePlatesPerMeter(IFXData fxData, IPeakList peakList, int peakIndex, Pharmacopoeia pharmacopoeia, double columnLengthInCentimeters)
 		{
-			double num = (double)SystemSuitability.CalculatePlateNumber(fxData, peakList, peakIndex, pharmacopoeia);
-			return num / (columnLengthInCentimeters / 100.0);
+			return (double)SystemSuitability.CalculatePlateNumber(fxData, peakList, peakIndex, pharmacopoeia) / (columnLengthInCentimeters / 100.0);
 		}
 		/// <summary>
 		/// Fills each peak's figures in place. Entries that are not IChromPeak throw here, and
@@ -413,13 +410,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			double[] yArray;
 			SystemSuitability.GetXYValueArrays(SystemSuitability.GetXYValuesForPeak(fxData, peakList, peakIndex), out xArray, out yArray);
 			double[] derivative = SystemSuitability.GetDerivative(xArray, yArray);
-			double[] derivative2 = SystemSuitability.GetDerivative(xArray, derivative);
-			int indexOfValue = SystemSuitability.GetIndexOfValue(xArray, peak.CenterX);
-			int num;
-			int num2;
-			SystemSuitability.GetInflectionPoints(derivative2, indexOfValue, out num, out num2);
-			front = new XYPoint(xArray[num], derivative2[num]);
-			tail = new XYPoint(xArray[num2], derivative2[num2]);
+			double[] secondDerivative = SystemSuitability.GetDerivative(xArray, derivative);
+			int centerIndex = SystemSuitability.GetIndexOfValue(xArray, peak.CenterX);
+			int frontIndex;
+			int tailIndex;
+			SystemSuitability.GetInflectionPoints(secondDerivative, centerIndex, out frontIndex, out tailIndex);
+			front = new XYPoint(xArray[frontIndex], secondDerivative[frontIndex]);
+			tail = new XYPoint(xArray[tailIndex], secondDerivative[tailIndex]);
 		}
 		/// <summary>
 		/// Returns the first exact match within [startIdx, stopIdx]. Failing that, it returns the
@@ -439,17 +436,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					return i;
 				}
 			}
-			int num = 0;
+			int nearestIndex = 0;
 			for (int i = 0; i < valueArray.Length; i++)
 			{
-				double num2 = Math.Abs(valueArray[i] - valueAtIndex);
-				double num3 = Math.Abs(valueArray[num] - valueAtIndex);
-				if (num3 > num2)
+				double distance = Math.Abs(valueArray[i] - valueAtIndex);
+				double nearestDistance = Math.Abs(valueArray[nearestIndex] - valueAtIndex);
+				if (nearestDistance > distance)
 				{
-					num = i;
+					nearestIndex = i;
 				}
 			}
-			return num;
+			return nearestIndex;
 		}
 		private static int GetIndexOfValue(double[] valueArray, double valueAtIndex)
 		{
@@ -474,10 +471,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		{
 			// The front search runs from the first sample to the apex and the tail search from the
 			// apex to the last; each picks the sample whose height is closest to the target.
-			int idxAtTargetHeight = SystemSuitability.GetIdxAtTargetHeight(xArray, yArray, 0, peakCenterX, targetHeight);
-			int idxAtTargetHeight2 = SystemSuitability.GetIdxAtTargetHeight(xArray, yArray, peakCenterX, xArray.Length - 1, targetHeight);
-			frontWidth = Math.Abs(xArray[idxAtTargetHeight] - xArray[peakCenterX]);
-			tailWidth = Math.Abs(xArray[idxAtTargetHeight2] - xArray[peakCenterX]);
+			int frontIndex = SystemSuitability.GetIdxAtTargetHeight(xArray, yArray, 0, peakCenterX, targetHeight);
+			int tailIndex = SystemSuitability.GetIdxAtTargetHeight(xArray, yArray, peakCenterX, xArray.Length - 1, targetHeight);
+			frontWidth = Math.Abs(xArray[frontIndex] - xArray[peakCenterX]);
+			tailWidth = Math.Abs(xArray[tailIndex] - xArray[peakCenterX]);
 			return frontWidth + tailWidth;
 		}
 		private static int GetIdxAtTargetHeight(double[] xArray, double[] yArray, int startXInd, int stopXInd, double targetHeight)
@@ -486,19 +483,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			{
 				throw new ArgumentException(BaseUtilities.GetResourceString("PeakUtilities_ArgumentValid", true));
 			}
-			int num = startXInd;
+			int closestIndex = startXInd;
 			for (int i = startXInd; i <= stopXInd; i++)
 			{
-				double num2 = Math.Abs(targetHeight - yArray[i]);
-				double num3 = Math.Abs(targetHeight - yArray[num]);
+				double distance = Math.Abs(targetHeight - yArray[i]);
+				double closestDistance = Math.Abs(targetHeight - yArray[closestIndex]);
 				// Using <= lets later samples win ties, so on the front side the point nearest the
 				// apex is chosen.
-				if (num2 <= num3)
+				if (distance <= closestDistance)
 				{
-					num = i;
+					closestIndex = i;
 				}
 			}
-			return num;
+			return closestIndex;
 		}
 		/// <summary>
 		/// Walks outward from the apex while the second derivative is at most 0 (the concave
@@ -536,39 +533,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		public static Pharmacopoeia GetPharmacopoeiaType(SymmetryCalculationType symmetryCalculationType)
 		{
-			Pharmacopoeia result;
 			switch (symmetryCalculationType)
 			{
 			case SymmetryCalculationType.EuropeanPharmacopoeia:
-				result = Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc;
-				return result;
+				return Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc;
 			case SymmetryCalculationType.JapanesePharmacopoeia:
-				result = Pharmacopoeia.ChinesePharmacopoeiaTangentCalc;
-				return result;
+				return Pharmacopoeia.ChinesePharmacopoeiaTangentCalc;
 			case SymmetryCalculationType.UnitedStatesPharmacopoeia:
-				result = Pharmacopoeia.USP;
-				return result;
+				return Pharmacopoeia.USP;
 			}
-			result = Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc;
-			return result;
+			return Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc;
 		}
 		public static Pharmacopoeia GetPharmacopoeiaType(PlatesCalculationType platesCalculationType)
 		{
-			Pharmacopoeia result;
 			switch (platesCalculationType)
 			{
 			case PlatesCalculationType.EuropeanPharmacopoeia:
-				result = Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc;
-				return result;
+				return Pharmacopoeia.ChinesePharmacopoeiaHalfHeightCalc;
 			case PlatesCalculationType.JapanesePharmacopoeia:
-				result = Pharmacopoeia.ChinesePharmacopoeiaTangentCalc;
-				return result;
+				return Pharmacopoeia.ChinesePharmacopoeiaTangentCalc;
 			case PlatesCalculationType.UnitedStatesPharmacopoeia:
-				result = Pharmacopoeia.USP;
-				return result;
+				return Pharmacopoeia.USP;
 			}
-			result = Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc;
-			return result;
+			return Pharmacopoeia.EuropeanPharmacopoeiaTangentCalc;
 		}
 	}
 }
