@@ -427,12 +427,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // Standard error only valid for more than one value
             if (count > 1)
             {
-                double num;
+                double deviation;
                 double sigma = 0.0;
                 foreach (double x in values)
                 {
-                    num = x - average;
-                    sigma += num * num;
+                    deviation = x - average;
+                    sigma += deviation * deviation;
                 }
                 // Sample standard deviation with the count-1 divisor, over the square root of count.
                 stdErr = Math.Sqrt(sigma / (double)(count - 1)) / Math.Sqrt(count);
