@@ -39,7 +39,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				TrackInfo info;
 				if(m_instance.m_objects.ContainsKey(t))
 				{
-					info = (TrackInfo)m_instance.m_objects[t];
+					info = m_instance.m_objects[t];
 				}
 				else
 				{
@@ -58,7 +58,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			lock( s_lock)
 			{
 				// Throws KeyNotFoundException if Created was never called for this type.
-				TrackInfo info = (TrackInfo)m_instance.m_objects[t];
+				TrackInfo info = m_instance.m_objects[t];
 				info.Disposed();
 			}
 		}
@@ -70,7 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			Type t = obj.GetType();
 			lock( s_lock)
 			{
-				TrackInfo info  = (TrackInfo)m_instance.m_objects[t];
+				TrackInfo info  = m_instance.m_objects[t];
 				info.Finalized();
 			}
 		}

@@ -125,7 +125,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             {
                 // Without a copy, the caller gets the live internal array. Writing to it changes
                 // this object's points, but the cached limits are not recomputed.
-                return (double[])m_xArray;
+                return m_xArray;
             }
         }
 
@@ -146,7 +146,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             {
                 // Without a copy, the caller gets the live internal array. Writing to it changes
                 // this object's points, but the cached limits are not recomputed.
-                return (float[])m_yArray;
+                return m_yArray;
             }
         }
 
