@@ -95,46 +95,45 @@ namespace Mathematics
 
 			public byte[] Pack()
 			{
-				int num = ((m_longCode == null) ? 0 : m_longCode.Count);
-				int num2 = ((m_mediumCode == null) ? 0 : m_mediumCode.Count);
-				int num3 = ((m_shortCode == null) ? 0 : m_shortCode.Count);
+				int longCount = ((m_longCode == null) ? 0 : m_longCode.Count);
+				int mediumCount = ((m_mediumCode == null) ? 0 : m_mediumCode.Count);
+				int shortCount = ((m_shortCode == null) ? 0 : m_shortCode.Count);
 				// Layout: a count followed by one length byte per symbol, then three buckets, each
 				// with an int count prefix. For example, 3 short codes give 4+3+4+4+(4+6)=25
 				// bytes.
-				int num4 = 4 + m_codeLengths.Length + (4 + num * 8) + (4 + num2 * 4) + (4 + num3 * 2);
-				byte[] array = new byte[num4];
-				BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array));
+				byte[] packed = new byte[4 + m_codeLengths.Length + (4 + longCount * 8) + (4 + mediumCount * 4) + (4 + shortCount * 2)];
+				BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(packed));
 				binaryWriter.Write(m_codeLengths.Length);
 				for (int i = 0; i < m_codeLengths.Length; i++)
 				{
 					binaryWriter.Write(m_codeLengths[i]);
 				}
-				binaryWriter.Write(num);
-				if (num > 0)
+				binaryWriter.Write(longCount);
+				if (longCount > 0)
 				{
-					foreach (ulong item in m_longCode)
+					foreach (ulong code in m_longCode)
 					{
-						binaryWriter.Write(item);
+						binaryWriter.Write(code);
 					}
 				}
-				binaryWriter.Write(num2);
-				if (num2 > 0)
+				binaryWriter.Write(mediumCount);
+				if (mediumCount > 0)
 				{
-					foreach (uint item2 in m_mediumCode)
+					foreach (uint code in m_mediumCode)
 					{
-						binaryWriter.Write(item2);
+						binaryWriter.Write(code);
 					}
 				}
-				binaryWriter.Write(num3);
-				if (num3 > 0)
+				binaryWriter.Write(shortCount);
+				if (shortCount > 0)
 				{
-					foreach (ushort item3 in m_shortCode)
+					foreach (ushort code in m_shortCode)
 					{
-						binaryWriter.Write(item3);
+						binaryWriter.Write(code);
 					}
 				}
 				binaryWriter.Close();
-				return array;
+				return packed;
 			}
 
 			public int Unpack(byte[] data)
@@ -150,23 +149,23 @@ namespace Mathematics
 				{
 					m_longCode.Add(binaryReader.ReadUInt64());
 				}
-				int num = ReadCount(binaryReader, 4);
-				m_longAndMediumCodeCount = num + m_longCodeCount;
-				m_mediumCode = new List<uint>(num);
-				for (int j = 0; j < num; j++)
+				int mediumCount = ReadCount(binaryReader, 4);
+				m_longAndMediumCodeCount = mediumCount + m_longCodeCount;
+				m_mediumCode = new List<uint>(mediumCount);
+				for (int j = 0; j < mediumCount; j++)
 				{
 					m_mediumCode.Add(binaryReader.ReadUInt32());
 				}
-				int num2 = ReadCount(binaryReader, 2);
-				m_shortCode = new List<ushort>(num2);
-				for (int k = 0; k < num2; k++)
+				int shortCount = ReadCount(binaryReader, 2);
+				m_shortCode = new List<ushort>(shortCount);
+				for (int k = 0; k < shortCount; k++)
 				{
 					m_shortCode.Add(binaryReader.ReadUInt16());
 				}
 				// Returns the number of bytes consumed, where the packed symbol list begins.
-				int result = (int)binaryReader.BaseStream.Position;
+				int bytesRead = (int)binaryReader.BaseStream.Position;
 				binaryReader.Close();
-				return result;
+				return bytesRead;
 			}
 
 			public ulong GetCode(int symbolIndex, out byte length)
@@ -232,11 +231,11 @@ namespace Mathematics
 			public Trie(HuffmanCodeStorage code, T[] frequencySortedSymols)
 			{
 				m_pRoot = new Node();
-				for (int i = frequencySortedSymols.Length, j = 0; j < i; j++)
+				for (int symbolCount = frequencySortedSymols.Length, j = 0; j < symbolCount; j++)
 				{
 					byte length;
-					ulong code2 = code.GetCode(j, out length);
-					Insert(frequencySortedSymols[j], code2, length);
+					ulong codeBits = code.GetCode(j, out length);
+					Insert(frequencySortedSymols[j], codeBits, length);
 				}
 				m_pCurrentNode = m_pRoot;
 			}
@@ -267,9 +266,9 @@ namespace Mathematics
 				Node node = m_pRoot;
 				// Walks the code from its most significant bit down, which matches the order in
 				// which Encode writes bits.
-				for (int num = iLength - 1; num > 0; num--)
+				for (int bitPosition = iLength - 1; bitPosition > 0; bitPosition--)
 				{
-					if ((iCode >> num & 1UL) != 0)
+					if ((iCode >> bitPosition & 1UL) != 0)
 					{
 						if (node.m_pRightChild == null)
 						{
@@ -342,9 +341,9 @@ namespace Mathematics
 			// Mask[k] holds the low k+1 bits set. For example, Mask[2] = 0b111.
 			Mask = new ulong[64];
 			Mask[63] = ulong.MaxValue;
-			for (int num = 62; num >= 0; num--)
+			for (int i = 62; i >= 0; i--)
 			{
-				Mask[num] = Mask[num + 1] >> 1;
+				Mask[i] = Mask[i + 1] >> 1;
 			}
 		}
 
@@ -369,9 +368,9 @@ namespace Mathematics
 			m_originalStreamLength = binaryReader.ReadInt32();
 			int count = ReadCount(binaryReader, 1);
 			m_compressedData = binaryReader.ReadBytes(count);
-			int num = binaryReader.ReadInt32();
+			int storedSignature = binaryReader.ReadInt32();
 			binaryReader.Close();
-			if (num != 1234567)
+			if (storedSignature != Signature)
 			{
 				throw new Exception("corrupted compressed Huffman data");
 			}
@@ -411,17 +410,17 @@ namespace Mathematics
 		{
 			// 9 bytes are the last-byte bit count, the original length and the data length, and
 			// the final 4 bytes are the signature.
-			int num = 9 + m_compressedData.Length + 4;
+			int totalLength = 9 + m_compressedData.Length + 4;
 			if (code != null)
 			{
-				num += code.Length;
+				totalLength += code.Length;
 			}
 			if (symbols != null)
 			{
-				num += symbols.Length;
+				totalLength += symbols.Length;
 			}
-			byte[] array = new byte[num];
-			BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(array));
+			byte[] output = new byte[totalLength];
+			BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(output));
 			if (code != null)
 			{
 				binaryWriter.Write(code);
@@ -434,45 +433,44 @@ namespace Mathematics
 			binaryWriter.Write(m_originalStreamLength);
 			binaryWriter.Write(m_compressedData.Length);
 			binaryWriter.Write(m_compressedData);
-			binaryWriter.Write(1234567);
+			binaryWriter.Write(Signature);
 			binaryWriter.Close();
-			return array;
+			return output;
 		}
 
 		public T[] RetrieveOriginalData()
 		{
-			T[] array = new T[m_originalStreamLength];
-			int num2 = m_originalStreamLength;
-			if (num2 == 0)
+			T[] originalData = new T[m_originalStreamLength];
+			if (m_originalStreamLength == 0)
 			{
-				return array;
+				return originalData;
 			}
 			Trie trie = new Trie(m_HuffmanCode, m_frequencySortedSymbols);
 			// Full bytes are decoded in full. The last byte only up to m_bitCountInLastByte, which
 			// skips padding bits that could otherwise decode as extra symbols.
-			int num3 = m_compressedData.Length - 1;
-			int num4 = 0;
-			int num5;
-			for (num5 = 0; num5 < num3; num5++)
+			int lastByteIndex = m_compressedData.Length - 1;
+			int symbolIndex = 0;
+			int byteIndex;
+			for (byteIndex = 0; byteIndex < lastByteIndex; byteIndex++)
 			{
-				byte b = m_compressedData[num5];
+				byte currentByte = m_compressedData[byteIndex];
 				for (int i = 0; i < 8; i++)
 				{
-					if (trie.TravelDown(b >> 7 - i & 1))
+					if (trie.TravelDown(currentByte >> 7 - i & 1))
 					{
-						array[num4++] = trie.Symbol;
+						originalData[symbolIndex++] = trie.Symbol;
 					}
 				}
 			}
-			byte b2 = m_compressedData[num3];
+			byte lastByte = m_compressedData[lastByteIndex];
 			for (int j = 0; j < m_bitCountInLastByte; j++)
 			{
-				if (trie.TravelDown(b2 >> 7 - j & 1))
+				if (trie.TravelDown(lastByte >> 7 - j & 1))
 				{
-					array[num4++] = trie.Symbol;
+					originalData[symbolIndex++] = trie.Symbol;
 				}
 			}
-			return array;
+			return originalData;
 		}
 
 		private void CreateCodeAndCompress(IList<T> data)
@@ -486,38 +484,38 @@ namespace Mathematics
 
 		private Dictionary<T, int> CreateRank()
 		{
-			int num = m_frequencySortedSymbols.Length;
-			Dictionary<T, int> dictionary = new Dictionary<T, int>(num);
-			for (int i = 0; i < num; i++)
+			int symbolCount = m_frequencySortedSymbols.Length;
+			Dictionary<T, int> rank = new Dictionary<T, int>(symbolCount);
+			for (int i = 0; i < symbolCount; i++)
 			{
-				dictionary.Add(m_frequencySortedSymbols[i], i);
+				rank.Add(m_frequencySortedSymbols[i], i);
 			}
-			return dictionary;
+			return rank;
 		}
 
 		private long CalculateBitSizeOfCompressed(int[] sortedFrequencies)
 		{
-			int num = sortedFrequencies.Length;
-			long num2 = 0L;
-			for (int i = 0; i < num; i++)
+			int symbolCount = sortedFrequencies.Length;
+			long bitSize = 0L;
+			for (int i = 0; i < symbolCount; i++)
 			{
 				m_HuffmanCode.GetCode(i, out var length);
 				// Total bits equal the sum of frequency times code length. For example,
 				// frequencies {1,1,2} with lengths {2,2,1} give 6.
-				num2 += sortedFrequencies[i] * length;
+				bitSize += sortedFrequencies[i] * length;
 			}
-			return num2;
+			return bitSize;
 		}
 
 		private long CalculateBitSizeOfCompressed(IList<T> symbolStream, Dictionary<T, int> frequencyRank)
 		{
-			long num = 0L;
-			foreach (T item in symbolStream)
+			long bitSize = 0L;
+			foreach (T symbol in symbolStream)
 			{
-				m_HuffmanCode.GetCode(frequencyRank[item], out var length);
-				num += length;
+				m_HuffmanCode.GetCode(frequencyRank[symbol], out var length);
+				bitSize += length;
 			}
-			return num;
+			return bitSize;
 		}
 
 		protected void CompressUsingFixedCode(IList<T> symbolStream)
@@ -531,19 +529,19 @@ namespace Mathematics
 		private int[] SetUpFrequency(Dictionary<T, int> frequency)
 		{
 			int count = frequency.Count;
-			int[] array = new int[count];
+			int[] frequencies = new int[count];
 			m_frequencySortedSymbols = new T[count];
-			int num = 0;
+			int index = 0;
 			foreach (T key in frequency.Keys)
 			{
-				m_frequencySortedSymbols[num] = key;
-				array[num] = frequency[key];
-				num++;
+				m_frequencySortedSymbols[index] = key;
+				frequencies[index] = frequency[key];
+				index++;
 			}
 			// Sorts the frequencies ascending and reorders the symbols with them, so rank follows
 			// frequency.
-			Array.Sort(array, m_frequencySortedSymbols);
-			return array;
+			Array.Sort(frequencies, m_frequencySortedSymbols);
+			return frequencies;
 		}
 
 		private HuffmanCodeStorage ConstructHuffmanTree(IList<T> data, out int[] sortedFrequencies)
@@ -554,56 +552,57 @@ namespace Mathematics
 
 		private byte[] Compress(IList<T> data, Dictionary<T, int> frequencyRank, long bitCount)
 		{
-			long num = bitCount / 8;
+			long byteCount = bitCount / 8;
 			// A length that divides evenly by 8 is stored as 8, not 0, so the decoder still reads
 			// the whole last byte.
 			m_bitCountInLastByte = (byte)(bitCount % 8);
 			if (m_bitCountInLastByte != 0)
 			{
-				num++;
+				byteCount++;
 			}
 			else
 			{
 				m_bitCountInLastByte = 8;
 			}
-			byte[] array = new byte[num];
+			byte[] compressed = new byte[byteCount];
 			int iBit = 0;
 			int iByte = 0;
 			byte codeLength=0;
 			ulong code;
-			foreach (T item in data)
+			foreach (T symbol in data)
 			{
-				code = m_HuffmanCode.GetCode(frequencyRank[item], out codeLength);
-				 Encode(array, ref iByte, ref iBit, code, codeLength);
+				code = m_HuffmanCode.GetCode(frequencyRank[symbol], out codeLength);
+				 Encode(compressed, ref iByte, ref iBit, code, codeLength);
 			}
-			return array;
+			return compressed;
 		}
 
 		private static void Encode(byte[] pMem, ref int iByte, ref int iBit, ulong code, byte codeLength)
 		{
-			// num is the number of free bits left in the current byte after this code. Zero means
-			// the code fills the byte exactly, and negative means it spills into the next byte.
-			int num = 8 - iBit - codeLength;
-			if (num == 0)
+			// bitsLeftInByte is the number of free bits left in the current byte after this code.
+			// Zero means the code fills the byte exactly, and negative means it spills into the
+			// next byte.
+			int bitsLeftInByte = 8 - iBit - codeLength;
+			if (bitsLeftInByte == 0)
 			{
 				pMem[iByte] += (byte)code;
 				iByte++;
 				iBit = 0;
 			}
-			else if (num > 0)
+			else if (bitsLeftInByte > 0)
 			{
-				pMem[iByte] += (byte)(code << num);
+				pMem[iByte] += (byte)(code << bitsLeftInByte);
 				iBit += codeLength;
 			}
 			else
 			{
-				// Writes the high bits that fit, then recurses with the remaining -num low bits
-				// masked off. For example, with 3 free bits and a 5-bit code, 2 bits go to the
-				// next byte.
-				pMem[iByte] += (byte)(code >> -num);
+				// Writes the high bits that fit, then recurses with the remaining -bitsLeftInByte
+				// low bits masked off. For example, with 3 free bits and a 5-bit code, 2 bits go
+				// to the next byte.
+				pMem[iByte] += (byte)(code >> -bitsLeftInByte);
 				iByte++;
 				iBit = 0;
-				codeLength = (byte)(-num);
+				codeLength = (byte)(-bitsLeftInByte);
 				code &= Mask[codeLength - 1];
 				Encode(pMem, ref iByte, ref iBit, code, codeLength);
 			}
@@ -611,102 +610,102 @@ namespace Mathematics
 		
 		private static HuffmonTreeNode[] ConstructHuffmanTree(int[] sortedFrequencies)
 		{
-			int num = sortedFrequencies.Length;
-			SortedList<int, int> sortedList = new SortedList<int, int>(num, new MultipleComparer());
-			for (int i = 0; i < num; i++)
+			int symbolCount = sortedFrequencies.Length;
+			SortedList<int, int> queue = new SortedList<int, int>(symbolCount, new MultipleComparer());
+			for (int i = 0; i < symbolCount; i++)
 			{
-				sortedList.Add(sortedFrequencies[i], i);
+				queue.Add(sortedFrequencies[i], i);
 			}
 			// n leaves need n-1 merges. Indices n..2n-3 are internal nodes, and 2n-2 is the root,
 			// which has no array slot.
-			int num2 = 2 * num - 2;
-			HuffmonTreeNode[] array = new HuffmonTreeNode[num2];
-			int[] array2 = new int[num2];
-			sortedFrequencies.CopyTo(array2, 0);
-			for (int j = num; j <= num2; j++)
+			int rootIndex = 2 * symbolCount - 2;
+			HuffmonTreeNode[] nodes = new HuffmonTreeNode[rootIndex];
+			int[] weights = new int[rootIndex];
+			sortedFrequencies.CopyTo(weights, 0);
+			for (int j = symbolCount; j <= rootIndex; j++)
 			{
-				int num3 = sortedList.Values[0];
-				sortedList.RemoveAt(0);
-				int num4 = sortedList.Values[0];
-				sortedList.RemoveAt(0);
-				array[num3].ParentNodeIndex = j;
-				array[num4].ParentNodeIndex = j;
+				int smallest = queue.Values[0];
+				queue.RemoveAt(0);
+				int nextSmallest = queue.Values[0];
+				queue.RemoveAt(0);
+				nodes[smallest].ParentNodeIndex = j;
+				nodes[nextSmallest].ParentNodeIndex = j;
 				// Of each merged pair, the second, higher-frequency node takes bit 1.
-				array[num4].IsOneBranch = true;
-				if (j >= num2)
+				nodes[nextSmallest].IsOneBranch = true;
+				if (j >= rootIndex)
 				{
-					// The root's weight is never needed, and index 2n-2 lies outside array2.
+					// The root's weight is never needed, and index 2n-2 lies outside weights.
 					continue;
 				}
-				array2[j] = array2[num3] + array2[num4];
-				sortedList.Add(array2[j], j);
+				weights[j] = weights[smallest] + weights[nextSmallest];
+				queue.Add(weights[j], j);
 			}
-			return array;
+			return nodes;
 		}
 
 		private int[] CountFrequency(IList<T> data)
 		{
-			Dictionary<T, int> dictionary = new Dictionary<T, int>();
+			Dictionary<T, int> frequency = new Dictionary<T, int>();
 			foreach (T datum in data)
 			{
-				if (dictionary.ContainsKey(datum))
+				if (frequency.ContainsKey(datum))
 				{
-					dictionary[datum] = dictionary[datum] + 1;
+					frequency[datum] = frequency[datum] + 1;
 				}
 				else
 				{
-					dictionary.Add(datum, 1);
+					frequency.Add(datum, 1);
 				}
 			}
-			return SetUpFrequency(dictionary);
+			return SetUpFrequency(frequency);
 		}
 		private static HuffmanCodeStorage CreateCode(int[] sortedFrequencies)
 		{
-			int num = sortedFrequencies.Length;
-			HuffmanCodeStorage huffmanCodeStorage;
-			if (num == 0)
+			int symbolCount = sortedFrequencies.Length;
+			HuffmanCodeStorage singleSymbolCode;
+			if (symbolCount == 0)
 			{
 				return new HuffmanCodeStorage(0);
 			}
 			// A single symbol gets the one-bit code 0, because a tree with one leaf has no edges.
-			if (num == 1)
+			if (symbolCount == 1)
 			{
-				huffmanCodeStorage = new HuffmanCodeStorage(1);
-				huffmanCodeStorage.Add(0uL, 1);
-				return huffmanCodeStorage;
+				singleSymbolCode = new HuffmanCodeStorage(1);
+				singleSymbolCode.Add(0uL, 1);
+				return singleSymbolCode;
 			}
-			HuffmonTreeNode[] array = ConstructHuffmanTree(sortedFrequencies);
-			HuffmanCodeStorage huffmanCodeStorage2 = new HuffmanCodeStorage(num);
-			int num2 = 2 * num - 2;
-			for (int i = 0; i < num; i++)
+			HuffmonTreeNode[] nodes = ConstructHuffmanTree(sortedFrequencies);
+			HuffmanCodeStorage code = new HuffmanCodeStorage(symbolCount);
+			int rootIndex = 2 * symbolCount - 2;
+			for (int i = 0; i < symbolCount; i++)
 			{
-				int num3 = 0;
-				ulong num4 = 0uL;
-				ulong num5 = 1uL;
-				HuffmonTreeNode huffmonTreeNode = array[i];
+				int codeLength = 0;
+				ulong codeBits = 0uL;
+				ulong significantBit = 1uL;
+				HuffmonTreeNode node = nodes[i];
 				while (true)
 				{
 					// Bits are collected from the leaf upward, so the bit at the leaf becomes the
 					// least significant, which is the last bit emitted.
-					if (huffmonTreeNode.IsOneBranch)
+					if (node.IsOneBranch)
 					{
-						num4 += num5;
+						codeBits += significantBit;
 					}
-					num5 <<= 1;
-					num3++;
-					if (num3 > 64)
+					significantBit <<= 1;
+					codeLength++;
+					if (codeLength > 64)
 					{
 						throw new Exception("code length exceeds 64");
 					}
-					if (huffmonTreeNode.ParentNodeIndex >= num2)
+					if (node.ParentNodeIndex >= rootIndex)
 					{
 						break;
 					}
-					huffmonTreeNode = array[huffmonTreeNode.ParentNodeIndex];
+					node = nodes[node.ParentNodeIndex];
 				}
-				huffmanCodeStorage2.Add(num4, (byte)num3);
+				code.Add(codeBits, (byte)codeLength);
 			}
-			return huffmanCodeStorage2;
+			return code;
 		}
 	}
 }
