@@ -28,20 +28,19 @@ namespace Mathematics
 			{
 				return new byte[0];
 			}
-			Dictionary<T, int> dictionary = CountFrequency(symbolStream);
-			T[] symbolList = GetSymbolList(dictionary);
-			byte[] array = packer(symbolList);
+			Dictionary<T, int> frequency = CountFrequency(symbolStream);
+			T[] symbolList = GetSymbolList(frequency);
+			byte[] packedSymbols = packer(symbolList);
 			// Frequencies are written in the order of symbolList, which lets the reader pair them
 			// up by index.
-			byte[] array2 = PackFrequency(dictionary, symbolList);
-			m_engine = new ListCompressor<T>(dictionary);
+			byte[] packedFrequencies = PackFrequency(frequency, symbolList);
+			m_engine = new ListCompressor<T>(frequency);
 			byte[] compressedData = m_engine.GetCompressedData(symbolStream);
-			int num = array.Length + array2.Length + compressedData.Length;
-			byte[] array3 = new byte[num];
-			array.CopyTo(array3, 0);
-			array2.CopyTo(array3, array.Length);
-			compressedData.CopyTo(array3, array.Length + array2.Length);
-			return array3;
+			byte[] output = new byte[packedSymbols.Length + packedFrequencies.Length + compressedData.Length];
+			packedSymbols.CopyTo(output, 0);
+			packedFrequencies.CopyTo(output, packedSymbols.Length);
+			compressedData.CopyTo(output, packedSymbols.Length + packedFrequencies.Length);
+			return output;
 		}
 
 		public T[] GetUncompressedData(byte[] compressedData, ref int offset, UnpackSymbols unpacker)
@@ -50,93 +49,87 @@ namespace Mathematics
 			{
 				return new T[0];
 			}
-			T[] array = unpacker(compressedData, ref offset);
-			int[] array2 = UnpackFrequency(compressedData, ref offset);
-			int num = array.Length;
-			Dictionary<T, int> dictionary = new Dictionary<T, int>(num);
-			for (int i = 0; i < num; i++)
+			T[] symbols = unpacker(compressedData, ref offset);
+			int[] frequencies = UnpackFrequency(compressedData, ref offset);
+			int symbolCount = symbols.Length;
+			Dictionary<T, int> frequency = new Dictionary<T, int>(symbolCount);
+			for (int i = 0; i < symbolCount; i++)
 			{
 				// Assumes the unpacker returns the symbols in the same order and number as the
 				// frequency table.
-				dictionary[array[i]] = array2[i];
+				frequency[symbols[i]] = frequencies[i];
 			}
-			m_engine = new ListCompressor<T>(dictionary);
+			m_engine = new ListCompressor<T>(frequency);
 			return m_engine.GetUncompressedData(compressedData, ref offset);
 		}
 
 		public void Compress(IList<T> symbolStream)
 		{
-			Dictionary<T, int> dictionary = CountFrequency(symbolStream);
-			m_engine = new ListCompressor<T>(dictionary);
+			m_engine = new ListCompressor<T>(CountFrequency(symbolStream));
 		}
 
 		private static T[] GetSymbolList(Dictionary<T, int> frequency)
 		{
-			int count = frequency.Count;
-			T[] array = new T[count];
-			int num = 0;
+			T[] symbols = new T[frequency.Count];
+			int index = 0;
 			foreach (T key in frequency.Keys)
 			{
-				array[num++] = key;
+				symbols[index++] = key;
 			}
-			return array;
+			return symbols;
 		}
 
 		private static Dictionary<T, int> CountFrequency(IList<T> symbolList)
 		{
-			Dictionary<T, int> dictionary = new Dictionary<T, int>();
+			Dictionary<T, int> frequency = new Dictionary<T, int>();
 			foreach (T symbol in symbolList)
 			{
-				if (dictionary.ContainsKey(symbol))
+				if (frequency.ContainsKey(symbol))
 				{
-					dictionary[symbol] = dictionary[symbol] + 1;
+					frequency[symbol] = frequency[symbol] + 1;
 				}
 				else
 				{
-					dictionary.Add(symbol, 1);
+					frequency.Add(symbol, 1);
 				}
 			}
-			return dictionary;
+			return frequency;
 		}
 
 		private static byte[] PackFrequency(Dictionary<T, int> frequency, T[] symbols)
 		{
 			int count = frequency.Count;
-			byte[] array = new byte[4 + count * 4];
-			MemoryStream output = new MemoryStream(array);
-			BinaryWriter binaryWriter = new BinaryWriter(output);
+			byte[] packed = new byte[4 + count * 4];
+			BinaryWriter binaryWriter = new BinaryWriter(new MemoryStream(packed));
 			binaryWriter.Write(count);
-			T[] array2 = symbols;
-			foreach (T key in array2)
+			foreach (T key in symbols)
 			{
-				int value = frequency[key];
-				binaryWriter.Write(value);
+				binaryWriter.Write(frequency[key]);
 			}
 			binaryWriter.Close();
-			return array;
+			return packed;
 		}
 
 		private static int[] UnpackFrequency(byte[] compressedData, ref int offset)
 		{
-			MemoryStream input = new MemoryStream(compressedData, offset, compressedData.Length - offset);
-			BinaryReader binaryReader = new BinaryReader(input);
-			int num = binaryReader.ReadInt32();
+			BinaryReader binaryReader = new BinaryReader(new MemoryStream(compressedData, offset, compressedData.Length - offset));
+			int count = binaryReader.ReadInt32();
 			long remaining = binaryReader.BaseStream.Length - binaryReader.BaseStream.Position;
-			if (num < 0 || (long)num * 4 > remaining)
+			if (count < 0 || (long)count * 4 > remaining)
 			{
 				binaryReader.Close();
 				throw new Exception("corrupted compressed Huffman data");
 			}
-			int[] array = new int[num];
-			for (int i = 0; i < num; i++)
+			int[] frequencies = new int[count];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = binaryReader.ReadInt32();
+				frequencies[i] = binaryReader.ReadInt32();
 			}
 			binaryReader.Close();
 			// Advances past the count and the frequencies so that the engine reads from the next
 			// byte.
-			offset += 4 + 4 * num;
-			return array;
+			offset += 4 + 4 * count;
+			return frequencies;
 		}
 	}
 }
