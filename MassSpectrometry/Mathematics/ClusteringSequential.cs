@@ -202,9 +202,9 @@ namespace Mathematics
         public IElement[] GetCluster(int clusterIndex)
         {
             IList<Element> elements = m_clusters[clusterIndex].m_elements;
-            int num = elements.Count;
-            IElement[] data = new IElement[num];
-            for (int i = 0; i < num; i++)
+            int count = elements.Count;
+            IElement[] data = new IElement[count];
+            for (int i = 0; i < count; i++)
             {
                 data[i] = elements[i].UserData;
             }

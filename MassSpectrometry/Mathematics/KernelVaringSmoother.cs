@@ -18,32 +18,32 @@ namespace Mathematics
 		[CLSCompliant(false)]
 		public static float[] Smooth(float[] data, IKernelProvider kernelProvider, float strength)
 		{
-			int num = data.Length;
-			float[] array = new float[num];
-			for (int i = 0; i < num; i++)
+			int dataLength = data.Length;
+			float[] smoothed = new float[dataLength];
+			for (int i = 0; i < dataLength; i++)
 			{
 				ushort kernelStartOffset;
 				float[] kernel = kernelProvider.GetKernel(i, strength, out kernelStartOffset);
 				// Clamped to the data bounds. For example, with i=1, offset 3 and a kernel of
 				// length 7, j runs from 0 to 4.
-				int num2 = i - kernelStartOffset;
-				if (num2 < 0)
+				int start = i - kernelStartOffset;
+				if (start < 0)
 				{
-					num2 = 0;
+					start = 0;
 				}
-				int num3 = i + kernel.Length - kernelStartOffset - 1;
-				if (num3 >= num)
+				int end = i + kernel.Length - kernelStartOffset - 1;
+				if (end >= dataLength)
 				{
-					num3 = num - 1;
+					end = dataLength - 1;
 				}
-				float num4 = 0f;
-				for (int j = num2; j <= num3; j++)
+				float sum = 0f;
+				for (int j = start; j <= end; j++)
 				{
-					num4 += data[j] * kernel[j - i + kernelStartOffset];
+					sum += data[j] * kernel[j - i + kernelStartOffset];
 				}
-				array[i] = num4;
+				smoothed[i] = sum;
 			}
-			return array;
+			return smoothed;
 		}
 	}
 }
