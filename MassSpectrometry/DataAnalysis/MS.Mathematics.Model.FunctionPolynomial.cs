@@ -25,16 +25,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
             double result = 0;
             double powerof = 1.0;
-            double covalue;
             // The coefficients are in ascending power order, with index 0 as the constant term. An
             // empty list yields 0.
             foreach (double coevalue in _coeff)
             {
-                covalue = (double)(coevalue);
-                result += covalue * powerof;
+                result += coevalue * powerof;
                 powerof *= x;
             }
-            return (double)result;
+            return result;
         }
 
         public bool IsConstant
@@ -107,7 +105,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             {
                 return false;
             }
-            bool b = true;
+            bool equal = true;
             double dMax;
             for (int i = 0; i < c2; i++)
             {
@@ -119,12 +117,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     // The relative tolerance is 1e-9. For example, 1.0 and 1.0000000005 are equal.
                     if (Math.Abs(_coeff[i] - other._coeff[i]) / dMax > 0.000000001)
                     {
-                        b = false;
+                        equal = false;
                         break;
                     }
                 }
             }
-            return b;
+            return equal;
         }
 
         public static bool operator == (FunctionPolynomial p1, FunctionPolynomial p2)
@@ -152,13 +150,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 return base.GetHashCode();
             }
             int result=0;
-            double dTemp;
             foreach(double coeff in _coeff)
             {
-                dTemp =(double)coeff;
                 // Nearly equal coefficients can hash differently, so tolerant equality and hashing
                 // may disagree.
-                result += dTemp.GetHashCode();
+                result += coeff.GetHashCode();
             }
             return result;
         }
