@@ -1159,8 +1159,8 @@ namespace SearchReview
         public void CorrelatePeaks()
         {
             var fidPeaks = Fid?.Peaks.Where(p => p.Correlate?.IsManual != true).ToList();
-            var tisPeaks = Tic?.Peaks.Where(p => p.Correlate?.IsManual != true).ToList();
-            if (fidPeaks == null || tisPeaks == null)
+            var ticPeaks = Tic?.Peaks.Where(p => p.Correlate?.IsManual != true).ToList();
+            if (fidPeaks == null || ticPeaks == null)
                 return;
 
 
@@ -1174,13 +1174,13 @@ namespace SearchReview
 
             // Every candidate peak from either trace first gets a correlate of its own. The loop
             // below then merges each TIC peak's correlate into the closest FID peak's correlate.
-            fidPeaks.Union(tisPeaks).ForEach(p=>NewCorrelate(p));
+            fidPeaks.Union(ticPeaks).ForEach(p=>NewCorrelate(p));
 
             // The RT margin from the settings is turned into an RI margin using the TIC
             // calibration. It is only used when both traces have a valid RI calibration.
             Func<Peak, double> riCalibrationMargin = peak => Tic.RiCal.GetRiFromRt(peak.Rt + AppSettings.Instance.DefaultMethod.CorrelationParameters.RtCorrelationMargin) - Tic.RiCal.GetRiFromRt(peak.Rt);
 
-            foreach (var ticPeak in tisPeaks)
+            foreach (var ticPeak in ticPeaks)
             {
                 // Both calibrations must be valid for RI matching. If either one is not, both
                 // traces are compared on raw retention time with the RT margin.
@@ -1217,7 +1217,7 @@ namespace SearchReview
             // Deletions during the merge can leave null entries in the batch peak list. They are
             // dropped before the peaks are flagged for line-up and the batch is reindexed.
             Batch.PeakList.RemoveAll(p => p == null);
-            tisPeaks.ForEach(t=>t.SetRequireLineup());
+            ticPeaks.ForEach(t=>t.SetRequireLineup());
             fidPeaks.ForEach(f=>f.SetRequireLineup());
             // Reindexing comes last so that indices reflect the final set of correlates.
             Batch.ReIndex();
