@@ -248,8 +248,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
 		/// <summary>
 		/// Field-by-field comparison matching what Clone copies, plus MultipleDevicesPresent. Range
-		/// fields are compared with Equals called on the other set's value; a null range matches
-		/// only a null range. The final cast means other must be a
+		/// fields are compared with the static object.Equals, so a null range matches only a null
+		/// range. The final cast means other must be a
 		/// QuantPSetExtractChrom or an InvalidCastException is thrown. The public-only settings
 		/// other than NeedTitle are not compared.
 		/// </summary>
@@ -257,29 +257,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		{
 			return other.AsymmetricMzWidthHigh == m_asymmetricMzWidthHigh &&
 					other.AsymmetricMzWidthLow == m_asymmetricMzWidthLow &&
-					RangeEquals(other.ChargeStateLimits, m_chargeStateLimits) &&
+					object.Equals(other.ChargeStateLimits, m_chargeStateLimits) &&
 					other.ChromatogramType == m_chromatogramType &&
-					RangeEquals(other.CollisionEnergy, m_collisionEnergy) &&
+					object.Equals(other.CollisionEnergy, m_collisionEnergy) &&
 					other.DesiredMSStorage == m_desiredMSStorage &&
 					other.DeviceName == m_deviceName &&
 					other.DoCycleSum == m_doCycleSum &&
 					other.ExtractOneChromatogramPerScanSegment == m_extractOneChromatogramPerScanSegment &&
-					RangeEquals(other.FragmentorVoltage, m_fragmentorVoltage) &&
-					RangeCollectionEquals(other.IncludeMassRanges, m_includeMassRanges) &&
+					object.Equals(other.FragmentorVoltage, m_fragmentorVoltage) &&
+					object.Equals(other.IncludeMassRanges, m_includeMassRanges) &&
 					other.Integrate == m_integrate &&
 					other.IonPolarityFilter == m_ionPolarityFilter &&
 					other.IonizationMode == m_ionizationMode &&
 					other.MSLevelFilter == m_msLevelFilter &&
 					other.MSScanTypeFilter == m_msScanTypeFilter &&
 					other.MultipleDevicesPresent == m_multipleDevicesPresent &&
-					RangeCollectionEquals(other.MzOfInterestFilter, m_mzOfInterestFilter) &&
+					object.Equals(other.MzOfInterestFilter, m_mzOfInterestFilter) &&
 					other.OrdinalNumber == m_ordinalNumber &&
-					RangeEquals(other.ReferenceWavelength, m_referenceWavelength) &&
-					RangeEquals(other.ScanRange, m_scanRange) &&
-					RangeEquals(other.ScanSegmentNumber, m_scanSegmentNumber) &&
+					object.Equals(other.ReferenceWavelength, m_referenceWavelength) &&
+					object.Equals(other.ScanRange, m_scanRange) &&
+					object.Equals(other.ScanSegmentNumber, m_scanSegmentNumber) &&
 					other.SignalDescription == m_signalDescription &&
 					other.SignalName == m_signalName &&
-					RangeEquals(other.SignalWavelength, m_signalWavelength) &&
+					object.Equals(other.SignalWavelength, m_signalWavelength) &&
 					other.SingleChromatogram == m_singleChromatogram &&
 					other.SingleMzExpansionMode == m_singleMzExpansionMode &&
 					other.SingleMzWidth == m_singleMzWidth &&
@@ -610,16 +610,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		protected override object CloneImpl()
 		{
 			return (this as IPSetExtractChrom).Clone();
-		}
-
-		private static Boolean RangeEquals(IRange a, IRange b)
-		{
-			return a == null ? b == null : a.Equals(b);
-		}
-
-		private static Boolean RangeCollectionEquals(RangeCollection a, RangeCollection b)
-		{
-			return a == null ? b == null : a.Equals(b);
 		}
 
 		/// <summary>
