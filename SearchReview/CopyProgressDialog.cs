@@ -140,11 +140,8 @@ namespace SearchReview
 
         private void Finished()
         {
-            if (IsDisposed || !IsHandleCreated)
-                return;
-
             // Marshals to the UI thread so this can be called from RoboSharp event handlers.
-            Invoke(new Action(() =>
+            InvokeUnlessClosed(new Action(() =>
                 {
                     btClose.Enabled = true;
                     btAbort.Enabled = false;
@@ -154,10 +151,7 @@ namespace SearchReview
 
         private void UpdateGrid()
         {
-            if (IsDisposed || !IsHandleCreated)
-                return;
-
-            Invoke(new Action(() =>
+            InvokeUnlessClosed(new Action(() =>
                 {
                     grid.CurCell = grid.Rows.Cast<iGRow>().FirstOrDefault(r => r.Tag == SampleFiles[_index])?.Cells[0];
                     grid.Invalidate();
@@ -166,10 +160,19 @@ namespace SearchReview
 
         private void PerformProgressBarStep()
         {
+            InvokeUnlessClosed(new Action(() => progressBar.PerformStep()));
+        }
+
+        /// <summary>
+        /// A copy still running when the dialog is closed reports to a form that is gone, so
+        /// nothing is invoked then.
+        /// </summary>
+        private void InvokeUnlessClosed(Action action)
+        {
             if (IsDisposed || !IsHandleCreated)
                 return;
 
-            Invoke(new Action(() => progressBar.PerformStep()));
+            Invoke(action);
         }
 
         protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
