@@ -6,7 +6,6 @@ namespace SearchReview
     public class SimplifyLine
     {
         private static int _p1;
-        private static int _p2;
         private static int _pf;
         private static int _pts;
         private static int _kps;
@@ -30,7 +29,6 @@ namespace SearchReview
             // The static fields guard against repeating a recursion step. They are shared across
             // calls, so concurrent use interferes.
             _p1 = 0;
-            _p2 = 0;
             _pf = 0;
             _pts = 0;
             _kps = 0;
@@ -85,14 +83,10 @@ namespace SearchReview
                     return;
                 }
 
-                if (indexFarthest != firstPoint)
-                {
-                    _p2 = lastPoint;
-                    _pf = indexFarthest;
-                    _pts = points.Count;
-                    _kps = pointIndexsToKeep.Count;
-                    DouglasPeuckerReduction(points, indexFarthest, lastPoint, tolerance, ref pointIndexsToKeep);
-                }
+                _pf = indexFarthest;
+                _pts = points.Count;
+                _kps = pointIndexsToKeep.Count;
+                DouglasPeuckerReduction(points, indexFarthest, lastPoint, tolerance, ref pointIndexsToKeep);
             }
         }
 
