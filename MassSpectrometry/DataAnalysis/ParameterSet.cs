@@ -4,6 +4,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
   using System;
   using System.Collections.Generic;
   using System.Reflection;
+  using System.IO;
   using System.Globalization;
   using System.Diagnostics;
   using System.Text;
@@ -86,7 +87,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
       {
         if (psAssembly != null && psAssembly.Length > 0)
         {
-          Assembly assemblyObject = Assembly.LoadFile(psAssembly);
+          // Only an assembly in the program's folder is loaded, whatever folder the file names.
+          Assembly assemblyObject = Assembly.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(psAssembly)));
           psType = assemblyObject.GetType(psClass);
         }
       }
