@@ -55,8 +55,8 @@ namespace BasicTypes
 
         /// <summary>
         /// Inverts the calibration by Newton iteration from a quadratic root guess, stopping when
-        /// the relative m/z error is below 1e-6. The loop has no iteration cap, so a non-converging
-        /// polynomial keeps it running.
+        /// the relative m/z error is below 1e-6. Without convergence within 100 steps, as for zero
+        /// m/z or a negative discriminant, the time is NaN.
         /// </summary>
         public double GetTime(double mz)
         {
@@ -80,13 +80,17 @@ namespace BasicTypes
             // non-negative discriminant.
             double t = ((Math.Sqrt(b * b - 4* a * c) - b) / (2 * a)); // guess where we are about to break into a + root
             const double tolerancePpm = 1e-6;
-            while (true)
+            for (int iteration = 0; ; iteration++)
             {
                 double mzAtT = GetMZ(t);
                 double dmzPpm = mzAtT - mz;
                 if (Math.Abs(dmzPpm / mz) < tolerancePpm) // search in ppm tolerance
                 {
                     break;
+                }
+                if (iteration == 100)
+                {
+                    return double.NaN;
                 }
 
                 // Uses the derivative of the piece that applies at t, which may differ from the

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml;
 using Agilent.MassSpectrometry.DataAnalysis;
 using BasicTypes;
@@ -27,6 +28,10 @@ namespace Tests.Mathematics
             Assert.Equal(100, calibration.GetMZ(10000), 9);
             Assert.Equal(10000, calibration.GetTime(100), 3);
             Assert.Equal(0.02, calibration.Derivative(10000), 9);
+            // An m/z below the curve has no time: NaN comes back instead of an endless search.
+            Task<double> unreachable = Task.Run(() => calibration.GetTime(-5));
+            Assert.True(unreachable.Wait(5000));
+            Assert.True(double.IsNaN(unreachable.Result));
         }
 
         [Fact]
