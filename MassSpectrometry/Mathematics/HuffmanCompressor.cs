@@ -22,9 +22,9 @@ namespace Mathematics
 
 		public byte[] GetCompressedData(IList<T> symbolStream, PackSymbols packer)
 		{
-			// An empty or null input gives an empty buffer. GetUncompressedData treats a
-			// zero-length buffer as an empty sequence.
-			if (symbolStream == null || symbolStream.Count == 0)
+			// A null input gives an empty buffer, which GetUncompressedData treats as an empty
+			// sequence. An empty input is written in full, so it can stand inside a larger buffer.
+			if (symbolStream == null)
 			{
 				return new byte[0];
 			}

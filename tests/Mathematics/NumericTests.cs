@@ -159,6 +159,12 @@ namespace Tests.Mathematics
             byte[] packed2 = new HuffmanCompressor<char>().GetCompressedData(text, PackChars);
             int offset = 0;
             Assert.Equal("abracadabra", new string(new HuffmanCompressor<char>().GetUncompressedData(packed2, ref offset, UnpackChars)));
+            // An empty sequence ahead of another one in the same buffer.
+            HuffmanCompressor<char>.UnpackSymbols none = (byte[] data, ref int at) => new char[0];
+            byte[] buffer = new HuffmanCompressor<char>().GetCompressedData(new char[0], PackChars).Concat(packed2).ToArray();
+            offset = 0;
+            Assert.Empty(new HuffmanCompressor<char>().GetUncompressedData(buffer, ref offset, none));
+            Assert.Equal("abracadabra", new string(new HuffmanCompressor<char>().GetUncompressedData(buffer, ref offset, UnpackChars)));
 
             packed[packed.Length - 1] ^= 0xFF;
             Assert.Throws<Exception>(() => new HuffmanCompressedData<char>(packed, UnpackChars));
