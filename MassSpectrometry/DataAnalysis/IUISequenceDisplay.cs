@@ -50,7 +50,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// Gets or sets wether to show the file name as a column
         /// </summary>
 
-        DataView AppendFileName
+        bool AppendFileName
         {
             // Controls whether the file name is shown as a column.
             get;
