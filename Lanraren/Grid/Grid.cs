@@ -828,10 +828,10 @@ namespace Lanraren.Grid
                     var value = prop.GetValue(obj);
                     // Pasted or filled text is parsed as an enum name or number. A value that
                     // parses but is not a defined member falls back to the enum's default value.
-                    object checkedValue = Enum.Parse(prop.PropertyType, $"{newValue}");
-                    if (!prop.PropertyType.IsEnumDefined(checkedValue))
+                    object checkedValue = Enum.Parse(t, $"{newValue}");
+                    if (!t.IsEnumDefined(checkedValue))
                     {
-                        checkedValue = Activator.CreateInstance(prop.PropertyType);
+                        checkedValue = Activator.CreateInstance(t);
                     }
                     if (!Equals(value, checkedValue))
                     {
@@ -909,22 +909,26 @@ namespace Lanraren.Grid
                     break;
                 case Keys.Control | Keys.Down:
                 case Keys.Control | Keys.Shift | Keys.Down:
-                    // These jumps use the current cell, so they need one to be set.
+                    // These jumps start from the current cell and do nothing without one.
+                    if (this.CurCell == null) break;
                     SelectCells(this.Cells[this.Rows.Count - 1, this.CurCell.ColIndex]);
                     e.Handled = true;
                     break;
                 case Keys.Control | Keys.Right:
                 case Keys.Control | Keys.Shift | Keys.Right:
+                    if (this.CurCell == null) break;
                     SelectCells(this.Cells[this.CurCell.RowIndex, this.Cols.Count - 1]);
                     e.Handled = true;
                     break;
                 case Keys.Control | Keys.Up:
                 case Keys.Control | Keys.Shift | Keys.Up:
+                    if (this.CurCell == null) break;
                     SelectCells(this.Cells[0, this.CurCell.ColIndex]);
                     e.Handled = true;
                     break;
                 case Keys.Control | Keys.Left:
                 case Keys.Control | Keys.Shift | Keys.Left:
+                    if (this.CurCell == null) break;
                     SelectCells(this.Cells[this.CurCell.RowIndex, 0]);
                     e.Handled = true;
                     break;

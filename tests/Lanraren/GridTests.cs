@@ -26,6 +26,11 @@ namespace Tests.Lanraren
         public void SetModified() => Modified++;
     }
 
+    public class OptionalKind
+    {
+        [GridColumn("Kind")] public Kind? Kind { get; set; }
+    }
+
     /// <summary>
     /// Hands the key and edit calls that the grid control makes on to the Grid's overrides.
     /// </summary>
@@ -122,6 +127,13 @@ namespace Tests.Lanraren
             Assert.Equal(Kind.Beta, _items[0].Kind);
             _grid.Commit(0, "Kind", "7");
             Assert.Equal(Kind.Alpha, _items[0].Kind);
+            // A nullable enum parses as its enum.
+            var optional = new OptionalKind();
+            var other = new TestGrid();
+            other.SetupColumns<OptionalKind>();
+            other.AddItems(new[] { optional });
+            other.Commit(0, "Kind", "Beta");
+            Assert.Equal(Kind.Beta, optional.Kind);
             // An edit veto of the form wins.
             _grid.OnCanEdit += (s, e) => e.Cancel = true;
             Assert.False(_grid.RequestEdit(0, "Count"));
@@ -159,6 +171,10 @@ namespace Tests.Lanraren
             _grid.Key(Keys.Control | Keys.X);
             Assert.Equal("z", Clipboard.GetText());
             Assert.Null(_items[2].Name);
+            // A jump key without a current cell does nothing.
+            _grid.CurCell = null;
+            _grid.Key(Keys.Control | Keys.Down);
+            Assert.Null(_grid.CurCell);
         }
 
         [Fact]
