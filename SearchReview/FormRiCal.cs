@@ -240,13 +240,14 @@ namespace SearchReview
                 case DialogResult.Yes:
                     var ricals = GetCalListFromGrid();
                     // When validation fails, IsListValid shows the message, nothing is written,
-                    // and Yes is still returned, so the caller goes ahead.
+                    // and Cancel is returned, so the caller keeps the edits.
                     if (IsListValid(ricals))
                     {
                         SaveList(ricals, _sample);
+                        return DialogResult.Yes;
                     }
 
-                    return DialogResult.Yes;
+                    return DialogResult.Cancel;
 
                 case DialogResult.No:
                     return DialogResult.No;
