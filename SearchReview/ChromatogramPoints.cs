@@ -139,9 +139,8 @@ namespace SearchReview
         {
             int i0 = NearestIndexBy(x0);
             int i1 = NearestIndexBy(x1);
-            // The sample at i1 is left out; equal indices give an empty sequence, and Min then
-            // throws.
-            return Ys.Skip(i0).Take(Math.Max(i1 - i0, 0)).Min();
+            // The sample at i1 is left out, unless both bounds fall on the same sample.
+            return Ys.Skip(i0).Take(Math.Max(i1 - i0, 1)).Min();
         }
 
         private void UpdateMinMax()
