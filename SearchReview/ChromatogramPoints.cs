@@ -139,7 +139,8 @@ namespace SearchReview
         {
             int i0 = NearestIndexBy(x0);
             int i1 = NearestIndexBy(x1);
-            // The sample at i1 is left out, unless both bounds fall on the same sample.
+            // The sample at i1 is left out, unless the bounds fall on the same sample or are
+            // reversed; then the sample at i0 stands alone.
             return Ys.Skip(i0).Take(Math.Max(i1 - i0, 1)).Min();
         }
 
