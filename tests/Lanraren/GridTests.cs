@@ -129,10 +129,12 @@ namespace Tests.Lanraren
             Assert.Equal(Kind.Alpha, _items[0].Kind);
             // A nullable enum parses as its enum.
             var optional = new OptionalKind();
-            var other = new TestGrid();
-            other.SetupColumns<OptionalKind>();
-            other.AddItems(new[] { optional });
-            other.Commit(0, "Kind", "Beta");
+            using (var other = new TestGrid())
+            {
+                other.SetupColumns<OptionalKind>();
+                other.AddItems(new[] { optional });
+                other.Commit(0, "Kind", "Beta");
+            }
             Assert.Equal(Kind.Beta, optional.Kind);
             // An edit veto of the form wins.
             _grid.OnCanEdit += (s, e) => e.Cancel = true;
